@@ -1,0 +1,44 @@
+using Galnenix;
+using UnityEngine;
+
+/// <summary>
+/// Base Box Collider
+/// </summary>
+public abstract class AbstractBoxColliderEntity : Performer
+{
+	#region Inspector Members
+
+	/// <summary>
+	/// Array of box collider to affect
+	/// </summary>
+	[OutgoingTarget]
+	public BoxCollider[] BoxCollidersToAffect = new BoxCollider[1];
+
+	#endregion Inspector Members
+
+	#region Protected Methods
+
+	/// <summary>
+	/// Called per array entry, nulls included, so overrides must check the collider themselves.
+	/// </summary>
+	protected abstract TriggerResult Trigger(BoxCollider target);
+
+	/// <summary>
+	/// Respond to trigger
+	/// </summary>
+	protected override TriggerResult OnActivatedByTrigger(object value)
+	{
+		// An empty array gives success. One failing entry fails the total but does not stop the
+		// remaining entries.
+		TriggerResult result = new TriggerResult(this, 0.0F, true);
+		foreach (BoxCollider target in BoxCollidersToAffect)
+		{
+			TriggerResult trigger = Trigger(target);
+			result.IsSuccessful &= trigger.IsSuccessful;
+			result.TimeToExecute += trigger.TimeToExecute;
+		}
+		return result;
+	}
+
+	#endregion Protected Methods
+}

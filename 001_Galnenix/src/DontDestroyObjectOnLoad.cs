@@ -1,0 +1,31 @@
+using Galnenix;
+using UnityEngine;
+
+/// <summary>
+/// Keeps objects when a new level loads
+/// </summary>
+[AddComponentMenu("GALNENIX Toolbox/GALNENIX Logic/Performer/Object/Dont Destroy Object On Load")]
+[GalnenixLogicMenu("Performer/Object/Dont Destroy Object On Load")]
+public class DontDestroyObjectOnLoad : AbstractObjectEntity
+{
+	#region Protected Methods
+
+	/// <summary>
+	/// Marks the object to be kept on load
+	/// </summary>
+	/// <param name="component">Object to keep</param>
+	protected override TriggerResult Trigger(Object component)
+	{
+		// Null or destroyed entries fail without stopping the other entries.
+		if (component)
+		{
+			// When given a transform taken from the activation value, this keeps that object
+			// across level loads.
+			Object.DontDestroyOnLoad(component);
+			return new TriggerResult(this, 0.0F, true);
+		}
+		return new TriggerResult(this, 0.0F, false);
+	}
+
+	#endregion Protected Methods
+}

@@ -1,0 +1,27 @@
+using Galnenix;
+using UnityEngine;
+
+[GalnenixLogicMenu("Performer/Component/Transform/Lerp Towards XYZ")]
+[AddComponentMenu("GALNENIX Toolbox/GALNENIX Logic/Performer/Component/Transform/Lerp Towards XYZ")]
+public class LerpRotationXYZ : AbstractTransformPerformer
+{
+    [SerializeField]
+    private Vector3 rotationToLerpToward = Vector3.zero;
+    [SerializeField]
+    private float speed = 1f;
+    private Vector3 positionToStartFrom = Vector3.zero;
+
+    protected override TriggerResult Trigger(Transform transformToAffect)
+    {
+        if (transformToAffect != null)
+        {
+            // Store these vectors locally.
+            positionToStartFrom = transformToAffect.eulerAngles;
+
+            // Slowly transition towards the new positon via the speed and time between.
+            transformToAffect.LerpRotation(positionToStartFrom, rotationToLerpToward, Time.deltaTime * speed);
+            return new TriggerResult(this, 0f, true);
+        }
+        return new TriggerResult(this, 0f, false);
+    }
+}

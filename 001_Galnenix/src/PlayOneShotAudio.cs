@@ -1,0 +1,28 @@
+using UnityEngine;
+using Galnenix;
+
+[AddComponentMenu("GALNENIX Toolbox/GALNENIX Logic/Performer/Behaviour/Audio Source/Play One Shot Audio")]
+[GalnenixLogicMenu("Performer/Behaviour/Audio Source/Play One Shot Audio")]
+public class PlayOneShotAudio : AbstractAudioSourceEntity
+{
+	public AudioClip AudioClipToPlay;
+	
+	/// <summary>
+	/// As a plain field this starts at 0, which plays the clip silently until a designer sets a
+	/// value.
+	/// </summary>
+	public float VolumeScale;
+	
+	protected override TriggerResult Trigger (AudioSource audioSource)
+	{
+		if(audioSource != null)
+		{
+			// One-shots layer over whatever the source is already playing and leave its clip
+			// unchanged.
+			audioSource.PlayOneShot(AudioClipToPlay, VolumeScale);
+			return new TriggerResult(this, success:true);
+		}
+		
+		return new TriggerResult(this, success:false);
+	}
+}

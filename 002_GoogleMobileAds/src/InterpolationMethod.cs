@@ -1,0 +1,10 @@
+public enum InterpolationMethod
+{
+		Hermite = 0,
+		Sinerp,
+		Coserp,
+		Berp,
+		Lerp,
+		SmoothStep,
+		Clerp,
+};

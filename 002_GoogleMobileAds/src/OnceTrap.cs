@@ -1,0 +1,97 @@
+using UnityEngine;
+
+/// <summary>
+/// A trap that fires once when the player lands on it from above: it bounces the player, takes
+/// lives and plays its animation.
+/// </summary>
+public class OnceTrap : Trap {
+	
+	public Animation snapAnimation;
+
+	private bool triggered;
+
+	public int damageAmmount = 1;
+	
+	public float springForce = 7;
+
+	// Use this for initialization
+	void Start () 
+	{
+		trapPosition = gameObject.transform.position;
+	}
+	
+	private Vector3 trapPosition;
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		// Pins the trap to its starting spot every frame so nothing that moves it has any effect.
+		gameObject.transform.position = trapPosition;
+		Debug.Log ("TRAP:" + gameObject.transform.position);
+	}
+	
+	public void OnTriggerEnter(Collider other)
+	{	
+		if( triggered )
+			return;
+		
+		if( other.tag == "Player" && other.GetComponent<Rigidbody>() != null && GameController.instance != null )
+		{
+			// Only a falling player sets it off, so jumping up through it does no harm.
+			if( other.GetComponent<Rigidbody>().velocity.y < 0 && !GameController.instance.dead)
+			{
+				HitTrap(other);
+				Rotate();
+			}
+		}
+	}
+	
+	public void OnTriggerStay(Collider other)
+	{
+		if( triggered )
+			return;
+		
+		if( other.tag == "Player" && other.GetComponent<Rigidbody>() != null && GameController.instance != null )
+		{
+			if( other.GetComponent<Rigidbody>().velocity.y < 0 && !GameController.instance.dead)
+			{
+			
+				HitTrap(other);
+				Rotate();
+			}
+		}
+	}
+	
+	public void HitTrap(Collider other)
+	{		
+		
+		// Make the player bounce
+		BounceColliderWithForce( other, springForce );
+		
+		// Remove a heart from the hud
+		if( GameInterfaceController.instance != null)
+			GameInterfaceController.instance.DisplayHearts( GameInterfaceController.instance.GetHeartCount() - lifeDamage);
+		
+		// Lose a life
+		triggered = true;
+		
+		if( GameController.instance != null )
+			GameController.instance.LostLife( damageAmmount );
+	}
+	
+	public void BounceColliderWithForce( Collider other, float force )
+	{
+		Vector3 oldPoint = other.GetComponent<Rigidbody>().velocity;
+		// The player's vertical speed is replaced, not added to, so every bounce has the same
+		// height.
+		oldPoint.y = force;
+		other.GetComponent<Rigidbody>().velocity = oldPoint;
+	}
+	
+	void Rotate()
+	{
+		if( snapAnimation != null)
+			snapAnimation.Play ();
+    }
+
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Shared delegate signatures used for callbacks such as the game-over screen closure.
+/// </summary>
+public class StandardDelegates
+{
+	public delegate void BoolDelegate(bool b);
+	public delegate void VoidDelegate();
+	public delegate void StringDelegate(string s);
+
+}

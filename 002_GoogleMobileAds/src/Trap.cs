@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Trap : MonoBehaviour {
+
+	
+	public int lifeDamage = 1;
+}
