@@ -27,7 +27,7 @@ public abstract class AbstractConditionableMonobehaviourEntity : AbstractConditi
         return DoActivateTrigger(this);
     }
 
-    protected bool CanActivateTrigger()
+    protected virtual bool CanActivateTrigger()
     {
         return enabled && IsConditionMet();
     }

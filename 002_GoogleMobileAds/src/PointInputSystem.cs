@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public enum EInputPhase { Began, Moved, Ended, NA }
 
 [System.Serializable]
 public class InputPointInfo

@@ -300,7 +300,7 @@ public class SoundSystem : MonoBehaviour
 			
 			if (instance.changeSoundVolumeOnSet)
 			{
-				instance.ApplyVolume("UBSsfx",SfxVolume);
+				instance.ApplyVolume("UBSSsfx",SfxVolume);
 			}
 		}
 	}
@@ -362,11 +362,25 @@ public class SoundSystem : MonoBehaviour
 			customVolumes.Add(n);
 			
 			PlayerPrefs.SetInt("AmountOFUBSSCustomVol",customVolumes.Count);
+			
+			if (changeSoundVolumeOnSet)
+			{
+				ApplyVolume(settingName,vol);
+			}
 		}
 	}
 	
 	private void ApplyVolume(string settingName, float newVolume)
 	{
+		// The new level is already stored, so each playing sound under that name (every sound for
+		// the master volume) is set again from the volume it was played with.
+		foreach(PlayingID p in activeSources)
+		{
+			if (settingName == prefMaster || p.volumeName == settingName)
+			{
+				p.volume = p.playVolume;
+			}
+		}
 	}
 	
 	public float GetVolume(string settingName)
@@ -602,6 +616,7 @@ public class SoundSystem : MonoBehaviour
 		// sound ends.
 		PlayingID ID = new PlayingID(nextID, S, !recycleAudioSources);
 		ID.volumeName = volumeNameOption;
+		ID.playVolume = volume;
 		activeSources.Add(ID);
 		
 		nextID++;
@@ -691,6 +706,7 @@ public class SoundSystem : MonoBehaviour
 		S.Play();
 		PlayingID ID = new PlayingID(nextID, S, !recycleAudioSources);
 		ID.volumeName = volumeNameOption;
+		ID.playVolume = settings.volume;
 		activeSources.Add(ID);
 		
 		//Return and increment ID

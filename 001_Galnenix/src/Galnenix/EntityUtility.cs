@@ -30,7 +30,10 @@ namespace Galnenix {
 				if (gameObject != null) {
 					var entities = GetEntities(gameObject);
 					foreach (var entity in entities) {
-						triggerResults.Add(entity.DoActivateTrigger(triggeredBy, value));
+						var result = entity.DoActivateTrigger(triggeredBy, value);
+						triggerResults.Add(result);
+						// A performer that succeeded goes on to its own links, at once or after its wait.
+						entity.ContinueChain(result, value);
 					}
 				}
 			}

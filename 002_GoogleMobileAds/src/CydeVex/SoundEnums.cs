@@ -4,6 +4,16 @@ using UnityEngine;
 
 namespace CydeVex
 {
+	/// <summary>
+	/// Which of SoundSystem's volumes a setting follows.
+	/// </summary>
+	public enum EVolumeType
+	{
+		master,
+		music,
+		sfx
+	}
+	
 	[System.Serializable]
 	public class CustomVolume
 	{
@@ -112,6 +122,12 @@ namespace CydeVex
 		/// The name of the volume. This is set from the volumeNameOption value of PlaySound or Play3DSound
 		/// </summary>
 		public string volumeName = "UBSSsfx";
+		
+		/// <summary>
+		/// The volume asked for before the named and master volumes scale it, kept so a changed
+		/// setting can scale it again.
+		/// </summary>
+		public float playVolume = 1.0f;
 		
 		private bool _paused = false;
 		private float previousPitch = 1.0f;
@@ -261,6 +277,7 @@ namespace CydeVex
 					
 					// The value given is scaled by the named and master volumes, so reading volume
 					// back returns the scaled level, not what was set.
+					playVolume = value;
 					targetSource.volume = value*(volumeOption*SoundSystem.masterVolume);
 				}
 			}

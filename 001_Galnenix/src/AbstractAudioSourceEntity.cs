@@ -1,0 +1,42 @@
+using Galnenix;
+using UnityEngine;
+
+/// <summary>
+/// Base for audio sources
+/// </summary>
+public abstract class AbstractAudioSourceEntity : Performer
+{
+	#region Inspector Members
+
+	/// <summary>
+	/// Array of audio source to affect
+	/// </summary>
+	[OutgoingTarget]
+	public AudioSource[] AudioSourcesToAffect = new AudioSource[1];
+
+	#endregion Inspector Members
+
+	#region Protected Methods
+
+	/// <summary>
+	/// Called per live entry only; null and destroyed entries never reach it.
+	/// </summary>
+	protected abstract TriggerResult Trigger(AudioSource target);
+
+	/// <summary>
+	/// Respond to trigger
+	/// </summary>
+	protected override TriggerResult OnActivatedByTrigger(object value)
+	{
+		// An empty array gives success. A null or destroyed entry adds a failure, the remaining
+		// entries still run, and times add up.
+		TriggerResult result = new TriggerResult(this);
+		foreach (AudioSource target in AudioSourcesToAffect)
+		{
+			result.AddResult(target != null ? Trigger(target) : new TriggerResult(this, 0f, false));
+		}
+		return result;
+	}
+
+	#endregion Protected Methods
+}

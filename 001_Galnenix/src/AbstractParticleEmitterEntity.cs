@@ -1,0 +1,42 @@
+using Galnenix;
+using UnityEngine;
+
+/// <summary>
+/// Base for particle emitters
+/// </summary>
+public abstract class AbstractParticleEmitterEntity : Performer
+{
+	#region Inspector Members
+
+	/// <summary>
+	/// Array of particle emitter to affect
+	/// </summary>
+	[OutgoingTarget]
+	public ParticleEmitter[] ParticleEmittersToAffect = new ParticleEmitter[1];
+
+	#endregion Inspector Members
+
+	#region Protected Methods
+
+	/// <summary>
+	/// Called per live entry only; null and destroyed entries never reach it.
+	/// </summary>
+	protected abstract TriggerResult Trigger(ParticleEmitter target);
+
+	/// <summary>
+	/// Respond to trigger
+	/// </summary>
+	protected override TriggerResult OnActivatedByTrigger(object value)
+	{
+		// An empty array gives success. A null or destroyed entry adds a failure, the remaining
+		// entries still run, and times add up.
+		TriggerResult result = new TriggerResult(this);
+		foreach (ParticleEmitter target in ParticleEmittersToAffect)
+		{
+			result.AddResult(target != null ? Trigger(target) : new TriggerResult(this, 0f, false));
+		}
+		return result;
+	}
+
+	#endregion Protected Methods
+}

@@ -1,0 +1,354 @@
+// Stand-in for the engine's Camera: kept settings, render bookkeeping and real perspective/orthographic projections from its Transform.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum CameraClearFlags
+    {
+        Skybox = 1,
+        SolidColor = 2,
+        Color = 2,
+        Depth = 3,
+        Nothing = 4
+    }
+
+    public enum RenderingPath
+    {
+        UsePlayerSettings = -1,
+        VertexLit = 0,
+        Forward = 1,
+        DeferredLighting = 2,
+        DeferredShading = 3
+    }
+
+    public partial class Camera : Behaviour
+    {
+        public float fieldOfView = 60f;
+        public float nearClipPlane = 0.3f;
+        public float farClipPlane = 1000f;
+        public bool orthographic;
+        public float orthographicSize = 5f;
+        public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
+        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
+        public int cullingMask = -1;
+        public float depth;
+        public Rect rect = new Rect(0f, 0f, 1f, 1f);
+        public RenderTexture targetTexture;
+        public RenderingPath renderingPath = RenderingPath.UsePlayerSettings;
+        public float[] layerCullDistances = new float[32];
+
+        // Bookkeeping of the render calls, for a host or a test to read.
+        public int renderCount;
+        public int renderWithShaderCount;
+        public int renderToCubemapCount;
+        public Shader lastRenderShader;
+        public string lastRenderReplacementTag;
+        public Cubemap lastCubemap;
+        public int lastCubemapFaceMask;
+        public Shader replacementShader;
+        public string replacementTag;
+
+        private bool aspectSet;
+        private float aspectValue;
+        private bool worldToCameraSet;
+        private Matrix4x4 worldToCameraValue;
+        private bool projectionSet;
+        private Matrix4x4 projectionValue;
+
+        // The first enabled camera tagged "MainCamera" on an active GameObject.
+        public static Camera main
+        {
+            get
+            {
+                foreach (Object o in Object.FindObjectsOfType(typeof(Camera)))
+                {
+                    Camera c = (Camera)o;
+                    if (c.enabled && c.gameObject.active && c.CompareTag("MainCamera"))
+                    {
+                        return c;
+                    }
+                }
+                return null;
+            }
+        }
+
+        public static Camera[] allCameras
+        {
+            get
+            {
+                List<Camera> cameras = new List<Camera>();
+                foreach (Object o in Object.FindObjectsOfType(typeof(Camera)))
+                {
+                    Camera c = (Camera)o;
+                    if (c.enabled && c.gameObject.active)
+                    {
+                        cameras.Add(c);
+                    }
+                }
+                return cameras.ToArray();
+            }
+        }
+
+        // The width over height of the camera's pixels unless set; ResetAspect returns to that.
+        public float aspect
+        {
+            get
+            {
+                if (aspectSet)
+                {
+                    return aspectValue;
+                }
+                return pixelHeight > 0 ? (float)pixelWidth / pixelHeight : 1f;
+            }
+            set
+            {
+                aspectSet = true;
+                aspectValue = value;
+            }
+        }
+
+        public void ResetAspect()
+        {
+            aspectSet = false;
+        }
+
+        private float targetWidth
+        {
+            get { return targetTexture != null ? targetTexture.width : Screen.width; }
+        }
+
+        private float targetHeight
+        {
+            get { return targetTexture != null ? targetTexture.height : Screen.height; }
+        }
+
+        public int pixelWidth
+        {
+            get { return (int)(targetWidth * rect.width); }
+        }
+
+        public int pixelHeight
+        {
+            get { return (int)(targetHeight * rect.height); }
+        }
+
+        public Rect pixelRect
+        {
+            get { return new Rect(rect.x * targetWidth, rect.y * targetHeight, rect.width * targetWidth, rect.height * targetHeight); }
+            set { rect = new Rect(value.x / targetWidth, value.y / targetHeight, value.width / targetWidth, value.height / targetHeight); }
+        }
+
+        // Derived from the transform (camera space looks along -z) until set; ResetWorldToCameraMatrix returns to that.
+        public Matrix4x4 worldToCameraMatrix
+        {
+            get
+            {
+                if (worldToCameraSet)
+                {
+                    return worldToCameraValue;
+                }
+                Matrix4x4 m = Matrix4x4.TRS(transform.position, transform.rotation, Vector3.one).inverse;
+                m.m20 = -m.m20;
+                m.m21 = -m.m21;
+                m.m22 = -m.m22;
+                m.m23 = -m.m23;
+                return m;
+            }
+            set
+            {
+                worldToCameraSet = true;
+                worldToCameraValue = value;
+            }
+        }
+
+        public void ResetWorldToCameraMatrix()
+        {
+            worldToCameraSet = false;
+        }
+
+        public Matrix4x4 projectionMatrix
+        {
+            get
+            {
+                if (projectionSet)
+                {
+                    return projectionValue;
+                }
+                if (orthographic)
+                {
+                    float h = orthographicSize;
+                    float w = h * aspect;
+                    return Matrix4x4.Ortho(-w, w, -h, h, nearClipPlane, farClipPlane);
+                }
+                return Matrix4x4.Perspective(fieldOfView, aspect, nearClipPlane, farClipPlane);
+            }
+            set
+            {
+                projectionSet = true;
+                projectionValue = value;
+            }
+        }
+
+        public void ResetProjectionMatrix()
+        {
+            projectionSet = false;
+        }
+
+        // Counts the render and sends the camera's render messages.
+        public void Render()
+        {
+            renderCount++;
+            ComponentMessages.Send(gameObject, "OnPreCull");
+            ComponentMessages.Send(gameObject, "OnPreRender");
+            ComponentMessages.Broadcast("OnRenderObject");
+            ComponentMessages.Send(gameObject, "OnPostRender");
+        }
+
+        public void RenderWithShader(Shader shader, string replacementTag)
+        {
+            renderWithShaderCount++;
+            lastRenderShader = shader;
+            lastRenderReplacementTag = replacementTag;
+        }
+
+        public void SetReplacementShader(Shader shader, string replacementTag)
+        {
+            replacementShader = shader;
+            this.replacementTag = replacementTag;
+        }
+
+        public void ResetReplacementShader()
+        {
+            replacementShader = null;
+            replacementTag = null;
+        }
+
+        // Renders into the faces of the cubemap; false without a cubemap.
+        public bool RenderToCubemap(Cubemap cubemap, int faceMask)
+        {
+            if (cubemap == null)
+            {
+                return false;
+            }
+            renderToCubemapCount++;
+            lastCubemap = cubemap;
+            lastCubemapFaceMask = faceMask;
+            return true;
+        }
+
+        public bool RenderToCubemap(Cubemap cubemap)
+        {
+            return RenderToCubemap(cubemap, 63);
+        }
+
+        // Copies the settings of the other camera, and its transform's pose.
+        public void CopyFrom(Camera other)
+        {
+            if (other == null)
+            {
+                return;
+            }
+            fieldOfView = other.fieldOfView;
+            nearClipPlane = other.nearClipPlane;
+            farClipPlane = other.farClipPlane;
+            orthographic = other.orthographic;
+            orthographicSize = other.orthographicSize;
+            backgroundColor = other.backgroundColor;
+            clearFlags = other.clearFlags;
+            cullingMask = other.cullingMask;
+            depth = other.depth;
+            rect = other.rect;
+            targetTexture = other.targetTexture;
+            renderingPath = other.renderingPath;
+            layerCullDistances = (float[])other.layerCullDistances.Clone();
+            aspectSet = other.aspectSet;
+            aspectValue = other.aspectValue;
+            worldToCameraSet = other.worldToCameraSet;
+            worldToCameraValue = other.worldToCameraValue;
+            projectionSet = other.projectionSet;
+            projectionValue = other.projectionValue;
+            transform.position = other.transform.position;
+            transform.rotation = other.transform.rotation;
+        }
+
+        // Half the width and height of the view at a distance along the camera's forward.
+        private void HalfExtents(float distance, out float halfWidth, out float halfHeight)
+        {
+            if (orthographic)
+            {
+                halfHeight = orthographicSize;
+            }
+            else
+            {
+                halfHeight = distance * System.MathF.Tan(fieldOfView * 0.5f * System.MathF.PI / 180f);
+            }
+            halfWidth = halfHeight * aspect;
+        }
+
+        private Vector3 CameraToWorld(Vector3 local)
+        {
+            return transform.position + transform.rotation * local;
+        }
+
+        private Vector3 WorldToCamera(Vector3 world)
+        {
+            Quaternion r = transform.rotation;
+            return new Quaternion(-r.x, -r.y, -r.z, r.w) * (world - transform.position);
+        }
+
+        // Viewport x and y in 0..1 across the view, z the distance from the camera along its forward.
+        public Vector3 ViewportToWorldPoint(Vector3 position)
+        {
+            float halfWidth, halfHeight;
+            HalfExtents(position.z, out halfWidth, out halfHeight);
+            return CameraToWorld(new Vector3((position.x * 2f - 1f) * halfWidth, (position.y * 2f - 1f) * halfHeight, position.z));
+        }
+
+        public Vector3 WorldToViewportPoint(Vector3 position)
+        {
+            Vector3 local = WorldToCamera(position);
+            float halfWidth, halfHeight;
+            HalfExtents(local.z, out halfWidth, out halfHeight);
+            if (halfWidth == 0f || halfHeight == 0f)
+            {
+                return new Vector3(0.5f, 0.5f, local.z);
+            }
+            return new Vector3(local.x / halfWidth * 0.5f + 0.5f, local.y / halfHeight * 0.5f + 0.5f, local.z);
+        }
+
+        public Vector3 ScreenToViewportPoint(Vector3 position)
+        {
+            Rect p = pixelRect;
+            return new Vector3((position.x - p.x) / p.width, (position.y - p.y) / p.height, position.z);
+        }
+
+        public Vector3 ViewportToScreenPoint(Vector3 position)
+        {
+            Rect p = pixelRect;
+            return new Vector3(p.x + position.x * p.width, p.y + position.y * p.height, position.z);
+        }
+
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            return ViewportToWorldPoint(ScreenToViewportPoint(position));
+        }
+
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            return ViewportToScreenPoint(WorldToViewportPoint(position));
+        }
+
+        // A ray from the near plane through the viewport point.
+        public Ray ViewportPointToRay(Vector3 position)
+        {
+            Vector3 origin = ViewportToWorldPoint(new Vector3(position.x, position.y, nearClipPlane));
+            Vector3 direction = orthographic ? transform.rotation * Vector3.forward : (ViewportToWorldPoint(new Vector3(position.x, position.y, 1f)) - transform.position).normalized;
+            return new Ray(origin, direction);
+        }
+
+        public Ray ScreenPointToRay(Vector3 position)
+        {
+            return ViewportPointToRay(ScreenToViewportPoint(position));
+        }
+    }
+}

@@ -1,0 +1,311 @@
+// Stand-in for the engine's Material, Shader and textures: named properties kept per material, shaders found by name, textures with pixels.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum TextureFormat
+    {
+        Alpha8 = 1,
+        ARGB4444 = 2,
+        RGB24 = 3,
+        RGBA32 = 4,
+        ARGB32 = 5,
+        RGB565 = 7,
+        DXT1 = 10,
+        DXT5 = 12
+    }
+
+    public partial class Shader : Object
+    {
+        private static Dictionary<string, Shader> found = new Dictionary<string, Shader>();
+        private List<string> properties;
+
+        // A shader of that name declaring those properties, which Find returns from then on (for a host to declare a shader).
+        public Shader(string name, params string[] properties)
+        {
+            this.name = name;
+            this.properties = new List<string>(properties);
+            found[name] = this;
+        }
+
+        // The shader of that name; one not declared by the host has a _Color and a _MainTex.
+        public static Shader Find(string name)
+        {
+            Shader shader;
+            if (name != null && found.TryGetValue(name, out shader))
+            {
+                return shader;
+            }
+            return new Shader(name, "_Color", "_MainTex");
+        }
+
+        public bool isSupported
+        {
+            get { return true; }
+        }
+
+        internal bool Declares(string property)
+        {
+            return properties.Contains(property);
+        }
+
+        internal static void ResetShaders()
+        {
+            found.Clear();
+        }
+    }
+
+    public partial class Material : Object
+    {
+        public Shader shader;
+        public int renderQueue = 2000;
+
+        private Dictionary<string, Color> colors = new Dictionary<string, Color>();
+        private Dictionary<string, float> floats = new Dictionary<string, float>();
+        private Dictionary<string, Vector4> vectors = new Dictionary<string, Vector4>();
+        private Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
+        private Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+        private Dictionary<string, Vector2> scales = new Dictionary<string, Vector2>();
+
+        public Material(Shader shader)
+        {
+            this.shader = shader;
+            name = shader != null ? shader.name : "";
+        }
+
+        // A copy of the material: same shader and property values.
+        public Material(Material source)
+        {
+            name = source.name;
+            shader = source.shader;
+            renderQueue = source.renderQueue;
+            CopyPropertiesFromMaterial(source);
+        }
+
+        public void CopyPropertiesFromMaterial(Material source)
+        {
+            colors = new Dictionary<string, Color>(source.colors);
+            floats = new Dictionary<string, float>(source.floats);
+            vectors = new Dictionary<string, Vector4>(source.vectors);
+            textures = new Dictionary<string, Texture>(source.textures);
+            offsets = new Dictionary<string, Vector2>(source.offsets);
+            scales = new Dictionary<string, Vector2>(source.scales);
+        }
+
+        // Whether the shader declares the property.
+        public bool HasProperty(string propertyName)
+        {
+            return shader != null && shader.Declares(propertyName);
+        }
+
+        public Color color
+        {
+            get { return GetColor("_Color"); }
+            set { SetColor("_Color", value); }
+        }
+
+        public Texture mainTexture
+        {
+            get { return GetTexture("_MainTex"); }
+            set { SetTexture("_MainTex", value); }
+        }
+
+        public Vector2 mainTextureOffset
+        {
+            get { return GetTextureOffset("_MainTex"); }
+            set { SetTextureOffset("_MainTex", value); }
+        }
+
+        public Vector2 mainTextureScale
+        {
+            get { return GetTextureScale("_MainTex"); }
+            set { SetTextureScale("_MainTex", value); }
+        }
+
+        // A colour not set yet is white if the shader declares it, else clear black.
+        public Color GetColor(string propertyName)
+        {
+            Color c;
+            if (colors.TryGetValue(propertyName, out c))
+            {
+                return c;
+            }
+            return HasProperty(propertyName) ? Color.white : new Color(0f, 0f, 0f, 0f);
+        }
+
+        public void SetColor(string propertyName, Color color)
+        {
+            colors[propertyName] = color;
+        }
+
+        public float GetFloat(string propertyName)
+        {
+            float f;
+            return floats.TryGetValue(propertyName, out f) ? f : 0f;
+        }
+
+        public void SetFloat(string propertyName, float value)
+        {
+            floats[propertyName] = value;
+        }
+
+        public int GetInt(string propertyName)
+        {
+            return (int)GetFloat(propertyName);
+        }
+
+        public void SetInt(string propertyName, int value)
+        {
+            SetFloat(propertyName, value);
+        }
+
+        public Vector4 GetVector(string propertyName)
+        {
+            Vector4 v;
+            return vectors.TryGetValue(propertyName, out v) ? v : new Vector4(0f, 0f, 0f, 0f);
+        }
+
+        public void SetVector(string propertyName, Vector4 vector)
+        {
+            vectors[propertyName] = vector;
+        }
+
+        public Texture GetTexture(string propertyName)
+        {
+            Texture t;
+            return textures.TryGetValue(propertyName, out t) ? t : null;
+        }
+
+        public void SetTexture(string propertyName, Texture texture)
+        {
+            textures[propertyName] = texture;
+        }
+
+        public Vector2 GetTextureOffset(string propertyName)
+        {
+            Vector2 v;
+            return offsets.TryGetValue(propertyName, out v) ? v : Vector2.zero;
+        }
+
+        public void SetTextureOffset(string propertyName, Vector2 offset)
+        {
+            offsets[propertyName] = offset;
+        }
+
+        public Vector2 GetTextureScale(string propertyName)
+        {
+            Vector2 v;
+            return scales.TryGetValue(propertyName, out v) ? v : new Vector2(1f, 1f);
+        }
+
+        public void SetTextureScale(string propertyName, Vector2 scale)
+        {
+            scales[propertyName] = scale;
+        }
+
+        internal override void EngineCloned()
+        {
+            CopyPropertiesFromMaterial(this);
+        }
+    }
+
+    public partial class Texture : Object
+    {
+        protected int textureWidth;
+        protected int textureHeight;
+
+        public virtual int width
+        {
+            get { return textureWidth; }
+        }
+
+        public virtual int height
+        {
+            get { return textureHeight; }
+        }
+    }
+
+    public partial class Texture2D : Texture
+    {
+        private Color[] pixels;
+
+        // How many times Apply uploaded the pixels, for a host or a test to read.
+        public int applyCount;
+
+        public Texture2D(int width, int height)
+        {
+            textureWidth = width;
+            textureHeight = height;
+            pixels = new Color[System.Math.Max(0, width * height)];
+        }
+
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height)
+        {
+        }
+
+        private int Index(int x, int y)
+        {
+            x = x < 0 ? 0 : (x >= textureWidth ? textureWidth - 1 : x);
+            y = y < 0 ? 0 : (y >= textureHeight ? textureHeight - 1 : y);
+            return y * textureWidth + x;
+        }
+
+        public void SetPixel(int x, int y, Color color)
+        {
+            if (x >= 0 && y >= 0 && x < textureWidth && y < textureHeight)
+            {
+                pixels[y * textureWidth + x] = color;
+            }
+        }
+
+        // Coordinates outside the texture are clamped to its edge.
+        public Color GetPixel(int x, int y)
+        {
+            return pixels.Length > 0 ? pixels[Index(x, y)] : new Color(0f, 0f, 0f, 0f);
+        }
+
+        public Color[] GetPixels()
+        {
+            return (Color[])pixels.Clone();
+        }
+
+        public void SetPixels(Color[] colors)
+        {
+            if (colors != null && colors.Length == pixels.Length)
+            {
+                pixels = (Color[])colors.Clone();
+            }
+        }
+
+        public void Apply()
+        {
+            applyCount++;
+        }
+
+        internal override void EngineCloned()
+        {
+            pixels = (Color[])pixels.Clone();
+        }
+    }
+
+    public partial class Cubemap : Texture
+    {
+        public Cubemap(int size, TextureFormat format, bool mipmap)
+        {
+            textureWidth = size;
+            textureHeight = size;
+        }
+    }
+
+    public partial class RenderTexture : Texture
+    {
+        public int depth;
+
+        public RenderTexture(int width, int height, int depth)
+        {
+            textureWidth = width;
+            textureHeight = height;
+            this.depth = depth;
+        }
+    }
+}
