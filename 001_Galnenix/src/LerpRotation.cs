@@ -15,11 +15,10 @@ public class LerpRotation : AbstractTransformPerformer
 
     protected override Galnenix.TriggerResult Trigger(Transform transformToAffect)
     {
-        // The rotation is read from the target into the start, so start and end are the same
-        // rotation. The step is Time.deltaTime times Speed, e.g. 0.016 × 1 = 0.016 for one frame.
+        // The step is Time.deltaTime times Speed, e.g. 0.016 × 1 = 0.016 for one frame.
         if (transformToAffect != null && RotationToLerpToward)
         {
-            startingRotation = RotationToLerpToward.rotation;
+            startingRotation = transformToAffect.rotation;
 
             transformToAffect.LerpRotation(startingRotation, RotationToLerpToward.rotation, Time.deltaTime * Speed);
 

@@ -163,9 +163,8 @@ public class EnemyController : MonoBehaviour {
 		
 		for( int i = 0; i < currentEnemys.Count; i++ )
 		{
-			// Entries are compared against null, not their transforms, so this only drops entries
-			// that are themselves null.
-			if( currentEnemys[i] == null )
+			// An enemy destroyed when killed leaves its entry behind with a null transform.
+			if( currentEnemys[i].trans == null )
 			{
 				enimiesToRemove.Add(i);
 			}

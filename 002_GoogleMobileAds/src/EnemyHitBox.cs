@@ -36,7 +36,7 @@ public class EnemyHitBox : MonoBehaviour {
 			player.attack += Attaked;
 	}
 	
-	public void OnDiabled()
+	public void OnDisable()
 	{
 		if( player == null )
 			player = PlayerController.instance;

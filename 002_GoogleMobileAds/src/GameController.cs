@@ -105,8 +105,7 @@ public class GameController : MonoBehaviour {
 			// Check if the player is below the screen and terminate the game if so.
 			if( mainCamera != null )
 			{
-				// This uses the viewport's x coordinate, not y, as the bottom threshold.
-				float screenBottom = mainCamera.ViewportToWorldPoint(Vector3.zero).x - 1;
+				float screenBottom = mainCamera.ViewportToWorldPoint(Vector3.zero).y - 1;
 				
 				if( playerPosition.position.y < screenBottom && !dead )
 				{

@@ -17,6 +17,10 @@ public class TargetRotation : MonoBehave
 		{
 			target.BeginFade();
 		}
+		else
+		{
+			target.SetFullSpeed();
+		}
 	}
 
 	public void Update()

@@ -26,18 +26,11 @@ namespace UnityEngine
         PlayNow = 2
     }
 
-    public enum AnimationBlendMode
-    {
-        Blend = 0,
-        Additive = 1
-    }
-
     public partial class AnimationClip : Object
     {
         private float clipLength;
         public float frameRate = 60f;
         public WrapMode wrapMode = WrapMode.Default;
-        public bool legacy = true;
 
         public AnimationClip()
         {
@@ -66,7 +59,6 @@ namespace UnityEngine
         public float time;
         public int layer;
         public WrapMode wrapMode;
-        public AnimationBlendMode blendMode = AnimationBlendMode.Blend;
 
         internal AnimationState(AnimationClip clip, string name)
         {
@@ -84,12 +76,6 @@ namespace UnityEngine
         {
             get { return length > 0f ? time / length : 0f; }
             set { time = value * length; }
-        }
-
-        public float normalizedSpeed
-        {
-            get { return length > 0f ? speed / length : 0f; }
-            set { speed = value * length; }
         }
 
         internal AnimationState Copy()
@@ -141,20 +127,9 @@ namespace UnityEngine
             }
         }
 
-        public bool IsPlaying(string name)
-        {
-            AnimationState state = this[name];
-            return state != null && state.enabled;
-        }
-
         public IEnumerator GetEnumerator()
         {
             return new List<AnimationState>(states).GetEnumerator();
-        }
-
-        public int GetClipCount()
-        {
-            return states.Count;
         }
 
         public void AddClip(AnimationClip clip, string newName)
@@ -187,22 +162,6 @@ namespace UnityEngine
         {
             states.RemoveAll(s => s.name == clipName);
             queue.RemoveAll(n => n == clipName);
-        }
-
-        public void RemoveClip(AnimationClip clip)
-        {
-            List<string> names = new List<string>();
-            foreach (AnimationState state in states)
-            {
-                if (state.clip == clip)
-                {
-                    names.Add(state.name);
-                }
-            }
-            foreach (string n in names)
-            {
-                RemoveClip(n);
-            }
         }
 
         public AnimationClip GetClip(string name)
@@ -253,48 +212,18 @@ namespace UnityEngine
             return true;
         }
 
-        public void CrossFade(string animation)
-        {
-            CrossFade(animation, 0.3f, PlayMode.StopSameLayer);
-        }
-
-        public void CrossFade(string animation, float fadeLength)
-        {
-            CrossFade(animation, fadeLength, PlayMode.StopSameLayer);
-        }
-
-        public void CrossFade(string animation, float fadeLength, PlayMode mode)
+        public void CrossFade(string animation, float fadeLength = 0.3f, PlayMode mode = PlayMode.StopSameLayer)
         {
             Play(animation, mode);
         }
 
-        public AnimationState CrossFadeQueued(string animation)
-        {
-            return PlayQueued(animation, QueueMode.CompleteOthers);
-        }
-
-        public AnimationState CrossFadeQueued(string animation, float fadeLength)
-        {
-            return PlayQueued(animation, QueueMode.CompleteOthers);
-        }
-
-        public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue)
-        {
-            return PlayQueued(animation, queue);
-        }
-
-        public AnimationState PlayQueued(string animation)
-        {
-            return PlayQueued(animation, QueueMode.CompleteOthers);
-        }
-
-        public AnimationState PlayQueued(string animation, QueueMode queue, PlayMode mode)
+        public AnimationState CrossFadeQueued(string animation, float fadeLength = 0.3f, QueueMode queue = QueueMode.CompleteOthers)
         {
             return PlayQueued(animation, queue);
         }
 
         // Plays the state once every playing one has stopped, or at once with PlayNow or when nothing plays.
-        public AnimationState PlayQueued(string animation, QueueMode queue)
+        public AnimationState PlayQueued(string animation, QueueMode queue = QueueMode.CompleteOthers)
         {
             AnimationState state = this[animation];
             if (state == null)
@@ -312,18 +241,8 @@ namespace UnityEngine
             return state;
         }
 
-        public void Blend(string animation)
-        {
-            Blend(animation, 1f, 0.3f);
-        }
-
-        public void Blend(string animation, float targetWeight)
-        {
-            Blend(animation, targetWeight, 0.3f);
-        }
-
         // Plays the state at that weight beside the others; a weight of 0 stops it.
-        public void Blend(string animation, float targetWeight, float fadeLength)
+        public void Blend(string animation, float targetWeight = 1f, float fadeLength = 0.3f)
         {
             AnimationState state = this[animation];
             if (state == null)
@@ -355,23 +274,6 @@ namespace UnityEngine
             if (state != null)
             {
                 StopState(state);
-            }
-        }
-
-        public void Rewind()
-        {
-            foreach (AnimationState state in states)
-            {
-                state.time = 0f;
-            }
-        }
-
-        public void Rewind(string name)
-        {
-            AnimationState state = this[name];
-            if (state != null)
-            {
-                state.time = 0f;
             }
         }
 
@@ -426,7 +328,6 @@ namespace UnityEngine
             return wrapMode != WrapMode.Default ? wrapMode : WrapMode.Once;
         }
 
-        // Advances the playing states; a state that runs past its clip stops unless it loops, then the queue moves on.
         // Plays the default clip when the component wakes with playAutomatically set.
         internal override void EngineAwake()
         {
@@ -436,6 +337,7 @@ namespace UnityEngine
             }
         }
 
+        // Advances the playing states; a state that runs past its clip stops unless it loops, then the queue moves on.
         internal override void EngineUpdate(float dt)
         {
             foreach (AnimationState state in states)

@@ -68,12 +68,6 @@ namespace UnityEngine
         }
     }
 
-    public partial class AudioListener : Behaviour
-    {
-        public static float volume = 1f;
-        public static bool pause;
-    }
-
     public partial class AudioSource : Behaviour
     {
         public AudioClip clip;
@@ -98,7 +92,6 @@ namespace UnityEngine
         private float dopplerLevelValue = 1f;
         private float timeValue;
         private bool playing;
-        private bool paused;
         private float delayLeft;
         private List<float> oneShotsLeft = new List<float>();
 
@@ -176,7 +169,6 @@ namespace UnityEngine
                 timeValue = 0f;
             }
             playing = true;
-            paused = false;
             delayLeft = 0f;
         }
 
@@ -187,34 +179,22 @@ namespace UnityEngine
             delayLeft = delay / 44100f;
         }
 
+        // Stops where it is; Play goes on from there.
         public void Pause()
         {
-            if (playing)
-            {
-                playing = false;
-                paused = true;
-            }
-        }
-
-        public void UnPause()
-        {
-            if (paused)
-            {
-                playing = true;
-                paused = false;
-            }
+            playing = false;
         }
 
         // Stops the clip and the one-shots, and rewinds.
         public void Stop()
         {
             playing = false;
-            paused = false;
             timeValue = 0f;
             delayLeft = 0f;
             oneShotsLeft.Clear();
         }
 
+        // Plays the clip over the source's own for its length, without changing the source's clip.
         public void PlayOneShot(AudioClip clip, float volumeScale)
         {
             if (clip == null)
@@ -223,11 +203,6 @@ namespace UnityEngine
             }
             playedOneShots.Add(clip);
             oneShotsLeft.Add(clip.length);
-        }
-
-        public void PlayOneShot(AudioClip clip)
-        {
-            PlayOneShot(clip, 1f);
         }
 
         // Plays the clip when the source wakes with playOnAwake set.
@@ -239,6 +214,7 @@ namespace UnityEngine
             }
         }
 
+        // Runs the one-shots down and advances the time (after any delay) by the pitch; at the clip's end it loops or stops.
         internal override void EngineUpdate(float dt)
         {
             for (int i = oneShotsLeft.Count - 1; i >= 0; i--)

@@ -72,23 +72,6 @@ namespace UnityEngine
             }
         }
 
-        public static Camera[] allCameras
-        {
-            get
-            {
-                List<Camera> cameras = new List<Camera>();
-                foreach (Object o in Object.FindObjectsOfType(typeof(Camera)))
-                {
-                    Camera c = (Camera)o;
-                    if (c.enabled && c.gameObject.active)
-                    {
-                        cameras.Add(c);
-                    }
-                }
-                return cameras.ToArray();
-            }
-        }
-
         // The width over height of the camera's pixels unless set; ResetAspect returns to that.
         public float aspect
         {
@@ -236,11 +219,6 @@ namespace UnityEngine
             return true;
         }
 
-        public bool RenderToCubemap(Cubemap cubemap)
-        {
-            return RenderToCubemap(cubemap, 63);
-        }
-
         // Copies the settings of the other camera, and its transform's pose.
         public void CopyFrom(Camera other)
         {
@@ -304,18 +282,6 @@ namespace UnityEngine
             return CameraToWorld(new Vector3((position.x * 2f - 1f) * halfWidth, (position.y * 2f - 1f) * halfHeight, position.z));
         }
 
-        public Vector3 WorldToViewportPoint(Vector3 position)
-        {
-            Vector3 local = WorldToCamera(position);
-            float halfWidth, halfHeight;
-            HalfExtents(local.z, out halfWidth, out halfHeight);
-            if (halfWidth == 0f || halfHeight == 0f)
-            {
-                return new Vector3(0.5f, 0.5f, local.z);
-            }
-            return new Vector3(local.x / halfWidth * 0.5f + 0.5f, local.y / halfHeight * 0.5f + 0.5f, local.z);
-        }
-
         public Vector3 ScreenToViewportPoint(Vector3 position)
         {
             Rect p = pixelRect;
@@ -331,11 +297,6 @@ namespace UnityEngine
         public Vector3 ScreenToWorldPoint(Vector3 position)
         {
             return ViewportToWorldPoint(ScreenToViewportPoint(position));
-        }
-
-        public Vector3 WorldToScreenPoint(Vector3 position)
-        {
-            return ViewportToScreenPoint(WorldToViewportPoint(position));
         }
 
         // A ray from the near plane through the viewport point.

@@ -113,15 +113,6 @@ namespace UnityEngine
             return size.x * size.y * size.z;
         }
 
-        // The nearest point of the bounds to the position.
-        public Vector3 ClosestPointOnBounds(Vector3 position)
-        {
-            Bounds b = bounds;
-            Vector3 min = b.min;
-            Vector3 max = b.max;
-            return new Vector3(Mathf.Clamp(position.x, min.x, max.x), Mathf.Clamp(position.y, min.y, max.y), Mathf.Clamp(position.z, min.z, max.z));
-        }
-
         // The first crossing of the ray into the shape within maxDistance; a ray starting inside does not hit.
         public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
@@ -340,9 +331,6 @@ namespace UnityEngine
         public float radius = 0.5f;
         public float height = 2f;
         public Vector3 center;
-        public float slopeLimit = 45f;
-        public float stepOffset = 0.3f;
-        public bool detectCollisions = true;
 
         private bool grounded;
         private Vector3 lastVelocity;
@@ -357,11 +345,6 @@ namespace UnityEngine
         public Vector3 velocity
         {
             get { return lastVelocity; }
-        }
-
-        public CollisionFlags collisionFlags
-        {
-            get { return flags; }
         }
 
         internal override Bounds WorldBounds()
@@ -428,20 +411,6 @@ namespace UnityEngine
             return flags;
         }
 
-        // Moves at that speed for this frame, with gravity.
-        public bool SimpleMove(Vector3 speed)
-        {
-            Move(new Vector3(speed.x, 0f, speed.z) * Time.deltaTime + Physics.gravity * Time.deltaTime * Time.deltaTime);
-            return grounded;
-        }
-    }
-
-    public partial struct ContactPoint
-    {
-        public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
-        public Collider thisCollider { get; set; }
-        public Collider otherCollider { get; set; }
     }
 
     // A contact as the OnCollision messages carry it; the host fills it in when it sends them.
@@ -449,12 +418,6 @@ namespace UnityEngine
     {
         public Collider collider { get; set; }
         public Vector3 relativeVelocity { get; set; }
-        public ContactPoint[] contacts { get; set; }
-
-        public Collision()
-        {
-            contacts = new ContactPoint[0];
-        }
 
         public Rigidbody rigidbody
         {

@@ -13,8 +13,6 @@ namespace UnityEngine
             Gizmos.color = Color.white;
             Physics.ResetPhysics();
             Shader.ResetShaders();
-            AudioListener.volume = 1f;
-            AudioListener.pause = false;
         }
     }
 }

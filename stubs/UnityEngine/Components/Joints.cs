@@ -72,11 +72,8 @@ namespace UnityEngine
         public Rigidbody connectedBody;
         public Vector3 anchor;
         public Vector3 axis = Vector3.right;
-        public Vector3 connectedAnchor;
-        public bool autoConfigureConnectedAnchor = true;
         public float breakForce = float.PositiveInfinity;
         public float breakTorque = float.PositiveInfinity;
-        public bool enableCollision;
     }
 
     public partial class HingeJoint : Joint
@@ -86,7 +83,6 @@ namespace UnityEngine
         public JointSpring spring;
         public bool useMotor;
         public bool useLimits;
-        public bool useSpring;
     }
 
     public partial class SpringJoint : Joint
@@ -99,7 +95,6 @@ namespace UnityEngine
 
     public partial class CharacterJoint : Joint
     {
-        public Vector3 swingAxis = Vector3.up;
         public SoftJointLimit lowTwistLimit = Limit(-20f);
         public SoftJointLimit highTwistLimit = Limit(70f);
         public SoftJointLimit swing1Limit = Limit(40f);
@@ -115,16 +110,13 @@ namespace UnityEngine
 
     public partial class ConfigurableJoint : Joint
     {
-        public Vector3 secondaryAxis = Vector3.up;
         public ConfigurableJointMotion xMotion = ConfigurableJointMotion.Free;
         public ConfigurableJointMotion yMotion = ConfigurableJointMotion.Free;
         public ConfigurableJointMotion zMotion = ConfigurableJointMotion.Free;
-        public ConfigurableJointMotion angularXMotion = ConfigurableJointMotion.Free;
         public ConfigurableJointMotion angularYMotion = ConfigurableJointMotion.Free;
         public ConfigurableJointMotion angularZMotion = ConfigurableJointMotion.Free;
         public SoftJointLimit linearLimit;
         public SoftJointLimit lowAngularXLimit;
-        public SoftJointLimit highAngularXLimit;
         public SoftJointLimit angularYLimit;
         public SoftJointLimit angularZLimit;
         public Vector3 targetPosition;
@@ -135,13 +127,10 @@ namespace UnityEngine
         public Quaternion targetRotation = Quaternion.identity;
         public Vector3 targetAngularVelocity;
         public RotationDriveMode rotationDriveMode = RotationDriveMode.XYAndZ;
-        public JointDrive angularXDrive;
         public JointDrive angularYZDrive;
         public JointDrive slerpDrive;
         public JointProjectionMode projectionMode = JointProjectionMode.None;
         public float projectionDistance = 0.1f;
-        public float projectionAngle = 180f;
         public bool configuredInWorldSpace;
-        public bool swapBodies;
     }
 }

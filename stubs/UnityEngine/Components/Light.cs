@@ -1,14 +1,6 @@
 // Stand-in for the engine's Light: a behaviour that keeps the values set on it.
 namespace UnityEngine
 {
-    public enum LightType
-    {
-        Spot = 0,
-        Directional = 1,
-        Point = 2,
-        Area = 3
-    }
-
     public enum LightShadows
     {
         None = 0,
@@ -18,9 +10,7 @@ namespace UnityEngine
 
     public partial class Light : Behaviour
     {
-        public LightType type = LightType.Point;
         public Color color = Color.white;
-        public float intensity = 1f;
         public float range = 10f;
         public float spotAngle = 30f;
         public Texture cookie;

@@ -39,11 +39,6 @@ namespace UnityEngine
             return new Shader(name, "_Color", "_MainTex");
         }
 
-        public bool isSupported
-        {
-            get { return true; }
-        }
-
         internal bool Declares(string property)
         {
             return properties.Contains(property);
@@ -58,11 +53,9 @@ namespace UnityEngine
     public partial class Material : Object
     {
         public Shader shader;
-        public int renderQueue = 2000;
 
         private Dictionary<string, Color> colors = new Dictionary<string, Color>();
         private Dictionary<string, float> floats = new Dictionary<string, float>();
-        private Dictionary<string, Vector4> vectors = new Dictionary<string, Vector4>();
         private Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
         private Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
         private Dictionary<string, Vector2> scales = new Dictionary<string, Vector2>();
@@ -78,15 +71,13 @@ namespace UnityEngine
         {
             name = source.name;
             shader = source.shader;
-            renderQueue = source.renderQueue;
-            CopyPropertiesFromMaterial(source);
+            CopyProperties(source);
         }
 
-        public void CopyPropertiesFromMaterial(Material source)
+        private void CopyProperties(Material source)
         {
             colors = new Dictionary<string, Color>(source.colors);
             floats = new Dictionary<string, float>(source.floats);
-            vectors = new Dictionary<string, Vector4>(source.vectors);
             textures = new Dictionary<string, Texture>(source.textures);
             offsets = new Dictionary<string, Vector2>(source.offsets);
             scales = new Dictionary<string, Vector2>(source.scales);
@@ -149,27 +140,6 @@ namespace UnityEngine
             floats[propertyName] = value;
         }
 
-        public int GetInt(string propertyName)
-        {
-            return (int)GetFloat(propertyName);
-        }
-
-        public void SetInt(string propertyName, int value)
-        {
-            SetFloat(propertyName, value);
-        }
-
-        public Vector4 GetVector(string propertyName)
-        {
-            Vector4 v;
-            return vectors.TryGetValue(propertyName, out v) ? v : new Vector4(0f, 0f, 0f, 0f);
-        }
-
-        public void SetVector(string propertyName, Vector4 vector)
-        {
-            vectors[propertyName] = vector;
-        }
-
         public Texture GetTexture(string propertyName)
         {
             Texture t;
@@ -205,7 +175,7 @@ namespace UnityEngine
 
         internal override void EngineCloned()
         {
-            CopyPropertiesFromMaterial(this);
+            CopyProperties(this);
         }
     }
 
@@ -239,10 +209,6 @@ namespace UnityEngine
             pixels = new Color[System.Math.Max(0, width * height)];
         }
 
-        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height)
-        {
-        }
-
         private int Index(int x, int y)
         {
             x = x < 0 ? 0 : (x >= textureWidth ? textureWidth - 1 : x);
@@ -262,19 +228,6 @@ namespace UnityEngine
         public Color GetPixel(int x, int y)
         {
             return pixels.Length > 0 ? pixels[Index(x, y)] : new Color(0f, 0f, 0f, 0f);
-        }
-
-        public Color[] GetPixels()
-        {
-            return (Color[])pixels.Clone();
-        }
-
-        public void SetPixels(Color[] colors)
-        {
-            if (colors != null && colors.Length == pixels.Length)
-            {
-                pixels = (Color[])colors.Clone();
-            }
         }
 
         public void Apply()

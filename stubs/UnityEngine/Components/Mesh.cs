@@ -209,16 +209,6 @@ namespace UnityEngine
             return true;
         }
 
-        public int[] GetTriangles(int submesh)
-        {
-            if (submesh < 0 || submesh >= subMeshes.Count)
-            {
-                Debug.LogError("Failed getting triangles. Submesh index is out of bounds.");
-                return new int[0];
-            }
-            return (int[])subMeshes[submesh].Clone();
-        }
-
         // Replaces the triangles of an existing submesh.
         public void SetTriangles(int[] triangles, int submesh)
         {
@@ -294,16 +284,6 @@ namespace UnityEngine
             meshBoneWeights = new BoneWeight[0];
             subMeshes = new List<int[]> { new int[0] };
             meshBounds = new Bounds(Vector3.zero, Vector3.zero);
-        }
-
-        public void CombineMeshes(CombineInstance[] combine)
-        {
-            CombineMeshes(combine, true, true);
-        }
-
-        public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes)
-        {
-            CombineMeshes(combine, mergeSubMeshes, true);
         }
 
         // Replaces this mesh by the listed submeshes, moved by their matrices, in one submesh or one submesh each.

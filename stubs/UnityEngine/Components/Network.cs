@@ -213,11 +213,6 @@ namespace UnityEngine
             return NetworkConnectionError.NoError;
         }
 
-        public static NetworkConnectionError Connect(string IP, int remotePort)
-        {
-            return Connect(IP, remotePort, "");
-        }
-
         // Succeeds only towards a server initialised here on that port: the connection is recorded and OnConnectedToServer sent; otherwise OnFailedToConnect gets the error, which is also returned.
         public static NetworkConnectionError Connect(string IP, int remotePort, string password)
         {
@@ -255,13 +250,8 @@ namespace UnityEngine
             return NetworkConnectionError.NoError;
         }
 
-        public static void Disconnect()
-        {
-            Disconnect(200);
-        }
-
         // Closes every connection and the server; OnDisconnectedFromServer is sent when there was one.
-        public static void Disconnect(int timeout)
+        public static void Disconnect(int timeout = 200)
         {
             bool was = server || client;
             foreach (NetworkPlayer connection in open)

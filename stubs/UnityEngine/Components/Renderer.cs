@@ -8,8 +8,6 @@ namespace UnityEngine
         public bool receiveShadows = true;
         public int lightmapIndex = -1;
         public Vector4 lightmapScaleOffset = new Vector4(1f, 1f, 0f, 0f);
-        public int sortingOrder;
-        public string sortingLayerName = "Default";
 
         private Material[] shared = new Material[0];
         private bool[] instanced = new bool[0];

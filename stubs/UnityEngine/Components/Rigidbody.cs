@@ -127,7 +127,7 @@ namespace UnityEngine
             set { transform.rotation = value; }
         }
 
-        public Vector3 worldCenterOfMass
+        private Vector3 worldCenterOfMass
         {
             get { return transform.position + transform.rotation * centerOfMass; }
         }
@@ -156,16 +156,6 @@ namespace UnityEngine
                     linearVelocity += force;
                     break;
             }
-        }
-
-        public void AddForce(float x, float y, float z)
-        {
-            AddForce(new Vector3(x, y, z), ForceMode.Force);
-        }
-
-        public void AddForce(float x, float y, float z, ForceMode mode)
-        {
-            AddForce(new Vector3(x, y, z), mode);
         }
 
         public void AddRelativeForce(Vector3 force)

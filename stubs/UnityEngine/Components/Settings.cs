@@ -33,22 +33,18 @@ namespace UnityEngine
 
     public static partial class RenderSettings
     {
-        public static bool fog;
         public static FogMode fogMode = FogMode.ExponentialSquared;
         public static Color fogColor = new Color(0.5f, 0.5f, 0.5f, 1f);
         public static float fogDensity = 0.01f;
-        public static float fogStartDistance;
         public static float fogEndDistance = 300f;
         public static Color ambientLight = new Color(0.2f, 0.2f, 0.2f, 1f);
         public static float flareStrength = 1f;
 
         internal static void ResetRender()
         {
-            fog = false;
             fogMode = FogMode.ExponentialSquared;
             fogColor = new Color(0.5f, 0.5f, 0.5f, 1f);
             fogDensity = 0.01f;
-            fogStartDistance = 0f;
             fogEndDistance = 300f;
             ambientLight = new Color(0.2f, 0.2f, 0.2f, 1f);
             flareStrength = 1f;

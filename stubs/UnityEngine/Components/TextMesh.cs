@@ -21,14 +21,6 @@ namespace UnityEngine
         Right = 2
     }
 
-    public enum FontStyle
-    {
-        Normal = 0,
-        Bold = 1,
-        Italic = 2,
-        BoldAndItalic = 3
-    }
-
     public partial class Font : Object
     {
         public Font()
@@ -46,12 +38,9 @@ namespace UnityEngine
         public string text = "";
         public Font font;
         public int fontSize;
-        public FontStyle fontStyle = FontStyle.Normal;
         public float characterSize = 1f;
         public float lineSpacing = 1f;
         public float offsetZ;
-        public float tabSize = 4f;
-        public bool richText = true;
         public TextAnchor anchor = TextAnchor.UpperLeft;
         public TextAlignment alignment = TextAlignment.Left;
         public Color color = Color.white;
