@@ -24,8 +24,8 @@ public class CreateQuad : CreateMeshBase
         Vector3 corner = BottomLeft(size.x, size.y);
         Rect uv = selectedUV;
 
+        target.Clear();
         // Corners in the order bottom-left, bottom-right, top-left, top-right.
-        target.triangles = new int[0];
         target.vertices = new Vector3[]
         {
             corner,

@@ -63,7 +63,7 @@ public class ThreePointSplice : CreateMeshBase
             triangles[i * 6 + 5] = bl + 2;
         }
 
-        target.triangles = new int[0];
+        target.Clear();
         target.vertices = vertices;
         target.uv = uvs;
         target.normals = normals;

@@ -126,11 +126,23 @@ namespace UnityEngine
                     }
                 }
             }
-            Component component = (Component)Activator.CreateInstance(componentType, true);
+            Component component = CreateComponent(componentType);
             component.m_GameObject = this;
             m_Components.Add(component);
             RefreshComponent(component);
             return component;
+        }
+
+        // A script whose only constructor takes values (the engine builds scripts itself) gets their defaults.
+        internal static Component CreateComponent(Type type)
+        {
+            System.Reflection.ConstructorInfo[] constructors = type.GetConstructors(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+            if (constructors.Length == 0 || Array.Exists(constructors, c => c.GetParameters().Length == 0))
+            {
+                return (Component)Activator.CreateInstance(type, true);
+            }
+            System.Reflection.ParameterInfo[] parameters = constructors[0].GetParameters();
+            return (Component)constructors[0].Invoke(Array.ConvertAll(parameters, p => p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null));
         }
 
         Component GetComponentOfType(Type type)

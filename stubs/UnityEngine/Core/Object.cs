@@ -137,7 +137,14 @@ namespace UnityEngine
                     }
                 }
             }
-            return found.ToArray();
+            // The array has the asked type, as the engine's does, so callers may cast it, e.g. (Rigidbody[]).
+            if (!typeof(Object).IsAssignableFrom(type))
+            {
+                return found.ToArray();
+            }
+            Object[] typed = (Object[])Array.CreateInstance(type, found.Count);
+            found.CopyTo(typed);
+            return typed;
         }
 
         public static Object Instantiate(Object original)
@@ -225,7 +232,7 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                Component created = (Component)Activator.CreateInstance(component.GetType(), true);
+                Component created = GameObject.CreateComponent(component.GetType());
                 created.m_GameObject = copy;
                 copy.m_Components.Add(created);
                 map[component] = created;
