@@ -204,8 +204,8 @@ public class EnemyHitBox : MonoBehaviour {
 	public void Attaked()
 	{
 		// Only acts while the attack collider overlaps, because attack is fired to every
-		// subscribed enemy.
-		if( intersecting )
+		// subscribed enemy; and once, as a flashing enemy is already killed.
+		if( intersecting && !flashing )
 		{
 			// stop killing the player
 			if( player == null )

@@ -1,0 +1,178 @@
+using System.Collections.Generic;
+using System.Linq;
+using Galnenix;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Wiring shared by the toolbox logic tests: loggers as linked objects, events as a scene builds them.
+    public abstract class ToolboxLogicTest : EngineTest
+    {
+        // A linked object whose LogDebug logs the text.
+        protected static GameObject Logger(string text)
+        {
+            GameObject go = new GameObject(text);
+            go.AddComponent<LogDebug>().DebugText = text;
+            return go;
+        }
+
+        protected static string[] Logged()
+        {
+            return Debug.Messages.Where(m => m.StartsWith("Log: ")).Select(m => m.Substring(5)).ToArray();
+        }
+
+        // The event added (to the host, or a new object) as a scene load adds it: Awake runs once its links are set.
+        protected static BaseEvent Event(System.Type type, GameObject host, params GameObject[] links)
+        {
+            BaseEvent added = null;
+            EngineLoop.Build(() =>
+            {
+                added = (BaseEvent)(host ?? new GameObject(type.Name)).AddComponent(type);
+                added.GameObjectsToTrigger = links;
+            });
+            return added;
+        }
+
+        protected static T Event<T>(GameObject host, params GameObject[] links) where T : BaseEvent
+        {
+            return (T)Event(typeof(T), host, links);
+        }
+
+        // A condition gating a SaveGameEvent whose linked object logs the condition's type name.
+        protected static T Gate<T>(GameObject host = null) where T : AbstractCondition
+        {
+            return Event<SaveGameEvent>(host, Logger(typeof(T).Name)).gameObject.AddComponent<T>();
+        }
+
+        protected static T Add<T>(GameObject go, params GameObject[] links) where T : Performer
+        {
+            T performer = go.AddComponent<T>();
+            performer.GameObjectsToTrigger = links;
+            return performer;
+        }
+    }
+
+    public class ToolboxChainTests : ToolboxLogicTest
+    {
+        [Fact]
+        public void ChainRunsLinkedObjectsInOrderAndNextLinksAfterTheirWaits()
+        {
+            GameObject callBack = new GameObject("call back");
+            Set(callBack.AddComponent<CallBack>(), "ObjectsToCallBack", new[] { Logger("called back") });
+            GameObject conduit = new GameObject("conduit");
+            Add<EntityConduit>(conduit, Logger("replaced"));
+            ReplaceGameObjectsToTriggerPerformer replace = new GameObject("replace").AddComponent<ReplaceGameObjectsToTriggerPerformer>();
+            replace.GameObjectsToAffect = new[] { conduit };
+            replace.GameObjectsToReplaceWith = new[] { callBack };
+            GameObject first = Logger("first");
+            Add<WaitForTimeToPass>(first, conduit).SecondsToWait = 1f;
+            GameObject blocked = Logger("blocked");
+            blocked.AddComponent<ConditionFlag>().Flag = false;
+            StartEvent start = Event<StartEvent>(null, replace.gameObject, blocked, first, Logger("second"));
+            start.ScheduledGameObjectsToTrigger = new[] { new ScheduledGameObject { GameObjectsToTrigger = new[] { Logger("scheduled") }, SecondsToWait = 0.5f } };
+            Frames(5);
+            Assert.Equal(new[] { "first", "second" }, Logged());
+            Frames(2);
+            Assert.Equal(new[] { "first", "second", "scheduled" }, Logged());
+            Frames(5);
+            Assert.Equal(new[] { "first", "second", "scheduled", "called back" }, Logged());
+        }
+
+        [Fact]
+        public void LinksRunOnlyIfEveryTargetSucceededAfterTheSummedWaitOrTheInstruction()
+        {
+            Camera camera = new GameObject("camera").AddComponent<Camera>();
+            ChangeCameraFieldOfView fieldOfView = Add<ChangeCameraFieldOfView>(new GameObject("fov"), Logger("after fov"));
+            fieldOfView.CamerasToAffect = new[] { camera, null };
+            Set(fieldOfView, "fieldOfView", 30f);
+            LerpRotationOverTime rotate = Add<LerpRotationOverTime>(new GameObject("rotate"), Logger("after rotate"));
+            rotate.TransformsToAffect.AddRange(new[] { new GameObject("a").transform, new GameObject("b").transform });
+            rotate.RotationToLerpToward = new GameObject("target").transform;
+            rotate.TimeItTakesToLerp = 0.5f;
+            Light light = new GameObject("light").AddComponent<Light>();
+            TransitionLightColor transition = Add<TransitionLightColor>(new GameObject("transition"), Logger("after light"));
+            transition.LightsToAffect = new[] { light };
+            transition.Color = Color.red;
+            transition.TransitionTime = 0.5f;
+            Event<StartEvent>(null, fieldOfView.gameObject, rotate.gameObject, transition.gameObject);
+            Frames(4);
+            Assert.Empty(Logged());
+            Frames(6);
+            Assert.Equal(new[] { "after light" }, Logged());
+            Assert.Equal(Color.red, light.color);
+            Assert.Equal(30f, camera.fieldOfView);
+            Frames(2);
+            Assert.Equal(new[] { "after light", "after rotate" }, Logged());
+        }
+
+        [Theory]
+        [InlineData(true, true, true, true)]
+        [InlineData(false, true, true, true)]
+        [InlineData(true, false, true, true)]
+        [InlineData(true, true, false, true)]
+        [InlineData(true, true, true, false)]
+        public void EventAndPerformerRunOnlyWhileEnabledWithAllTheirConditionsMet(bool eventMet, bool eventEnabled, bool performerMet, bool performerEnabled)
+        {
+            GameObject performer = Logger("performer");
+            LogDebug log = performer.GetComponent<LogDebug>();
+            log.GameObjectsToTrigger = new[] { Logger("next") };
+            log.enabled = performerEnabled;
+            performer.AddComponent<ConditionFlag>();
+            performer.AddComponent<ConditionFlag>().Flag = performerMet;
+            SaveGameEvent saveGame = Event<SaveGameEvent>(null, performer);
+            saveGame.gameObject.AddComponent<ConditionFlag>().Flag = eventMet;
+            saveGame.enabled = eventEnabled;
+            EngineLoop.Send(saveGame.gameObject, "SaveGame");
+            bool runs = eventMet && eventEnabled && performerMet && performerEnabled;
+            Assert.Equal(runs ? new[] { "performer", "next" } : new string[0], Logged());
+            Assert.Equal(runs ? 1 : 0, log.LogicProperties.ExecuteCount);
+        }
+
+        [Fact]
+        public void UpdateEventWithCooldownSetsFieldOfViewOnlyOnTheFramesTheCooldownLetsThrough()
+        {
+            Camera camera = new GameObject("camera").AddComponent<Camera>();
+            GameObject gate = new GameObject("gate");
+            gate.AddComponent<CooldownCondition>().CooldownTime = 0.25f;
+            ChangeCameraFieldOfView change = gate.AddComponent<ChangeCameraFieldOfView>();
+            change.CamerasToAffect = new[] { camera };
+            Set(change, "fieldOfView", 30f);
+            Event<UpdateEvent>(null, gate);
+            List<int> setOn = new List<int>();
+            for (int frame = 1; frame <= 10; frame++)
+            {
+                camera.fieldOfView = 60f;
+                Frames(1);
+                if (camera.fieldOfView == 30f)
+                {
+                    setOn.Add(frame);
+                }
+            }
+            Assert.Equal(new[] { 1, 4, 7, 10 }, setOn);
+        }
+
+        [Theory]
+        [InlineData(AbstractIntCondition.IntComparison.Equal, 2, true)]
+        [InlineData(AbstractIntCondition.IntComparison.Equal, 3, false)]
+        [InlineData(AbstractIntCondition.IntComparison.NotEqual, 2, false)]
+        [InlineData(AbstractIntCondition.IntComparison.Less, 3, true)]
+        [InlineData(AbstractIntCondition.IntComparison.Less, 2, false)]
+        [InlineData(AbstractIntCondition.IntComparison.LessOrEqual, 2, true)]
+        [InlineData(AbstractIntCondition.IntComparison.LessOrEqual, 1, false)]
+        [InlineData(AbstractIntCondition.IntComparison.Greater, 1, true)]
+        [InlineData(AbstractIntCondition.IntComparison.Greater, 2, false)]
+        [InlineData(AbstractIntCondition.IntComparison.GreaterOrEqual, 2, true)]
+        [InlineData(AbstractIntCondition.IntComparison.GreaterOrEqual, 3, false)]
+        public void IntConditionComparesTheValueWithItsInteger(AbstractIntCondition.IntComparison comparison, int integer, bool met)
+        {
+            EngineLoop.RegisterLevel("menu", null);
+            EngineLoop.RegisterLevel("game", null);
+            LevelCount levelCount = Gate<LevelCount>();
+            levelCount.Comparison = comparison;
+            levelCount.Integer = integer;
+            EngineLoop.SendToAll("SaveGame");
+            Assert.Equal(met, Logged().Any());
+        }
+    }
+}
