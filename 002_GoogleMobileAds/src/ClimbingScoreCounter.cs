@@ -46,7 +46,7 @@ public class ClimbingScoreCounter : MonoBehaviour
             if (thisTrans.position.y > currentHighestHeight)
             {
                 // wow this is some new distance
-                currentScore += (thisTrans.position.y - lastUpdateHeight);
+                currentScore += (thisTrans.position.y - Mathf.Max(lastUpdateHeight, currentHighestHeight));
                 currentHighestHeight = thisTrans.position.y;
 
                 // display this on screen

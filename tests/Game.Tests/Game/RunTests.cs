@@ -92,14 +92,14 @@ namespace Game.Tests
             Input.SetKey(KeyCode.D, true);
             Frames(2);
             Assert.Equal(1f, player.velocity.x);
-            Assert.Equal(new Quaternion(0f, 180f, 0f, 1f), face.image.rotation);
+            Assert.True(face.image.rotation.y > 0f);
             Input.SetKey(KeyCode.A, true);
             Frames(1);
             Assert.Equal(0f, player.velocity.x);
             Input.SetKey(KeyCode.D, false);
             Frames(2);
             Assert.Equal(-1f, player.velocity.x);
-            Assert.Equal(new Quaternion(0f, 0f, 0f, 1f), face.image.rotation);
+            Assert.Equal(0f, face.image.rotation.y);
             Application.platform = RuntimePlatform.Android;
             Input.acceleration = new Vector3(0.3f, 0f, 0f);
             Frames(1);

@@ -54,7 +54,7 @@ namespace Game.Tests
         {
             GameScene.Parts s = GameScene.Build();
             Climb(4f);
-            Assert.InRange(s.Game.currentClimbingScore, 1.6f, 2.01f);
+            Assert.Equal(1.6f, s.Game.currentClimbingScore, 3);
             Assert.Equal(((int)(s.Game.currentClimbingScore * 10f)).ToString(), s.Interface.scoreText.text);
             List<Transform> row = s.Interface.arranger.targets;
             for (int i = 0; i < 3; i++)
