@@ -127,6 +127,10 @@ namespace UnityEngine
                 }
             }
             Component component = CreateComponent(componentType);
+            if (component is MonoBehaviour)
+            {
+                Object.FillSerializedNulls(component, 0);
+            }
             component.m_GameObject = this;
             m_Components.Add(component);
             RefreshComponent(component);

@@ -270,6 +270,40 @@ namespace UnityEngine
             }
         }
 
+        // The engine's serializer leaves no serialized field of a new script null: strings are empty, arrays and lists
+        // empty, and each [Serializable] class a new instance with its own fields filled the same way (to its depth limit).
+        internal static void FillSerializedNulls(object target, int depth)
+        {
+            for (Type type = target.GetType(); type != null && type != typeof(MonoBehaviour) && type != typeof(object); type = type.BaseType)
+            {
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    Type fieldType = field.FieldType;
+                    if (field.GetValue(target) != null || !IsSerialized(field) || typeof(Object).IsAssignableFrom(fieldType))
+                    {
+                        continue;
+                    }
+                    if (fieldType == typeof(string))
+                    {
+                        field.SetValue(target, "");
+                    }
+                    else if (fieldType.IsArray)
+                    {
+                        field.SetValue(target, Array.CreateInstance(fieldType.GetElementType(), 0));
+                    }
+                    else if (depth < 7 && fieldType.GetConstructor(Type.EmptyTypes) != null)
+                    {
+                        object value = Activator.CreateInstance(fieldType);
+                        field.SetValue(target, value);
+                        if (!(value is IList))
+                        {
+                            FillSerializedNulls(value, depth + 1);
+                        }
+                    }
+                }
+            }
+        }
+
         static bool IsSerialized(FieldInfo field)
         {
             if (field.IsInitOnly || field.IsLiteral || field.IsDefined(typeof(NonSerializedAttribute), false))
