@@ -8,7 +8,6 @@ namespace UnityEngine
     {
         Default = 0,
         Once = 1,
-        Clamp = 1,
         Loop = 2,
         PingPong = 4,
         ClampForever = 8
@@ -31,10 +30,6 @@ namespace UnityEngine
         private float clipLength;
         public float frameRate = 60f;
         public WrapMode wrapMode = WrapMode.Default;
-
-        public AnimationClip()
-        {
-        }
 
         // A clip of that name lasting length seconds, for a host to add to an Animation.
         public AnimationClip(string name, float length)

@@ -5,61 +5,30 @@ namespace UnityEngine
 {
     public enum AudioRolloffMode
     {
-        Logarithmic = 0,
-        Linear = 1,
-        Custom = 2
+        Logarithmic = 0
     }
 
     public enum AudioVelocityUpdateMode
     {
         Auto = 0,
-        Fixed = 1,
-        Dynamic = 2
+        Fixed = 1
     }
 
     public partial class AudioClip : Object
     {
         private float clipLength;
-        private int clipSamples;
-        private int clipChannels = 1;
         private int clipFrequency = 44100;
-
-        protected AudioClip()
-        {
-        }
 
         // A clip of that name lasting length seconds, for a host to hand to sources.
         public AudioClip(string name, float length)
         {
             this.name = name;
             clipLength = length;
-            clipSamples = (int)(length * clipFrequency);
-        }
-
-        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
-        {
-            AudioClip clip = new AudioClip();
-            clip.name = name;
-            clip.clipSamples = lengthSamples;
-            clip.clipChannels = channels;
-            clip.clipFrequency = frequency;
-            clip.clipLength = frequency > 0 ? (float)lengthSamples / frequency : 0f;
-            return clip;
         }
 
         public float length
         {
             get { return clipLength; }
-        }
-
-        public int samples
-        {
-            get { return clipSamples; }
-        }
-
-        public int channels
-        {
-            get { return clipChannels; }
         }
 
         public int frequency
@@ -148,7 +117,6 @@ namespace UnityEngine
 
         public int timeSamples
         {
-            get { return clip != null ? (int)(timeValue * clip.frequency) : 0; }
             set { time = clip != null && clip.frequency > 0 ? (float)value / clip.frequency : 0f; }
         }
 

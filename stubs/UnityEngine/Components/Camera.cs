@@ -6,19 +6,14 @@ namespace UnityEngine
     public enum CameraClearFlags
     {
         Skybox = 1,
-        SolidColor = 2,
-        Color = 2,
-        Depth = 3,
-        Nothing = 4
+        SolidColor = 2
     }
 
     public enum RenderingPath
     {
         UsePlayerSettings = -1,
         VertexLit = 0,
-        Forward = 1,
-        DeferredLighting = 2,
-        DeferredShading = 3
+        Forward = 1
     }
 
     public partial class Camera : Behaviour
@@ -31,7 +26,6 @@ namespace UnityEngine
         public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
         public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
         public int cullingMask = -1;
-        public float depth;
         public Rect rect = new Rect(0f, 0f, 1f, 1f);
         public RenderTexture targetTexture;
         public RenderingPath renderingPath = RenderingPath.UsePlayerSettings;
@@ -42,7 +36,6 @@ namespace UnityEngine
         public int renderWithShaderCount;
         public int renderToCubemapCount;
         public Shader lastRenderShader;
-        public string lastRenderReplacementTag;
         public Cubemap lastCubemap;
         public int lastCubemapFaceMask;
         public Shader replacementShader;
@@ -52,8 +45,6 @@ namespace UnityEngine
         private float aspectValue;
         private bool worldToCameraSet;
         private Matrix4x4 worldToCameraValue;
-        private bool projectionSet;
-        private Matrix4x4 projectionValue;
 
         // The first enabled camera tagged "MainCamera" on an active GameObject.
         public static Camera main
@@ -72,7 +63,7 @@ namespace UnityEngine
             }
         }
 
-        // The width over height of the camera's pixels unless set; ResetAspect returns to that.
+        // The width over height of the camera's pixels unless set.
         public float aspect
         {
             get
@@ -88,11 +79,6 @@ namespace UnityEngine
                 aspectSet = true;
                 aspectValue = value;
             }
-        }
-
-        public void ResetAspect()
-        {
-            aspectSet = false;
         }
 
         private float targetWidth
@@ -149,34 +135,6 @@ namespace UnityEngine
             worldToCameraSet = false;
         }
 
-        public Matrix4x4 projectionMatrix
-        {
-            get
-            {
-                if (projectionSet)
-                {
-                    return projectionValue;
-                }
-                if (orthographic)
-                {
-                    float h = orthographicSize;
-                    float w = h * aspect;
-                    return Matrix4x4.Ortho(-w, w, -h, h, nearClipPlane, farClipPlane);
-                }
-                return Matrix4x4.Perspective(fieldOfView, aspect, nearClipPlane, farClipPlane);
-            }
-            set
-            {
-                projectionSet = true;
-                projectionValue = value;
-            }
-        }
-
-        public void ResetProjectionMatrix()
-        {
-            projectionSet = false;
-        }
-
         // Counts the render and sends the camera's render messages.
         public void Render()
         {
@@ -191,7 +149,6 @@ namespace UnityEngine
         {
             renderWithShaderCount++;
             lastRenderShader = shader;
-            lastRenderReplacementTag = replacementTag;
         }
 
         public void SetReplacementShader(Shader shader, string replacementTag)
@@ -234,7 +191,6 @@ namespace UnityEngine
             backgroundColor = other.backgroundColor;
             clearFlags = other.clearFlags;
             cullingMask = other.cullingMask;
-            depth = other.depth;
             rect = other.rect;
             targetTexture = other.targetTexture;
             renderingPath = other.renderingPath;
@@ -243,8 +199,6 @@ namespace UnityEngine
             aspectValue = other.aspectValue;
             worldToCameraSet = other.worldToCameraSet;
             worldToCameraValue = other.worldToCameraValue;
-            projectionSet = other.projectionSet;
-            projectionValue = other.projectionValue;
             transform.position = other.transform.position;
             transform.rotation = other.transform.rotation;
         }
@@ -266,12 +220,6 @@ namespace UnityEngine
         private Vector3 CameraToWorld(Vector3 local)
         {
             return transform.position + transform.rotation * local;
-        }
-
-        private Vector3 WorldToCamera(Vector3 world)
-        {
-            Quaternion r = transform.rotation;
-            return new Quaternion(-r.x, -r.y, -r.z, r.w) * (world - transform.position);
         }
 
         // Viewport x and y in 0..1 across the view, z the distance from the camera along its forward.

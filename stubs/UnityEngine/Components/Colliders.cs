@@ -5,7 +5,6 @@ namespace UnityEngine
     {
         Average = 0,
         Multiply = 1,
-        Minimum = 2,
         Maximum = 3
     }
 
@@ -13,25 +12,17 @@ namespace UnityEngine
     public enum CollisionFlags
     {
         None = 0,
-        Sides = 1,
-        Above = 2,
         Below = 4
     }
 
     public partial class PhysicMaterial : Object
     {
         public float dynamicFriction = 0.6f;
-        public float staticFriction = 0.6f;
         public float bounciness;
         public PhysicMaterialCombine frictionCombine = PhysicMaterialCombine.Average;
         public PhysicMaterialCombine bounceCombine = PhysicMaterialCombine.Average;
         public Vector3 frictionDirection2;
         public float dynamicFriction2;
-        public float staticFriction2;
-
-        public PhysicMaterial()
-        {
-        }
 
         public PhysicMaterial(string name)
         {
@@ -41,7 +32,6 @@ namespace UnityEngine
         // The legacy name of frictionDirection2.
         public Vector3 frictionDirection
         {
-            get { return frictionDirection2; }
             set { frictionDirection2 = value; }
         }
 
@@ -71,11 +61,6 @@ namespace UnityEngine
                     materialInstanced = true;
                 }
                 return sharedMaterial;
-            }
-            set
-            {
-                sharedMaterial = value;
-                materialInstanced = value != null;
             }
         }
 
@@ -125,8 +110,6 @@ namespace UnityEngine
             }
             hitInfo.collider = this;
             hitInfo.distance = distance;
-            hitInfo.point = ray.origin + ray.direction.normalized * distance;
-            hitInfo.normal = normal;
             return true;
         }
 
@@ -231,7 +214,6 @@ namespace UnityEngine
         public Vector3 extents
         {
             get { return size * 0.5f; }
-            set { size = value * 2f; }
         }
 
         internal override Bounds WorldBounds()
@@ -313,7 +295,6 @@ namespace UnityEngine
     {
         public Mesh sharedMesh;
         public bool convex;
-        public bool smoothSphereCollisions;
 
         internal override Bounds WorldBounds()
         {
@@ -333,18 +314,11 @@ namespace UnityEngine
         public Vector3 center;
 
         private bool grounded;
-        private Vector3 lastVelocity;
         private CollisionFlags flags = CollisionFlags.None;
 
         public bool isGrounded
         {
             get { return grounded; }
-        }
-
-        // The speed of the last move, in units per second.
-        public Vector3 velocity
-        {
-            get { return lastVelocity; }
         }
 
         internal override Bounds WorldBounds()
@@ -396,16 +370,9 @@ namespace UnityEngine
                 }
             }
             transform.position = to;
-            lastVelocity = Time.deltaTime > 0f ? (to - from) / Time.deltaTime : Vector3.zero;
             if (ground != null)
             {
                 ControllerColliderHit hit = new ControllerColliderHit();
-                hit.controller = this;
-                hit.collider = ground;
-                hit.point = new Vector3(to.x, WorldBounds().min.y, to.z);
-                hit.normal = Vector3.up;
-                hit.moveDirection = motion.normalized;
-                hit.moveLength = motion.magnitude;
                 Messages.SendToObject(gameObject, "OnControllerColliderHit", true, hit);
             }
             return flags;
@@ -417,12 +384,6 @@ namespace UnityEngine
     public partial class Collision
     {
         public Collider collider { get; set; }
-        public Vector3 relativeVelocity { get; set; }
-
-        public Rigidbody rigidbody
-        {
-            get { return collider != null ? collider.attachedRigidbody : null; }
-        }
 
         public Transform transform
         {
@@ -438,26 +399,5 @@ namespace UnityEngine
     // A hit as OnControllerColliderHit carries it.
     public partial class ControllerColliderHit
     {
-        public CharacterController controller { get; set; }
-        public Collider collider { get; set; }
-        public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
-        public Vector3 moveDirection { get; set; }
-        public float moveLength { get; set; }
-
-        public Rigidbody rigidbody
-        {
-            get { return collider != null ? collider.attachedRigidbody : null; }
-        }
-
-        public GameObject gameObject
-        {
-            get { return collider != null ? collider.gameObject : null; }
-        }
-
-        public Transform transform
-        {
-            get { return collider != null ? collider.transform : null; }
-        }
     }
 }

@@ -7,11 +7,9 @@ namespace UnityEngine
     {
         public static Color color = Color.white;
 
-        // One drawn texture: where, what, and the GUI colour at the time.
+        // One drawn texture: the GUI colour at the time.
         public partial struct DrawnTexture
         {
-            public Rect position;
-            public Texture image;
             public Color color;
         }
 
@@ -27,8 +25,6 @@ namespace UnityEngine
         public static void DrawTexture(Rect position, Texture image)
         {
             DrawnTexture drawn = new DrawnTexture();
-            drawn.position = position;
-            drawn.image = image;
             drawn.color = color;
             drawnTextures.Add(drawn);
         }

@@ -5,21 +5,18 @@ namespace UnityEngine
     {
         None = 0,
         Position = 1,
-        Velocity = 2,
-        PositionAndVelocity = 3
+        Velocity = 2
     }
 
     public enum JointProjectionMode
     {
         None = 0,
-        PositionAndRotation = 1,
         PositionOnly = 2
     }
 
     public enum ConfigurableJointMotion
     {
         Locked = 0,
-        Limited = 1,
         Free = 2
     }
 
@@ -69,7 +66,6 @@ namespace UnityEngine
 
     public partial class Joint : Component
     {
-        public Rigidbody connectedBody;
         public Vector3 anchor;
         public Vector3 axis = Vector3.right;
         public float breakForce = float.PositiveInfinity;
@@ -87,7 +83,6 @@ namespace UnityEngine
 
     public partial class SpringJoint : Joint
     {
-        public float spring = 10f;
         public float damper = 0.2f;
         public float minDistance;
         public float maxDistance;

@@ -1,18 +1,11 @@
-// Stand-in for the engine's Material, Shader and textures: named properties kept per material, shaders found by name, textures with pixels.
+// Stand-in for the engine's Material, Shader and textures: named properties kept per material, shaders found by name, textures with a size.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public enum TextureFormat
     {
-        Alpha8 = 1,
-        ARGB4444 = 2,
-        RGB24 = 3,
-        RGBA32 = 4,
-        ARGB32 = 5,
-        RGB565 = 7,
-        DXT1 = 10,
-        DXT5 = 12
+        RGB24 = 3
     }
 
     public partial class Shader : Object
@@ -55,7 +48,6 @@ namespace UnityEngine
         public Shader shader;
 
         private Dictionary<string, Color> colors = new Dictionary<string, Color>();
-        private Dictionary<string, float> floats = new Dictionary<string, float>();
         private Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
         private Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
         private Dictionary<string, Vector2> scales = new Dictionary<string, Vector2>();
@@ -77,7 +69,6 @@ namespace UnityEngine
         private void CopyProperties(Material source)
         {
             colors = new Dictionary<string, Color>(source.colors);
-            floats = new Dictionary<string, float>(source.floats);
             textures = new Dictionary<string, Texture>(source.textures);
             offsets = new Dictionary<string, Vector2>(source.offsets);
             scales = new Dictionary<string, Vector2>(source.scales);
@@ -127,17 +118,6 @@ namespace UnityEngine
         public void SetColor(string propertyName, Color color)
         {
             colors[propertyName] = color;
-        }
-
-        public float GetFloat(string propertyName)
-        {
-            float f;
-            return floats.TryGetValue(propertyName, out f) ? f : 0f;
-        }
-
-        public void SetFloat(string propertyName, float value)
-        {
-            floats[propertyName] = value;
         }
 
         public Texture GetTexture(string propertyName)
@@ -197,8 +177,6 @@ namespace UnityEngine
 
     public partial class Texture2D : Texture
     {
-        private Color[] pixels;
-
         // How many times Apply uploaded the pixels, for a host or a test to read.
         public int applyCount;
 
@@ -206,38 +184,15 @@ namespace UnityEngine
         {
             textureWidth = width;
             textureHeight = height;
-            pixels = new Color[System.Math.Max(0, width * height)];
-        }
-
-        private int Index(int x, int y)
-        {
-            x = x < 0 ? 0 : (x >= textureWidth ? textureWidth - 1 : x);
-            y = y < 0 ? 0 : (y >= textureHeight ? textureHeight - 1 : y);
-            return y * textureWidth + x;
         }
 
         public void SetPixel(int x, int y, Color color)
         {
-            if (x >= 0 && y >= 0 && x < textureWidth && y < textureHeight)
-            {
-                pixels[y * textureWidth + x] = color;
-            }
-        }
-
-        // Coordinates outside the texture are clamped to its edge.
-        public Color GetPixel(int x, int y)
-        {
-            return pixels.Length > 0 ? pixels[Index(x, y)] : new Color(0f, 0f, 0f, 0f);
         }
 
         public void Apply()
         {
             applyCount++;
-        }
-
-        internal override void EngineCloned()
-        {
-            pixels = (Color[])pixels.Clone();
         }
     }
 
@@ -252,13 +207,10 @@ namespace UnityEngine
 
     public partial class RenderTexture : Texture
     {
-        public int depth;
-
         public RenderTexture(int width, int height, int depth)
         {
             textureWidth = width;
             textureHeight = height;
-            this.depth = depth;
         }
     }
 }

@@ -5,14 +5,6 @@ namespace UnityEngine
 {
     public partial struct BoneWeight
     {
-        public int boneIndex0;
-        public int boneIndex1;
-        public int boneIndex2;
-        public int boneIndex3;
-        public float weight0;
-        public float weight1;
-        public float weight2;
-        public float weight3;
     }
 
     public partial struct CombineInstance
@@ -26,7 +18,6 @@ namespace UnityEngine
     {
         private Vector3[] meshVertices = new Vector3[0];
         private Vector3[] meshNormals = new Vector3[0];
-        private Vector4[] meshTangents = new Vector4[0];
         private Vector2[] meshUv = new Vector2[0];
         private Vector2[] meshUv2 = new Vector2[0];
         private Color[] meshColors = new Color[0];
@@ -59,11 +50,6 @@ namespace UnityEngine
             return (T[])value.Clone();
         }
 
-        public int vertexCount
-        {
-            get { return meshVertices.Length; }
-        }
-
         // Rejected when the triangles refer to vertices past its end; the other per-vertex arrays follow the new count.
         public Vector3[] vertices
         {
@@ -84,7 +70,6 @@ namespace UnityEngine
                 }
                 meshVertices = (Vector3[])v.Clone();
                 meshNormals = Fit(meshNormals);
-                meshTangents = Fit(meshTangents);
                 meshUv = Fit(meshUv);
                 meshUv2 = Fit(meshUv2);
                 meshColors = Fit(meshColors);
@@ -107,12 +92,6 @@ namespace UnityEngine
         {
             get { return Copy(meshNormals); }
             set { meshNormals = PerVertex(value, meshNormals, "normals"); }
-        }
-
-        public Vector4[] tangents
-        {
-            get { return Copy(meshTangents); }
-            set { meshTangents = PerVertex(value, meshTangents, "tangents"); }
         }
 
         public Vector2[] uv
@@ -149,22 +128,6 @@ namespace UnityEngine
         {
             get { return meshBounds; }
             set { meshBounds = value; }
-        }
-
-        public int subMeshCount
-        {
-            get { return subMeshes.Count; }
-            set
-            {
-                while (subMeshes.Count < value)
-                {
-                    subMeshes.Add(new int[0]);
-                }
-                if (value >= 0 && subMeshes.Count > value)
-                {
-                    subMeshes.RemoveRange(value, subMeshes.Count - value);
-                }
-            }
         }
 
         // All the triangles; setting them makes a single submesh and recalculates the bounds.
@@ -277,7 +240,6 @@ namespace UnityEngine
         {
             meshVertices = new Vector3[0];
             meshNormals = new Vector3[0];
-            meshTangents = new Vector4[0];
             meshUv = new Vector2[0];
             meshUv2 = new Vector2[0];
             meshColors = new Color[0];
@@ -291,12 +253,11 @@ namespace UnityEngine
         {
             List<Vector3> v = new List<Vector3>();
             List<Vector3> n = new List<Vector3>();
-            List<Vector4> t = new List<Vector4>();
             List<Vector2> u = new List<Vector2>();
             List<Vector2> u2 = new List<Vector2>();
             List<Color> c = new List<Color>();
             List<BoneWeight> w = new List<BoneWeight>();
-            bool hasN = false, hasT = false, hasU = false, hasU2 = false, hasC = false, hasW = false;
+            bool hasN = false, hasU = false, hasU2 = false, hasC = false, hasW = false;
             List<int[]> parts = new List<int[]>();
             List<int> merged = new List<int>();
             foreach (CombineInstance instance in combine ?? new CombineInstance[0])
@@ -312,14 +273,12 @@ namespace UnityEngine
                 {
                     v.Add(useMatrices ? instance.transform.MultiplyPoint3x4(sv[i]) : sv[i]);
                     n.Add(i < source.meshNormals.Length ? (useMatrices ? instance.transform.MultiplyVector(source.meshNormals[i]).normalized : source.meshNormals[i]) : Vector3.zero);
-                    t.Add(i < source.meshTangents.Length ? source.meshTangents[i] : new Vector4(0f, 0f, 0f, 0f));
                     u.Add(i < source.meshUv.Length ? source.meshUv[i] : Vector2.zero);
                     u2.Add(i < source.meshUv2.Length ? source.meshUv2[i] : Vector2.zero);
                     c.Add(i < source.meshColors.Length ? source.meshColors[i] : Color.white);
                     w.Add(i < source.meshBoneWeights.Length ? source.meshBoneWeights[i] : new BoneWeight());
                 }
                 hasN |= source.meshNormals.Length > 0;
-                hasT |= source.meshTangents.Length > 0;
                 hasU |= source.meshUv.Length > 0;
                 hasU2 |= source.meshUv2.Length > 0;
                 hasC |= source.meshColors.Length > 0;
@@ -336,7 +295,6 @@ namespace UnityEngine
             Clear();
             meshVertices = v.ToArray();
             meshNormals = hasN ? n.ToArray() : new Vector3[0];
-            meshTangents = hasT ? t.ToArray() : new Vector4[0];
             meshUv = hasU ? u.ToArray() : new Vector2[0];
             meshUv2 = hasU2 ? u2.ToArray() : new Vector2[0];
             meshColors = hasC ? c.ToArray() : new Color[0];
@@ -349,7 +307,6 @@ namespace UnityEngine
         {
             meshVertices = Copy(meshVertices);
             meshNormals = Copy(meshNormals);
-            meshTangents = Copy(meshTangents);
             meshUv = Copy(meshUv);
             meshUv2 = Copy(meshUv2);
             meshColors = Copy(meshColors);
@@ -367,32 +324,14 @@ namespace UnityEngine
     public partial class MeshFilter : Component
     {
         public Mesh sharedMesh;
-        private bool meshInstanced;
 
-        // This filter's own copy of the shared mesh, made on first use.
+        // Setting it assigns the mesh as is.
         public Mesh mesh
         {
-            get
-            {
-                if (!meshInstanced)
-                {
-                    sharedMesh = sharedMesh != null ? Instance(sharedMesh) : new Mesh();
-                    meshInstanced = true;
-                }
-                return sharedMesh;
-            }
             set
             {
                 sharedMesh = value;
-                meshInstanced = value != null;
             }
-        }
-
-        private static Mesh Instance(Mesh source)
-        {
-            Mesh copy = Object.Instantiate(source);
-            copy.name = source.name + " Instance";
-            return copy;
         }
     }
 }

@@ -5,85 +5,34 @@ namespace UnityEngine
 {
     public enum NetworkConnectionError
     {
-        InternalDirectConnectFailed = -5,
         EmptyConnectTarget = -4,
-        IncorrectParameters = -3,
-        CreateSocketOrThreadFailure = -2,
         AlreadyConnectedToAnotherServer = -1,
         NoError = 0,
         ConnectionFailed = 15,
         AlreadyConnectedToServer = 16,
         TooManyConnectedPlayers = 18,
-        RSAPublicKeyMismatch = 21,
-        ConnectionBanned = 22,
-        InvalidPassword = 23,
-        NATTargetNotConnected = 69,
-        NATTargetConnectionLost = 71,
-        NATPunchthroughFailed = 73
+        InvalidPassword = 23
     }
 
     public enum NetworkLogLevel
     {
         Off = 0,
-        Informational = 1,
         Full = 3
-    }
-
-    public enum NetworkPeerType
-    {
-        Disconnected = 0,
-        Server = 1,
-        Client = 2,
-        Connecting = 3
     }
 
     public enum MasterServerEvent
     {
         RegistrationFailedGameName = 0,
-        RegistrationFailedGameType = 1,
-        RegistrationFailedNoServer = 2,
-        RegistrationSucceeded = 3,
         HostListReceived = 4
     }
 
     public partial struct NetworkPlayer
     {
         private int playerIndex;
-        private string playerIp;
-        private int playerPort;
 
-        public NetworkPlayer(string ip, int port)
-        {
-            playerIndex = 0;
-            playerIp = ip;
-            playerPort = port;
-        }
-
-        internal NetworkPlayer(int index, string ip, int port)
+        internal NetworkPlayer(int index)
         {
             playerIndex = index;
-            playerIp = ip;
-            playerPort = port;
-        }
-
-        public string ipAddress
-        {
-            get { return playerIp; }
-        }
-
-        public int port
-        {
-            get { return playerPort; }
-        }
-
-        public static bool operator ==(NetworkPlayer a, NetworkPlayer b)
-        {
-            return a.playerIndex == b.playerIndex;
-        }
-
-        public static bool operator !=(NetworkPlayer a, NetworkPlayer b)
-        {
-            return a.playerIndex != b.playerIndex;
         }
 
         public override bool Equals(object other)
@@ -104,8 +53,6 @@ namespace UnityEngine
 
     public partial struct NetworkMessageInfo
     {
-        public double timestamp { get; set; }
-        public NetworkPlayer sender { get; set; }
     }
 
     public static partial class Network
@@ -115,7 +62,6 @@ namespace UnityEngine
         public static string incomingPassword = "";
         public static NetworkLogLevel logLevel = NetworkLogLevel.Off;
         public static bool isMessageQueueRunning = true;
-        public static int minimumAllocatableViewIDs = 100;
         public static string natFacilitatorIP = "";
         public static int natFacilitatorPort = 50005;
         public static string connectionTesterIP = "";
@@ -124,7 +70,6 @@ namespace UnityEngine
         public static int proxyPort = 10746;
         public static bool useProxy;
         public static string proxyPassword = "";
-        public static bool useNat;
 
         // What was asked, for a host or a test to read.
         public static int listenPort;
@@ -148,7 +93,6 @@ namespace UnityEngine
             incomingPassword = "";
             logLevel = NetworkLogLevel.Off;
             isMessageQueueRunning = true;
-            minimumAllocatableViewIDs = 100;
             natFacilitatorIP = "";
             natFacilitatorPort = 50005;
             connectionTesterIP = "";
@@ -157,7 +101,6 @@ namespace UnityEngine
             proxyPort = 10746;
             useProxy = false;
             proxyPassword = "";
-            useNat = false;
             listenPort = 0;
             levelPrefix = 0;
             securityInitialized = false;
@@ -182,20 +125,10 @@ namespace UnityEngine
             get { return client; }
         }
 
-        public static NetworkPeerType peerType
-        {
-            get { return server ? NetworkPeerType.Server : (client ? NetworkPeerType.Client : NetworkPeerType.Disconnected); }
-        }
-
         // The open connections, in the order they were made.
         public static NetworkPlayer[] connections
         {
             get { return open.ToArray(); }
-        }
-
-        public static NetworkPlayer player
-        {
-            get { return new NetworkPlayer(0, "127.0.0.1", server ? listenPort : 0); }
         }
 
         // Listens on the port (in name only) and sends OnServerInitialized.
@@ -208,7 +141,6 @@ namespace UnityEngine
             server = true;
             maxConnections = connections;
             Network.listenPort = listenPort;
-            Network.useNat = useNat;
             ComponentMessages.Broadcast("OnServerInitialized");
             return NetworkConnectionError.NoError;
         }
@@ -243,28 +175,11 @@ namespace UnityEngine
                 return error;
             }
             client = true;
-            NetworkPlayer connection = new NetworkPlayer(nextPlayer++, IP == "localhost" ? "127.0.0.1" : IP, remotePort);
+            NetworkPlayer connection = new NetworkPlayer(nextPlayer++);
             open.Add(connection);
             ComponentMessages.Broadcast("OnPlayerConnected", connection);
             ComponentMessages.Broadcast("OnConnectedToServer");
             return NetworkConnectionError.NoError;
-        }
-
-        // Closes every connection and the server; OnDisconnectedFromServer is sent when there was one.
-        public static void Disconnect(int timeout = 200)
-        {
-            bool was = server || client;
-            foreach (NetworkPlayer connection in open)
-            {
-                closedConnections.Add(connection);
-            }
-            open.Clear();
-            server = false;
-            client = false;
-            if (was)
-            {
-                ComponentMessages.Broadcast("OnDisconnectedFromServer");
-            }
         }
 
         // Drops the connection: OnPlayerDisconnected is sent, and OnDisconnectedFromServer once the last one is gone.

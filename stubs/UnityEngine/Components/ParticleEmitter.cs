@@ -47,12 +47,6 @@ namespace UnityEngine
             get { return particles.Count; }
         }
 
-        // Emits a number of particles between minEmission and maxEmission.
-        public void Emit()
-        {
-            Emit((int)Random.Range(minEmission, maxEmission));
-        }
-
         public void Emit(int count)
         {
             emitCalls++;
@@ -61,11 +55,6 @@ namespace UnityEngine
                 Add(transform.position, NewVelocity(), Random.Range(minSize, maxSize), Random.Range(minEnergy, maxEnergy), Color.white,
                     rndRotation ? Random.Range(0f, 360f) : 0f, angularVelocity + Random.Range(-rndAngularVelocity, rndAngularVelocity));
             }
-        }
-
-        public void Emit(Vector3 pos, Vector3 velocity, float size, float energy, Color color)
-        {
-            Emit(pos, velocity, size, energy, color, 0f, 0f);
         }
 
         public void Emit(Vector3 pos, Vector3 velocity, float size, float energy, Color color, float rotation, float angularVelocity)

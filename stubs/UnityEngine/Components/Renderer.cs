@@ -55,16 +55,6 @@ namespace UnityEngine
             }
         }
 
-        public Material[] sharedMaterials
-        {
-            get { return (Material[])shared.Clone(); }
-            set
-            {
-                shared = value != null ? (Material[])value.Clone() : new Material[0];
-                instanced = new bool[shared.Length];
-            }
-        }
-
         // This renderer's own copy of its shared material, made on first use (a default material when it has none); setting it assigns the material as is.
         public Material material
         {
@@ -81,27 +71,6 @@ namespace UnityEngine
             {
                 sharedMaterial = value;
                 instanced[0] = true;
-            }
-        }
-
-        public Material[] materials
-        {
-            get
-            {
-                Material[] result = new Material[shared.Length];
-                for (int i = 0; i < shared.Length; i++)
-                {
-                    result[i] = Instance(i);
-                }
-                return result;
-            }
-            set
-            {
-                sharedMaterials = value;
-                for (int i = 0; i < instanced.Length; i++)
-                {
-                    instanced[i] = true;
-                }
             }
         }
 

@@ -19,7 +19,6 @@ namespace UnityEngine
         FreezeRotationX = 16,
         FreezeRotationY = 32,
         FreezeRotationZ = 64,
-        FreezePosition = 14,
         FreezeRotation = 112,
         FreezeAll = 126
     }
@@ -27,15 +26,13 @@ namespace UnityEngine
     public enum RigidbodyInterpolation
     {
         None = 0,
-        Interpolate = 1,
-        Extrapolate = 2
+        Interpolate = 1
     }
 
     public enum CollisionDetectionMode
     {
         Discrete = 0,
-        Continuous = 1,
-        ContinuousDynamic = 2
+        Continuous = 1
     }
 
     public partial class Rigidbody : Component
@@ -50,7 +47,6 @@ namespace UnityEngine
         public Vector3 centerOfMass;
         public Vector3 inertiaTensor = Vector3.one;
         public Quaternion inertiaTensorRotation = Quaternion.identity;
-        public bool detectCollisions = true;
         public float sleepVelocity = 0.14f;
         public float sleepAngularVelocity = 0.14f;
         public int solverIterations = 6;
@@ -109,12 +105,6 @@ namespace UnityEngine
             }
         }
 
-        public int solverIterationCount
-        {
-            get { return solverIterations; }
-            set { solverIterations = value; }
-        }
-
         public Vector3 position
         {
             get { return transform.position; }
@@ -158,19 +148,9 @@ namespace UnityEngine
             }
         }
 
-        public void AddRelativeForce(Vector3 force)
-        {
-            AddForce(transform.rotation * force, ForceMode.Force);
-        }
-
         public void AddRelativeForce(Vector3 force, ForceMode mode)
         {
             AddForce(transform.rotation * force, mode);
-        }
-
-        public void AddTorque(Vector3 torque)
-        {
-            AddTorque(torque, ForceMode.Force);
         }
 
         // Torque over the inertia tensor (per axis) turns into angular velocity, as forces do.
@@ -200,36 +180,11 @@ namespace UnityEngine
             return by != 0f ? value / by : 0f;
         }
 
-        public void AddRelativeTorque(Vector3 torque)
-        {
-            AddTorque(transform.rotation * torque, ForceMode.Force);
-        }
-
-        public void AddRelativeTorque(Vector3 torque, ForceMode mode)
-        {
-            AddTorque(transform.rotation * torque, mode);
-        }
-
-        public void AddForceAtPosition(Vector3 force, Vector3 position)
-        {
-            AddForceAtPosition(force, position, ForceMode.Force);
-        }
-
         // The force, plus the torque it makes about the centre of mass.
         public void AddForceAtPosition(Vector3 force, Vector3 position, ForceMode mode)
         {
             AddForce(force, mode);
             AddTorque(Vector3.Cross(position - worldCenterOfMass, force), mode);
-        }
-
-        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius)
-        {
-            AddExplosionForce(explosionForce, explosionPosition, explosionRadius, 0f, ForceMode.Force);
-        }
-
-        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
-        {
-            AddExplosionForce(explosionForce, explosionPosition, explosionRadius, upwardsModifier, ForceMode.Force);
         }
 
         // Pushes away from the explosion (moved down by upwardsModifier), fading linearly to nothing at the radius; a radius of 0 does not fade.

@@ -6,8 +6,8 @@ namespace UnityEngine.SocialPlatforms
 {
     public partial interface IAchievement
     {
-        string id { get; set; }
-        double percentCompleted { get; set; }
+        string id { get; }
+        double percentCompleted { get; }
         bool completed { get; }
         bool hidden { get; }
         DateTime lastReportedDate { get; }
@@ -15,7 +15,7 @@ namespace UnityEngine.SocialPlatforms
 
     public partial interface IAchievementDescription
     {
-        string id { get; set; }
+        string id { get; }
         bool hidden { get; }
     }
 }

@@ -3,34 +3,16 @@ namespace UnityEngine
 {
     public enum TextAnchor
     {
-        UpperLeft = 0,
-        UpperCenter = 1,
-        UpperRight = 2,
-        MiddleLeft = 3,
-        MiddleCenter = 4,
-        MiddleRight = 5,
-        LowerLeft = 6,
-        LowerCenter = 7,
-        LowerRight = 8
+        UpperLeft = 0
     }
 
     public enum TextAlignment
     {
-        Left = 0,
-        Center = 1,
-        Right = 2
+        Left = 0
     }
 
     public partial class Font : Object
     {
-        public Font()
-        {
-        }
-
-        public Font(string name)
-        {
-            this.name = name;
-        }
     }
 
     public partial class TextMesh : Component
@@ -43,6 +25,5 @@ namespace UnityEngine
         public float offsetZ;
         public TextAnchor anchor = TextAnchor.UpperLeft;
         public TextAlignment alignment = TextAlignment.Left;
-        public Color color = Color.white;
     }
 }

@@ -23,7 +23,6 @@ namespace UnityEngine
     public enum ThreadPriority
     {
         Low = 0,
-        BelowNormal = 1,
         Normal = 2,
         High = 4
     }
@@ -99,11 +98,6 @@ namespace UnityEngine
         public static void LoadLevel(string name)
         {
             EngineLoop.RequestLevel(EngineLoop.LevelIndex(name), false, false, name);
-        }
-
-        public static void LoadLevel(int index)
-        {
-            EngineLoop.RequestLevel(index, false, false, index.ToString());
         }
 
         public static void LoadLevelAdditive(string name)

@@ -44,11 +44,6 @@ namespace UnityEngine
             Write("Error", message, context);
         }
 
-        public static void LogException(Exception exception)
-        {
-            Write("Exception", exception, null);
-        }
-
         public static void LogException(Exception exception, Object context)
         {
             Write("Exception", exception, context);

@@ -17,10 +17,6 @@ namespace UnityEngine
         internal bool m_IsPrefab;
         Transform m_Transform;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -118,12 +114,9 @@ namespace UnityEngine
             }
             foreach (RequireComponent require in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (Type required in new Type[] { require.m_Type0, require.m_Type1 })
+                if (require.m_Type0 != null && GetComponentOfType(require.m_Type0) == null)
                 {
-                    if (required != null && GetComponentOfType(required) == null)
-                    {
-                        AddComponent(required);
-                    }
+                    AddComponent(require.m_Type0);
                 }
             }
             Component component = CreateComponent(componentType);

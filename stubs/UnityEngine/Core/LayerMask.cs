@@ -1,4 +1,4 @@
-// Stand-in for the engine's LayerMask: a bit mask of layers, and the table of layer names (settable by the host).
+// Stand-in for the engine's LayerMask: a bit mask of layers, and the table of layer names.
 namespace UnityEngine
 {
     public partial struct LayerMask
@@ -10,12 +10,6 @@ namespace UnityEngine
         static LayerMask()
         {
             Reset();
-        }
-
-        public int value
-        {
-            get { return m_Mask; }
-            set { m_Mask = value; }
         }
 
         public static implicit operator int(LayerMask mask)
@@ -40,17 +34,6 @@ namespace UnityEngine
                 }
             }
             return -1;
-        }
-
-        public static string LayerToName(int layer)
-        {
-            return layer >= 0 && layer < s_Names.Length && s_Names[layer] != null ? s_Names[layer] : "";
-        }
-
-        // The host's naming of a layer (0..31).
-        public static void SetLayerName(int layer, string layerName)
-        {
-            s_Names[layer] = layerName;
         }
 
         internal static void Reset()

@@ -22,11 +22,6 @@ namespace UnityEngine
             EngineLoop.CancelInvokes(this, null);
         }
 
-        public void CancelInvoke(string methodName)
-        {
-            EngineLoop.CancelInvokes(this, methodName);
-        }
-
         public bool IsInvoking()
         {
             return EngineLoop.HasInvokes(this);

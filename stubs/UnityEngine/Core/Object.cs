@@ -34,11 +34,6 @@ namespace UnityEngine
             }
         }
 
-        public override string ToString()
-        {
-            return name + " (" + GetType().FullName + ")";
-        }
-
         static bool IsNull(Object o)
         {
             return (object)o == null || o.m_Destroyed;

@@ -60,18 +60,9 @@ namespace UnityEngine
             return s_Values.ContainsKey(key);
         }
 
-        public static void DeleteKey(string key)
-        {
-            s_Values.Remove(key);
-        }
-
         public static void DeleteAll()
         {
             s_Values.Clear();
-        }
-
-        public static void Save()
-        {
         }
     }
 }

@@ -5,17 +5,11 @@ namespace UnityEngine
     {
         internal static double s_Time;
         static float s_DeltaTime;
-        static float s_FixedDeltaTime = 0.02f;
         static int s_FrameCount;
 
         public static float deltaTime
         {
             get { return s_DeltaTime; }
-        }
-
-        public static float fixedDeltaTime
-        {
-            get { return s_FixedDeltaTime; }
         }
 
         public static float time
@@ -38,7 +32,6 @@ namespace UnityEngine
         {
             s_FrameCount++;
             s_DeltaTime = deltaTime;
-            s_FixedDeltaTime = deltaTime;
             s_Time += deltaTime;
         }
 
@@ -46,7 +39,6 @@ namespace UnityEngine
         {
             s_Time = 0;
             s_DeltaTime = 0f;
-            s_FixedDeltaTime = 0.02f;
             s_FrameCount = 0;
         }
     }

@@ -72,12 +72,6 @@ namespace UnityEngine
             return aLo.x <= bHi.x && aHi.x >= bLo.x && aLo.y <= bHi.y && aHi.y >= bLo.y && aLo.z <= bHi.z && aHi.z >= bLo.z;
         }
 
-        public bool IntersectRay(Ray ray)
-        {
-            float distance;
-            return IntersectRay(ray, out distance);
-        }
-
         // Slab test. distance is where the ray enters the box along its unit direction;
         // it is negative when the origin is inside (the box still counts as hit).
         public bool IntersectRay(Ray ray, out float distance)
@@ -116,11 +110,6 @@ namespace UnityEngine
             }
             distance = tMin;
             return true;
-        }
-
-        public override string ToString()
-        {
-            return "Center: " + centerValue + ", Extents: " + extentsValue;
         }
     }
 }

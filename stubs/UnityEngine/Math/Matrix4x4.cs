@@ -1,6 +1,5 @@
-// Stand-in for the engine's Matrix4x4: a 4x4 value matrix (mRowColumn, column vectors) with TRS, projections, inverse and point transforms.
+// Stand-in for the engine's Matrix4x4: a 4x4 value matrix (mRowColumn, column vectors) with TRS, inverse and point transforms.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -56,19 +55,6 @@ namespace UnityEngine
             }
         }
 
-        public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
-        {
-            Matrix4x4 r = new Matrix4x4();
-            for (int i = 0; i < 4; i++)
-            {
-                for (int j = 0; j < 4; j++)
-                {
-                    r[i, j] = a[i, 0] * b[0, j] + a[i, 1] * b[1, j] + a[i, 2] * b[2, j] + a[i, 3] * b[3, j];
-                }
-            }
-            return r;
-        }
-
         public static Vector4 operator *(Matrix4x4 m, Vector4 v)
         {
             return new Vector4(
@@ -76,14 +62,6 @@ namespace UnityEngine
                 m.m10 * v.x + m.m11 * v.y + m.m12 * v.z + m.m13 * v.w,
                 m.m20 * v.x + m.m21 * v.y + m.m22 * v.z + m.m23 * v.w,
                 m.m30 * v.x + m.m31 * v.y + m.m32 * v.z + m.m33 * v.w);
-        }
-
-        // Full projective transform: divides by w.
-        public Vector3 MultiplyPoint(Vector3 p)
-        {
-            Vector4 r = this * new Vector4(p.x, p.y, p.z, 1f);
-            float w = r.w == 0f ? 1f : 1f / r.w;
-            return new Vector3(r.x * w, r.y * w, r.z * w);
         }
 
         // Affine transform: ignores the bottom row.
@@ -116,55 +94,6 @@ namespace UnityEngine
             m.m20 = (xz - wy) * s.x; m.m21 = (yz + wx) * s.y; m.m22 = (1f - (xx + yy)) * s.z; m.m23 = pos.z;
             m.m33 = 1f;
             return m;
-        }
-
-        public static Matrix4x4 Scale(Vector3 s)
-        {
-            Matrix4x4 m = new Matrix4x4();
-            m.m00 = s.x;
-            m.m11 = s.y;
-            m.m22 = s.z;
-            m.m33 = 1f;
-            return m;
-        }
-
-        // Projections in the engine's camera convention: camera space looks along -z, clip z in -1..1.
-        public static Matrix4x4 Perspective(float fov, float aspect, float zNear, float zFar)
-        {
-            float f = 1f / (float)Math.Tan(fov * (Math.PI / 360.0));
-            Matrix4x4 m = new Matrix4x4();
-            m.m00 = f / aspect;
-            m.m11 = f;
-            m.m22 = (zFar + zNear) / (zNear - zFar);
-            m.m23 = 2f * zFar * zNear / (zNear - zFar);
-            m.m32 = -1f;
-            return m;
-        }
-
-        public static Matrix4x4 Ortho(float left, float right, float bottom, float top, float zNear, float zFar)
-        {
-            Matrix4x4 m = new Matrix4x4();
-            m.m00 = 2f / (right - left);
-            m.m11 = 2f / (top - bottom);
-            m.m22 = -2f / (zFar - zNear);
-            m.m03 = -(right + left) / (right - left);
-            m.m13 = -(top + bottom) / (top - bottom);
-            m.m23 = -(zFar + zNear) / (zFar - zNear);
-            m.m33 = 1f;
-            return m;
-        }
-
-        public Matrix4x4 transpose
-        {
-            get
-            {
-                Matrix4x4 r = new Matrix4x4();
-                for (int i = 0; i < 16; i++)
-                {
-                    r[i / 4, i % 4] = this[i % 4, i / 4];
-                }
-                return r;
-            }
         }
 
         // Zero matrix when singular, as the engine returns.
@@ -205,13 +134,6 @@ namespace UnityEngine
                 }
                 return r;
             }
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture,
-                "{0:F5}\t{1:F5}\t{2:F5}\t{3:F5}\n{4:F5}\t{5:F5}\t{6:F5}\t{7:F5}\n{8:F5}\t{9:F5}\t{10:F5}\t{11:F5}\n{12:F5}\t{13:F5}\t{14:F5}\t{15:F5}\n",
-                m00, m01, m02, m03, m10, m11, m12, m13, m20, m21, m22, m23, m30, m31, m32, m33);
         }
     }
 }

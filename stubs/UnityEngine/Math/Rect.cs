@@ -1,6 +1,4 @@
 // Stand-in for the engine's Rect: an axis-aligned 2D rectangle from x, y, width and height.
-using System.Globalization;
-
 namespace UnityEngine
 {
     public partial struct Rect
@@ -22,10 +20,5 @@ namespace UnityEngine
         public float yMin { get { return y; } }
         public float xMax { get { return x + width; } }
         public float yMax { get { return y + height; } }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
-        }
     }
 }

@@ -8,36 +8,8 @@ using PlatformAchievement = Game.Tests.GameSystemsTests.PlatformAchievement;
 
 namespace Game.Tests
 {
-    public class GameHelpersTests : EngineTest
+    public class GameHelpersTests : GameTest
     {
-        private static T Add<T>(Vector3 position = default(Vector3)) where T : Component
-        {
-            GameObject go = new GameObject(typeof(T).Name);
-            go.transform.position = position;
-            return go.AddComponent<T>();
-        }
-
-        // A caller that runs the actions when the key goes down, as a menu button's key does.
-        private static void OnKey(KeyCode key, params BaseAction[] actions)
-        {
-            CallActionsOnKeyCode caller = Add<CallActionsOnKeyCode>();
-            caller.key = key;
-            caller.actionsToCall = actions;
-            caller.restrictions = new BaseRestriction[0];
-        }
-
-        private static void Press(KeyCode key)
-        {
-            Input.SetKey(key, true);
-            Frames(1);
-            Input.SetKey(key, false);
-        }
-
-        private static void Near(Vector3 expected, Vector3 actual)
-        {
-            Assert.True((expected - actual).magnitude < 1e-3f, "expected " + expected + " but was " + actual);
-        }
-
         [Fact]
         public void M16_EasedTargetsAndInterpolateOneShotsReachTheirEnds()
         {
@@ -118,12 +90,12 @@ namespace Game.Tests
             Assert.True(anim["wave"].enabled);
             Assert.Equal(new[] { 2f, 3f }, new[] { anim["idle"].speed, anim["wave"].speed });
             Assert.InRange(anim["idle"].time, 1e-6f, 1f);
+            Press(KeyCode.X);
+            Assert.False(anim.isPlaying);
             Press(KeyCode.S);
             Assert.True(anim["idle"].enabled && !anim["wave"].enabled);
             Frames(17);
             Assert.True(anim["wave"].enabled && !anim["idle"].enabled);
-            Press(KeyCode.X);
-            Assert.False(anim.isPlaying);
             Assert.Equal(0f, clock["anim_"].speed);
             // TimeKeeper's real-time step is measured from the second frame on.
             Assert.Equal(Time.time - 0.2f, clock["anim_"].time, 3);

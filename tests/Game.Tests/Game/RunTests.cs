@@ -53,11 +53,6 @@ namespace Game.Tests
         {
             EngineLoop.Send(target.gameObject, message, player.GetComponent<SphereCollider>());
         }
-
-        protected static void Near(Vector3 expected, Vector3 actual)
-        {
-            Assert.True((expected - actual).magnitude < 1e-3f, "expected " + expected + ", got " + actual);
-        }
     }
 
     public class GameRunTests : GamePlayTest

@@ -8,32 +8,11 @@ using ConsoleCommand = Galnenix.ConsoleCommand;
 
 namespace Game.Tests
 {
-    public class GameSystemsTests : EngineTest
+    public class GameSystemsTests : GameTest
     {
         private ThreePointSplice bar;
         private TextMesh levelText;
         private PlayerController player;
-
-        private static T Add<T>() where T : Component
-        {
-            return new GameObject(typeof(T).Name).AddComponent<T>();
-        }
-
-        // A caller that runs the actions when the key goes down, as a menu button's key does.
-        private static void OnKey(KeyCode key, params BaseAction[] actions)
-        {
-            CallActionsOnKeyCode caller = Add<CallActionsOnKeyCode>();
-            caller.key = key;
-            caller.actionsToCall = actions;
-            caller.restrictions = new BaseRestriction[0];
-        }
-
-        private static void Press(KeyCode key)
-        {
-            Input.SetKey(key, true);
-            Frames(1);
-            Input.SetKey(key, false);
-        }
 
         private static TextureByBase.RegionTexture Region(Texture texture, float min, float max)
         {
@@ -58,7 +37,6 @@ namespace Game.Tests
                 p.tag = "Player";
                 player = p.AddComponent<PlayerController>();
                 player.jumpAni = p.AddComponent<TextureSwapAnimation>();
-                player.jumpAni.animations = new TextureSwapAnimation.AnimationData[0];
             });
             Frames(1);
         }

@@ -13,11 +13,6 @@ namespace Game.Tests
             return caller;
         }
 
-        static T Restriction<T>() where T : BaseRestriction
-        {
-            return new GameObject(typeof(T).Name).AddComponent<T>();
-        }
-
         [Fact]
         public void TriggerRunsActionsAndInvokedMethodOnceItsRestrictionAllowsThenOneShotFiresAfterItsTime()
         {
@@ -34,7 +29,6 @@ namespace Game.Tests
                 toggle.target = lamp;
                 GameObjectActivityAction open = new GameObject("open").AddComponent<GameObjectActivityAction>();
                 open.activateList = new[] { door };
-                open.deactivateList = new GameObject[0];
                 gate = Caller<CallActionsOnTrigger>(new GameObject("gate"), open);
                 IntPlayerPrefRestriction locked = gate.gameObject.AddComponent<IntPlayerPrefRestriction>();
                 locked.keyName = "unlocked";
@@ -106,8 +100,6 @@ namespace Game.Tests
                 Count(Caller<CallActionsOnButton>(button.gameObject), "button", calls).onAction = CallActionsOnButton.EButtonAction.OnDown;
                 CallActionsOneShot shot = new GameObject("shot").AddComponent<CallActionsOneShot>();
                 shot.shootAfter = 0.15f;
-                shot.actionsToCall = new BaseAction[0];
-                shot.restrictions = new BaseRestriction[0];
                 shot.onCallCallback += () => calls["shot"] = calls.GetValueOrDefault("shot") + 1;
             });
             Input.SetKey(KeyCode.Space, true);
@@ -140,11 +132,11 @@ namespace Game.Tests
         {
             PlayerPrefs.SetInt("coins", stored);
             PlayerPrefs.SetFloat("volume", stored);
-            IntPlayerPrefRestriction byInt = Restriction<IntPlayerPrefRestriction>();
+            IntPlayerPrefRestriction byInt = Add<IntPlayerPrefRestriction>();
             byInt.keyName = "coins";
             byInt.prefValue = 3;
             byInt.type = (IntPlayerPrefRestriction.ERestrictionType)type;
-            FloatPlayerPrefRestriction byFloat = Restriction<FloatPlayerPrefRestriction>();
+            FloatPlayerPrefRestriction byFloat = Add<FloatPlayerPrefRestriction>();
             byFloat.keyName = "volume";
             byFloat.prefValue = 3f;
             byFloat.type = (FloatPlayerPrefRestriction.ERestrictionType)type;
@@ -156,10 +148,10 @@ namespace Game.Tests
         public void RestrictionsFollowTheirPolarity()
         {
             PlayerPrefs.SetString("name", "bob");
-            StringPlayerPrefRestriction byString = Restriction<StringPlayerPrefRestriction>();
+            StringPlayerPrefRestriction byString = Add<StringPlayerPrefRestriction>();
             byString.keyName = "name";
             byString.prefValue = "bob";
-            PlayerPrefHasKeyRestriction byKey = Restriction<PlayerPrefHasKeyRestriction>();
+            PlayerPrefHasKeyRestriction byKey = Add<PlayerPrefHasKeyRestriction>();
             byKey.keyName = "name";
             Assert.True(byString.IsRestricted() && byKey.IsRestricted());
             byString.isPrefValue = false;
@@ -170,9 +162,9 @@ namespace Game.Tests
             Assert.True(byString.IsRestricted() && byKey.IsRestricted());
 
             GameObject screen = new GameObject("end screen");
-            GameObjectActivityRestriction byActivity = Restriction<GameObjectActivityRestriction>();
+            GameObjectActivityRestriction byActivity = Add<GameObjectActivityRestriction>();
             byActivity.target = screen;
-            PauseMenuRestriction pause = Restriction<PauseMenuRestriction>();
+            PauseMenuRestriction pause = Add<PauseMenuRestriction>();
             Assert.True(pause.IsRestricted());
             pause.endGameScreen = screen;
             Assert.True(byActivity.IsRestricted() && pause.IsRestricted());
@@ -183,7 +175,7 @@ namespace Game.Tests
 
             GameObject prefab = new GameObject("prefab");
             EngineLoop.MarkPrefab(prefab);
-            ObjectFoundRestriction byFound = Restriction<ObjectFoundRestriction>();
+            ObjectFoundRestriction byFound = Add<ObjectFoundRestriction>();
             byFound.type = byActivity;
             Assert.True(byFound.IsRestricted());
             byFound.type = prefab.AddComponent<ReactToScreenInput>();
@@ -191,7 +183,7 @@ namespace Game.Tests
             byFound.restrictOnExist = false;
             Assert.True(byFound.IsRestricted());
 
-            PlatformRestriction byPlatform = Restriction<PlatformRestriction>();
+            PlatformRestriction byPlatform = Add<PlatformRestriction>();
             byPlatform.platforms = new[] { RuntimePlatform.Android };
             Application.platform = RuntimePlatform.Android;
             Assert.True(byPlatform.IsRestricted());
@@ -200,7 +192,7 @@ namespace Game.Tests
             Application.platform = RuntimePlatform.IPhonePlayer;
             Assert.True(byPlatform.IsRestricted());
 
-            AxisCapRestriction byAxis = Restriction<AxisCapRestriction>();
+            AxisCapRestriction byAxis = Add<AxisCapRestriction>();
             byAxis.target = new GameObject("climber").transform;
             byAxis.axisCap = new Vector3(0, 3, 0);
             byAxis.target.position = new Vector3(9, 4, 9);

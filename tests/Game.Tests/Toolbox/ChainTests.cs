@@ -6,54 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Wiring shared by the toolbox logic tests: loggers as linked objects, events as a scene builds them.
-    public abstract class ToolboxLogicTest : EngineTest
-    {
-        // A linked object whose LogDebug logs the text.
-        protected static GameObject Logger(string text)
-        {
-            GameObject go = new GameObject(text);
-            go.AddComponent<LogDebug>().DebugText = text;
-            return go;
-        }
-
-        protected static string[] Logged()
-        {
-            return Debug.Messages.Where(m => m.StartsWith("Log: ")).Select(m => m.Substring(5)).ToArray();
-        }
-
-        // The event added (to the host, or a new object) as a scene load adds it: Awake runs once its links are set.
-        protected static BaseEvent Event(System.Type type, GameObject host, params GameObject[] links)
-        {
-            BaseEvent added = null;
-            EngineLoop.Build(() =>
-            {
-                added = (BaseEvent)(host ?? new GameObject(type.Name)).AddComponent(type);
-                added.GameObjectsToTrigger = links;
-            });
-            return added;
-        }
-
-        protected static T Event<T>(GameObject host, params GameObject[] links) where T : BaseEvent
-        {
-            return (T)Event(typeof(T), host, links);
-        }
-
-        // A condition gating a SaveGameEvent whose linked object logs the condition's type name.
-        protected static T Gate<T>(GameObject host = null) where T : AbstractCondition
-        {
-            return Event<SaveGameEvent>(host, Logger(typeof(T).Name)).gameObject.AddComponent<T>();
-        }
-
-        protected static T Add<T>(GameObject go, params GameObject[] links) where T : Performer
-        {
-            T performer = go.AddComponent<T>();
-            performer.GameObjectsToTrigger = links;
-            return performer;
-        }
-    }
-
-    public class ToolboxChainTests : ToolboxLogicTest
+    public class ToolboxChainTests : ToolboxTest
     {
         [Fact]
         public void ChainRunsLinkedObjectsInOrderAndNextLinksAfterTheirWaits()
@@ -61,12 +14,12 @@ namespace Game.Tests
             GameObject callBack = new GameObject("call back");
             Set(callBack.AddComponent<CallBack>(), "ObjectsToCallBack", new[] { Logger("called back") });
             GameObject conduit = new GameObject("conduit");
-            Add<EntityConduit>(conduit, Logger("replaced"));
+            Then(conduit.AddComponent<EntityConduit>(), Logger("replaced"));
             ReplaceGameObjectsToTriggerPerformer replace = new GameObject("replace").AddComponent<ReplaceGameObjectsToTriggerPerformer>();
             replace.GameObjectsToAffect = new[] { conduit };
             replace.GameObjectsToReplaceWith = new[] { callBack };
             GameObject first = Logger("first");
-            Add<WaitForTimeToPass>(first, conduit).SecondsToWait = 1f;
+            Then(first.AddComponent<WaitForTimeToPass>(), conduit).SecondsToWait = 1f;
             GameObject blocked = Logger("blocked");
             blocked.AddComponent<ConditionFlag>().Flag = false;
             StartEvent start = Event<StartEvent>(null, replace.gameObject, blocked, first, Logger("second"));
@@ -83,15 +36,15 @@ namespace Game.Tests
         public void LinksRunOnlyIfEveryTargetSucceededAfterTheSummedWaitOrTheInstruction()
         {
             Camera camera = new GameObject("camera").AddComponent<Camera>();
-            ChangeCameraFieldOfView fieldOfView = Add<ChangeCameraFieldOfView>(new GameObject("fov"), Logger("after fov"));
+            ChangeCameraFieldOfView fieldOfView = Then(new GameObject("fov").AddComponent<ChangeCameraFieldOfView>(), Logger("after fov"));
             fieldOfView.CamerasToAffect = new[] { camera, null };
             Set(fieldOfView, "fieldOfView", 30f);
-            LerpRotationOverTime rotate = Add<LerpRotationOverTime>(new GameObject("rotate"), Logger("after rotate"));
+            LerpRotationOverTime rotate = Then(new GameObject("rotate").AddComponent<LerpRotationOverTime>(), Logger("after rotate"));
             rotate.TransformsToAffect.AddRange(new[] { new GameObject("a").transform, new GameObject("b").transform });
             rotate.RotationToLerpToward = new GameObject("target").transform;
             rotate.TimeItTakesToLerp = 0.5f;
             Light light = new GameObject("light").AddComponent<Light>();
-            TransitionLightColor transition = Add<TransitionLightColor>(new GameObject("transition"), Logger("after light"));
+            TransitionLightColor transition = Then(new GameObject("transition").AddComponent<TransitionLightColor>(), Logger("after light"));
             transition.LightsToAffect = new[] { light };
             transition.Color = Color.red;
             transition.TransitionTime = 0.5f;

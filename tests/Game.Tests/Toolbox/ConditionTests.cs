@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class ToolboxConditionTests : ToolboxLogicTest
+    public class ToolboxConditionTests : ToolboxTest
     {
         [Fact]
         public void ThirdButtonPressTogglesOnTheFlagThatGatesTheUpdateChain()

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class ToolboxEventTests : ToolboxLogicTest
+    public class ToolboxEventTests : ToolboxTest
     {
         [Fact]
         public void LifecycleEventsFireAtTheirPointsOfTheLoop()

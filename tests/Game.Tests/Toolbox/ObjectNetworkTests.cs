@@ -1,47 +1,13 @@
 using System.Collections.Generic;
-using System.Reflection;
 using Galnenix;
 using Galnenix.Logic;
 using UnityEngine;
 using Xunit;
-using Array = System.Array;
 
 namespace Game.Tests
 {
-    public class ToolboxObjectNetworkTests : EngineTest
+    public class ToolboxObjectNetworkTests : ToolboxTest
     {
-        // A StartEvent on its own object, linked to a new object that holds the performers.
-        private static GameObject Linked()
-        {
-            GameObject performers = new GameObject("performers");
-            new GameObject("event").AddComponent<StartEvent>().GameObjectsToTrigger = new[] { performers };
-            return performers;
-        }
-
-        // Adds a performer with its [OutgoingTarget] array set to the targets.
-        private static T Add<T>(GameObject holder, params object[] targets) where T : Component
-        {
-            T performer = holder.AddComponent<T>();
-            foreach (FieldInfo field in typeof(T).GetFields())
-            {
-                if (field.IsDefined(typeof(OutgoingTargetAttribute), true))
-                {
-                    Array array = Array.CreateInstance(field.FieldType.GetElementType(), targets.Length);
-                    Array.Copy(targets, array, targets.Length);
-                    field.SetValue(performer, array);
-                }
-            }
-            return performer;
-        }
-
-        // An object whose LogDebug writes the text when its entities are triggered.
-        private static GameObject Logger(string text)
-        {
-            GameObject logger = new GameObject(text);
-            logger.AddComponent<LogDebug>().DebugText = text;
-            return logger;
-        }
-
         private static NetworkAddress Local(int port)
         {
             return new NetworkAddress { IP = "127.0.0.1", Port = port };
@@ -125,7 +91,6 @@ namespace Game.Tests
             GameObject target = new GameObject("target");
             BoxCollider collider = target.AddComponent<BoxCollider>();
             target.active = before;
-            GameObject performers = new GameObject("performers");
             Add<GameObjectActivateToggle>(performers).Toggle = toggle;
             GameObject trigger = new GameObject("trigger");
             trigger.AddComponent<OnTriggerInsideEvent>().GameObjectsToTrigger = new[] { performers };

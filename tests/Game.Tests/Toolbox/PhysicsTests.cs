@@ -8,7 +8,7 @@ using SoftLimit = Galnenix.SoftJointLimit;
 
 namespace Game.Tests
 {
-    public class ToolboxPhysicsTests : ToolboxWiring
+    public class ToolboxPhysicsTests : ToolboxTest
     {
         [Fact]
         public void T14_RigidbodyForcesChangeTheVelocity()
@@ -298,73 +298,6 @@ namespace Game.Tests
         private static T New<T>() where T : Component
         {
             return new GameObject(typeof(T).Name).AddComponent<T>();
-        }
-    }
-
-    // Shared by the toolbox transform and physics tests: a StartEvent fires the object that holds the performers.
-    public abstract class ToolboxWiring : EngineTest
-    {
-        protected readonly GameObject performers;
-
-        protected ToolboxWiring()
-        {
-            performers = new GameObject("performers");
-        }
-
-        protected T Add<T>(Component target) where T : Performer
-        {
-            return Add<T>(performers, target);
-        }
-
-        protected static T Add<T>(GameObject holder, Component target) where T : Performer
-        {
-            T performer = holder.AddComponent<T>();
-            Targets(performer, target);
-            return performer;
-        }
-
-        // The performer's target array or list ("...ToAffect") and the kind of component it holds.
-        private static FieldInfo TargetField(Type type, out Type element)
-        {
-            FieldInfo field = Array.Find(type.GetFields(), f => f.Name.EndsWith("ToAffect"));
-            element = field.FieldType.IsArray ? field.FieldType.GetElementType() : field.FieldType.GetGenericArguments()[0];
-            return field;
-        }
-
-        protected static Component NewTarget(Type type)
-        {
-            Type element;
-            TargetField(type, out element);
-            return new GameObject("target").AddComponent(element);
-        }
-
-        // Fills the performer's targets as the inspector does.
-        protected static void Targets(Component performer, params Component[] targets)
-        {
-            Type element;
-            FieldInfo field = TargetField(performer.GetType(), out element);
-            Array array = Array.CreateInstance(element, targets.Length);
-            Array.Copy(targets, array, targets.Length);
-            field.SetValue(performer, field.FieldType.IsArray ? array : Activator.CreateInstance(field.FieldType, array));
-        }
-
-        // A linked object whose performer scales the marker to 2: shows that the chain went on.
-        protected static GameObject Follower(Transform marker)
-        {
-            GameObject follower = new GameObject("follower");
-            Add<ChangeLocalScale>(follower, marker).LocalScale = Vector3.one * 2f;
-            return follower;
-        }
-
-        protected void Fire(float deltaTime = 0.1f)
-        {
-            new GameObject("event").AddComponent<StartEvent>().GameObjectsToTrigger = new[] { performers };
-            Frames(1, deltaTime);
-        }
-
-        protected static void Near(Vector3 expected, Vector3 actual)
-        {
-            Assert.True((expected - actual).magnitude < 1e-3f, "expected " + expected + " but was " + actual);
         }
     }
 }

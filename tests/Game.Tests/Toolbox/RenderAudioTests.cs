@@ -1,46 +1,12 @@
-using System.Reflection;
 using Galnenix;
 using Galnenix.Logic;
 using UnityEngine;
 using Xunit;
-using Array = System.Array;
 
 namespace Game.Tests
 {
-    public class ToolboxRenderAudioTests : EngineTest
+    public class ToolboxRenderAudioTests : ToolboxTest
     {
-        // A StartEvent on its own object, linked to a new object that holds the performers.
-        private static GameObject Linked()
-        {
-            GameObject performers = new GameObject("performers");
-            new GameObject("event").AddComponent<StartEvent>().GameObjectsToTrigger = new[] { performers };
-            return performers;
-        }
-
-        // Adds a performer with its [OutgoingTarget] array set to the targets.
-        private static T Add<T>(GameObject holder, params object[] targets) where T : Component
-        {
-            T performer = holder.AddComponent<T>();
-            foreach (FieldInfo field in typeof(T).GetFields())
-            {
-                if (field.IsDefined(typeof(OutgoingTargetAttribute), true))
-                {
-                    Array array = Array.CreateInstance(field.FieldType.GetElementType(), targets.Length);
-                    Array.Copy(targets, array, targets.Length);
-                    field.SetValue(performer, array);
-                }
-            }
-            return performer;
-        }
-
-        // Links the performer on to an object whose LogDebug writes the text.
-        private static void ThenLog(Performer performer, string text)
-        {
-            GameObject next = new GameObject("next");
-            next.AddComponent<LogDebug>().DebugText = text;
-            performer.GameObjectsToTrigger = new[] { next };
-        }
-
         [Fact]
         public void CameraPerformersChangeRenderCopyAndFadeTheLinkedCameras()
         {
@@ -76,7 +42,7 @@ namespace Game.Tests
             Add<ResetWorldToCameraMatrix>(p, copy);
             Add<ResetCameraReplacementShader>(p, copy);
             Set(Add<TransitionFieldOfView>(p, copy), "fieldOfView", 30f);
-            ThenLog(p.AddComponent<FadeCameraBlack>(), "faded");
+            Then(p.AddComponent<FadeCameraBlack>(), Logger("faded"));
             Frames(1);
             Assert.Equal(new[] { 45f, 0.5f, 200f, 2f }, new[] { camera.fieldOfView, camera.nearClipPlane, camera.farClipPlane, camera.aspect });
             Assert.Equal(Color.red, camera.backgroundColor);
@@ -120,7 +86,7 @@ namespace Game.Tests
             Add<ChangeLightProjectedTexture>(p, light).Cookie = cookie;
             TransitionLightColor transition = Add<TransitionLightColor>(p, faded);
             transition.Color = Color.black;
-            ThenLog(transition, "dark");
+            Then(transition, Logger("dark"));
             Frames(6);
             Assert.InRange(faded.color.r, 0.3f, 0.7f);
             Assert.DoesNotContain("Log: dark", Debug.Messages);
@@ -143,7 +109,7 @@ namespace Game.Tests
             GameObject p = Linked();
             ChangeLightRange broken = Add<ChangeLightRange>(p, null, gone, light);
             broken.Range = 7f;
-            ThenLog(broken, "broken went on");
+            Then(broken, Logger("broken went on"));
             Frames(1);
             Assert.Equal(7f, light.range);
             Assert.Empty(Debug.Messages);
@@ -247,10 +213,10 @@ namespace Game.Tests
             GameObject p = Linked();
             PlayAnimation jump = Add<PlayAnimation>(p, animation);
             jump.AnimationsToUse = new[] { new PlayableAnimation { Name = "jump" } };
-            ThenLog(jump, "landed");
+            Then(jump, Logger("landed"));
             PlayAnimation missing = Add<PlayAnimation>(p, animation);
             missing.AnimationsToUse = new[] { new PlayableAnimation { Name = "missing" } };
-            ThenLog(missing, "missing went on");
+            Then(missing, Logger("missing went on"));
             Frames(5);
             Assert.True(animation["jump"].enabled);
             Assert.DoesNotContain("Log: landed", Debug.Messages);

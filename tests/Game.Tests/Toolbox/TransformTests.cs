@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class ToolboxTransformTests : ToolboxWiring
+    public class ToolboxTransformTests : ToolboxTest
     {
         [Fact]
         public void T11_TransformSetPerformersPlaceTurnScaleAndReparent()
