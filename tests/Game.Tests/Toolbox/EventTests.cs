@@ -164,7 +164,7 @@ namespace Game.Tests
             Network.InitializeServer(4, 25000, false);
             Network.Connect("127.0.0.1", 25000, "");
             Network.CloseConnection(Network.connections[0], true);
-            Network.Connect("10.0.0.2", 25000, "");
+            Network.Connect("127.0.0.1", 25001, "");
             EngineLoop.SendToAll("OnFailedToConnectToMasterServer", NetworkConnectionError.ConnectionFailed);
             EngineLoop.SendToAll("OnMasterServerEvent", MasterServerEvent.HostListReceived);
             Assert.Equal(new[] { "server initialized", "connected", "player disconnected", "disconnected", "failed", "master failed", "master event" }, Logged());
