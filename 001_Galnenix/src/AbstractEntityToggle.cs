@@ -1,5 +1,4 @@
 using Galnenix;
-using UnityEngine;
 
 /// <summary>
 /// Base for boolean settings that belong to no target object, such as global engine flags, that

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// Base for conditions on an integer: met when the checked value compares to Integer as
 /// Comparison says, for example GreaterOrEqual with Integer 3 is met by 3 and 4.

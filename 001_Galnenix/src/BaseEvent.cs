@@ -1,4 +1,3 @@
-using Galnenix;
 using UnityEngine;
 
 /// <summary>

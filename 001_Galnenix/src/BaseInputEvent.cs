@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// Base of the input events: fires on every frame in which CheckInput holds for the listed inputs.
 /// </summary>

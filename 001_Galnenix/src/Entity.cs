@@ -1,5 +1,4 @@
 using Galnenix;
-using UnityEngine;
 
 /// <summary>
 /// Anything that EntityUtility triggers on a linked game object: performers and conditions.

@@ -9,15 +9,7 @@ public class LocalisationSystem : MonoBehaviour
     public enum ELanguage
     {
         english = 0,
-        french,
-        german,
-        spanish,
-        italian,
-        portuguese,
-        russian,
-        japanese,
-        korean,
-        chinese
+        french
     }
 
     [SerializeField]

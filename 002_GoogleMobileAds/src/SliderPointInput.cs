@@ -25,11 +25,6 @@ public class SliderPointInput : MonoBehaviour
 	bool sliderActive = false;
 	int touchID = -1;
 
-	public virtual void Reset()
-	{
-		rayReciever = GetComponent<PointInputRayReciever>();
-	}
-
 	public void OnEnable()
 	{
 		if (rayReciever == null)

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// Shared inspector types: comparison and interpolation choices and a per-axis flag set.
 /// </summary>

@@ -1,12 +1,10 @@
 namespace DordaRen
 {
     /// <summary>
-    /// How an achievement is earned: at once (BooleanAchievement) or by counting up to a goal
-    /// (IncremetaryAchievement).
+    /// How an achievement is earned: at once (BooleanAchievement).
     /// </summary>
     public enum EAchievementType
     {
-        boolean = 0,
-        incremental
+        boolean = 0
     }
 }
