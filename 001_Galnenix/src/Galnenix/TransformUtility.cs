@@ -11,22 +11,8 @@ namespace Galnenix
         /// </summary>
         public static Transform GetTransform(object value)
         {
-            Component component = value as Component;
-            if (component != null)
-            {
-                return component.transform;
-            }
-            GameObject gameObject = value as GameObject;
-            if (gameObject != null)
-            {
-                return gameObject.transform;
-            }
-            Collision collision = value as Collision;
-            if (collision != null)
-            {
-                return collision.transform;
-            }
-            return null;
+            GameObject gameObject = GameObjectUtility.GetGameObject(value);
+            return gameObject != null ? gameObject.transform : null;
         }
     }
 }

@@ -139,10 +139,10 @@ namespace UnityEngine
         public void Render()
         {
             renderCount++;
-            ComponentMessages.Send(gameObject, "OnPreCull");
-            ComponentMessages.Send(gameObject, "OnPreRender");
-            ComponentMessages.Broadcast("OnRenderObject");
-            ComponentMessages.Send(gameObject, "OnPostRender");
+            EngineLoop.Send(gameObject, "OnPreCull");
+            EngineLoop.Send(gameObject, "OnPreRender");
+            EngineLoop.SendToAll("OnRenderObject");
+            EngineLoop.Send(gameObject, "OnPostRender");
         }
 
         public void RenderWithShader(Shader shader, string replacementTag)

@@ -141,7 +141,7 @@ namespace UnityEngine
             server = true;
             maxConnections = connections;
             Network.listenPort = listenPort;
-            ComponentMessages.Broadcast("OnServerInitialized");
+            EngineLoop.SendToAll("OnServerInitialized");
             return NetworkConnectionError.NoError;
         }
 
@@ -171,14 +171,14 @@ namespace UnityEngine
             }
             if (error != NetworkConnectionError.NoError)
             {
-                ComponentMessages.Broadcast("OnFailedToConnect", error);
+                EngineLoop.SendToAll("OnFailedToConnect", error);
                 return error;
             }
             client = true;
             NetworkPlayer connection = new NetworkPlayer(nextPlayer++);
             open.Add(connection);
-            ComponentMessages.Broadcast("OnPlayerConnected", connection);
-            ComponentMessages.Broadcast("OnConnectedToServer");
+            EngineLoop.SendToAll("OnPlayerConnected", connection);
+            EngineLoop.SendToAll("OnConnectedToServer");
             return NetworkConnectionError.NoError;
         }
 
@@ -190,11 +190,11 @@ namespace UnityEngine
                 return;
             }
             closedConnections.Add(target);
-            ComponentMessages.Broadcast("OnPlayerDisconnected", target);
+            EngineLoop.SendToAll("OnPlayerDisconnected", target);
             if (client && open.Count == 0)
             {
                 client = false;
-                ComponentMessages.Broadcast("OnDisconnectedFromServer");
+                EngineLoop.SendToAll("OnDisconnectedFromServer");
             }
         }
 
