@@ -13,7 +13,11 @@ public class SendMessage : AbstractGameObjectEntity {
 	/// </summary>
 	protected override TriggerResult Trigger(GameObject target) {
         if (target != null && MessageToSend.MethodName.Length > 0) {
-            target.SendMessage(MessageToSend.MethodName, MessageToSend.SendMessageOptions);
+            switch (MessageToSend.SendMessageOptions) {
+                case Galnenix.SendMessageOptions.Upwards: target.SendMessageUpwards(MessageToSend.MethodName); break;
+                case Galnenix.SendMessageOptions.Broadcast: target.BroadcastMessage(MessageToSend.MethodName); break;
+                default: target.SendMessage(MessageToSend.MethodName); break;
+            }
             return new TriggerResult(this, 0f, true);
         }
         return new TriggerResult(this, 0f, false);

@@ -18,7 +18,7 @@ public class SendMessageUpwards : AbstractGameObjectEntity
         // result without sending anything.
         if (target != null && MessageToSend.MethodName.Length > 0)
         {
-            target.SendMessageUpwards(MessageToSend.MethodName, MessageToSend.SendMessageOptions);
+            target.SendMessageUpwards(MessageToSend.MethodName);
             return new Galnenix.TriggerResult((this));
         }
         else

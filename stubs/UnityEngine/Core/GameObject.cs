@@ -226,7 +226,7 @@ namespace UnityEngine
             }
         }
 
-        public void SendMessageUpwards(string methodName, object value)
+        public void SendMessageUpwards(string methodName)
         {
             if (!IsLive)
             {
@@ -235,7 +235,7 @@ namespace UnityEngine
             bool received = false;
             for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
             {
-                if (!t.m_GameObject.m_Destroyed && Messages.SendToObject(t.m_GameObject, methodName, true, value))
+                if (!t.m_GameObject.m_Destroyed && Messages.SendToObject(t.m_GameObject, methodName, false, null))
                 {
                     received = true;
                 }
@@ -243,6 +243,27 @@ namespace UnityEngine
             if (!received)
             {
                 Debug.LogError("SendMessage " + methodName + " has no receiver!", this);
+            }
+        }
+
+        // Sends the message to this object and all of its active children.
+        public void BroadcastMessage(string methodName)
+        {
+            if (!IsLive)
+            {
+                return;
+            }
+            bool received = false;
+            foreach (Transform t in GetComponentsInChildren<Transform>())
+            {
+                if (Messages.SendToObject(t.m_GameObject, methodName, false, null))
+                {
+                    received = true;
+                }
+            }
+            if (!received)
+            {
+                Debug.LogError("BroadcastMessage " + methodName + " has no receiver!", this);
             }
         }
 

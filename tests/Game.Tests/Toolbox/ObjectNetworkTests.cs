@@ -64,6 +64,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void SendMessageSendsByItsOptionBroadcastToChildrenAndUpwardsToParents()
+        {
+            GameObject parent = new GameObject("parent");
+            parent.AddComponent<SaveGameEvent>().GameObjectsToTrigger = new[] { Logger("parent saved") };
+            GameObject child = new GameObject("child");
+            child.transform.parent = parent.transform;
+            child.AddComponent<SaveGameEvent>().GameObjectsToTrigger = new[] { Logger("child saved") };
+            GameObject p = Linked();
+            Add<SendMessage>(p, parent).MessageToSend = new Message { MethodName = "SaveGame", SendMessageOptions = Galnenix.SendMessageOptions.Broadcast };
+            Add<SendMessage>(p, child).MessageToSend = new Message { MethodName = "SaveGame", SendMessageOptions = Galnenix.SendMessageOptions.Upwards };
+            Frames(1);
+            Assert.Equal(new[] { "parent saved", "child saved", "child saved", "parent saved" }, Logged());
+        }
+
+        [Fact]
         public void InstantiateObjectTriggersTheListedObjectsWithTheCopyButNeverItsOwnObject()
         {
             GameObject prefab = new GameObject("prefab");
