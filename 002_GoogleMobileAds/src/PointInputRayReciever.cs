@@ -189,13 +189,13 @@ public class PointInputRayReciever : MonoBehaviour
 		// interpet extra options
 		if(extraOptions == "Hover")
 		{
-			OnMouseRayOver();
+			OnMouseRayOver(info, hit);
 			return continueCastingWhenDone;
 		}
 		
 		else if(extraOptions == "EndHover")
 		{
-			OnMouseRayExit();
+			OnMouseRayExit(info, hit);
 			return continueCastingWhenDone;
 		}
 		
@@ -294,6 +294,10 @@ public class PointInputRayReciever : MonoBehaviour
 			if(HasBegunID(info.inputID) || allowReleaseWithoutPress)
 			{
 				OnRelease(info.inputID);
+			}
+			else
+			{
+				OnCancel(info.inputID);
 			}
 		}
 		else if(info.phase == EInputPhase.Moved)
@@ -522,14 +526,20 @@ public class PointInputRayReciever : MonoBehaviour
 		}
 	}
 
-	public void OnMouseRayOver()
+	public void OnMouseRayOver(InputPointInfo info, RaycastHit hit)
 	{
-
+		if(onInputEvent != null)
+		{
+			onInputEvent(EPointInputEvent.mouseOver, info, hit, null);
+		}
 	}
 	
-	public void OnMouseRayExit()
+	public void OnMouseRayExit(InputPointInfo info, RaycastHit hit)
 	{
-
+		if(onInputEvent != null)
+		{
+			onInputEvent(EPointInputEvent.mouseExit, info, hit, null);
+		}
 	}
 	#endregion
 }

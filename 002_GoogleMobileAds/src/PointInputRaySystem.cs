@@ -180,7 +180,9 @@ public class PointInputRaySystem : MonoBehaviour
 	}	
 	
 	
-	public bool IsHovering(){ return false; }
+	private PointInputRayReciever hovered;
+	
+	public bool IsHovering(){ return hovered != null; }
 	
 	/// <summary>
 	/// Late update so it always uses up to date results, otherwise you will notice lag.
@@ -231,6 +233,42 @@ public class PointInputRaySystem : MonoBehaviour
 				PerformInputOnPoint(ipi);
 			}
 		}
+		else if (PointInputSystem.readsMouse)
+		{
+			Hover();
+		}
+	}
+	
+	/// <summary>
+	/// Sends "Hover" to the nearest receiver under the mouse and "EndHover" to the one it has left.
+	/// </summary>
+	void Hover()
+	{
+		InputPointInfo info = new InputPointInfo((Vector2)Input.mousePosition);
+		info.cameraOrigin = rayCamera;
+		SortedList<float, RaycastHit> hits = new SortedList<float, RaycastHit>();
+		SortHits(rayCamera.ScreenPointToRay(info.inputPoint), hits);
+		
+		PointInputRayReciever nearest = null;
+		RaycastHit hit = new RaycastHit();
+		foreach(RaycastHit rh in hits.Values)
+		{
+			hit = rh;
+			nearest = GetRecieverFrom(hit.collider);
+			if ( nearest != null )
+				break;
+		}
+		
+		if ( nearest == hovered )
+			return;
+		
+		if ( hovered != null )
+			hovered.RecieveInput(info, new RaycastHit(), "EndHover");
+		
+		if ( nearest != null )
+			nearest.RecieveInput(info, hit, "Hover");
+		
+		hovered = nearest;
 	}
 		
 	public PointInputRayReciever GetRecieverFrom(Collider c)

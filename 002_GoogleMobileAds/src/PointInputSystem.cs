@@ -59,6 +59,11 @@ public class PointInputSystem : MonoBehaviour
 		get { return instance.GetInputCount(); }
 	}
 	
+	public static bool readsMouse
+	{
+		get { return instance.inputPlatform == EPlatformType.cursorInputPlatform; }
+	}
+	
 	#endregion
 	
 	/// <summary>

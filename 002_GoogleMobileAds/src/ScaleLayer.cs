@@ -134,9 +134,18 @@ public class ScaleLayer : InputLayer
 
               myTransform.localScale = computedScale;
 
-              // Unlike the other layers, this one never raises the finish callbacks.
-              if (computedT == 1.0f && disableWhenDone)
-                  this.gameObject.SetActiveRecursively(false);
+              if (computedT == 1.0f)
+              {
+                  if (disableWhenDone)
+                  {
+                      this.gameObject.SetActiveRecursively(false);
+
+                      if (onLayerOutFinish != null)
+                          onLayerOutFinish();
+                  }
+                  else if (onLayerInFinish != null)
+                      onLayerInFinish();
+              }
           }
 
     }
