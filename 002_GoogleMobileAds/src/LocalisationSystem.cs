@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds the language the game's texts are shown in; setting it rebuilds every live LocaliseString
-/// in the new language.
+/// Holds the language the game's texts are shown in.
 /// </summary>
 public class LocalisationSystem : MonoBehaviour
 {
@@ -41,11 +40,6 @@ public class LocalisationSystem : MonoBehaviour
         set
         {
             language = value;
-
-            foreach (Object found in FindObjectsOfType(typeof(LocaliseString)))
-            {
-                ((LocaliseString)found).SetupText();
-            }
         }
     }
 }

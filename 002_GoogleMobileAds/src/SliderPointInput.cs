@@ -1,24 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// A slider driven by its PointInputRayReciever: a press on it makes it active and moves the knob
-/// to the pointer along its parent's local x between minLocalX and maxLocalX, holding keeps the
-/// knob under the pointer, and release or cancel ends it. eventOnActivity tells listeners when it
-/// becomes active (true) and inactive (false).
+/// A slider driven by its PointInputRayReciever: a press on it makes it active, and release or
+/// cancel ends it. eventOnActivity tells listeners when it becomes active (true) and inactive (false).
 /// </summary>
 [AddComponentMenu("Unity Boost/Input/UI/Slider/Slider")]
 public class SliderPointInput : MonoBehaviour
 {
 	// our reciever
 	public PointInputRayReciever rayReciever = null;
-
-	/// <summary>
-	/// The part that slides; this transform when not set.
-	/// </summary>
-	public Transform knob = null;
-
-	public float minLocalX = -1.0f;
-	public float maxLocalX = 1.0f;
 
 	public event StandardDelegates.BoolDelegate eventOnActivity;
 
@@ -62,14 +52,6 @@ public class SliderPointInput : MonoBehaviour
 			}
 			touchID = info.inputID;
 			SetActive(true);
-			SlideTo(info);
-		}
-		else if (pointEvent == EPointInputEvent.held || pointEvent == EPointInputEvent.heldAway)
-		{
-			if (sliderActive && info.inputID == touchID)
-			{
-				SlideTo(info);
-			}
 		}
 		else if (pointEvent == EPointInputEvent.released || pointEvent == EPointInputEvent.canceled)
 		{
@@ -95,27 +77,5 @@ public class SliderPointInput : MonoBehaviour
 		{
 			eventOnActivity(a);
 		}
-	}
-
-	Transform GetKnob()
-	{
-		return knob != null ? knob : transform;
-	}
-
-	// Puts the knob under the pointer, kept at its depth from the camera and inside the limits.
-	void SlideTo(InputPointInfo info)
-	{
-		if (info.cameraOrigin == null)
-		{
-			return;
-		}
-		Transform k = GetKnob();
-		Transform camTrans = info.cameraOrigin.transform;
-		float depth = Vector3.Dot(k.position - camTrans.position, camTrans.forward);
-		Vector3 world = info.cameraOrigin.ScreenToWorldPoint(new Vector3(info.inputPoint.x, info.inputPoint.y, depth));
-		Vector3 local = k.parent != null ? k.parent.InverseTransformPoint(world) : world;
-		Vector3 pos = k.localPosition;
-		pos.x = Mathf.Clamp(local.x, Mathf.Min(minLocalX, maxLocalX), Mathf.Max(minLocalX, maxLocalX));
-		k.localPosition = pos;
 	}
 }

@@ -3,15 +3,14 @@ using UnityEngine;
 namespace Galnenix
 {
 	/// <summary>
-	/// What one activation reports: the component that produced it, whether it succeeded, and how
-	/// long the chain waits before the next links run (seconds, and an optional yield instruction
-	/// such as a coroutine or an async operation). New results succeed with no wait.
+	/// What one activation reports: whether it succeeded, and how long the chain waits before the
+	/// next links run (seconds, and an optional yield instruction such as a coroutine or an async
+	/// operation). New results succeed with no wait.
 	/// </summary>
 	public class TriggerResult
 	{
 		public TriggerResult(Component source, float timeToExecute = 0f, bool success = true)
 		{
-			Source = source;
 			TimeToExecute = timeToExecute;
 			IsSuccessful = success;
 		}
@@ -24,8 +23,6 @@ namespace Galnenix
 		{
 			Wait = wait;
 		}
-
-		public Component Source { get; private set; }
 
 		public bool IsSuccessful { get; set; }
 

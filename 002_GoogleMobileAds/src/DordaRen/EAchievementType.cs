@@ -1,10 +1,10 @@
 namespace DordaRen
 {
-    /// <summary>
-    /// How an achievement is earned: at once (BooleanAchievement).
-    /// </summary>
-    public enum EAchievementType
-    {
-        boolean = 0
-    }
+	/// <summary>
+	/// How an achievement is earned: at once (BooleanAchievement).
+	/// </summary>
+	public enum EAchievementType
+	{
+		boolean = 0
+	}
 }

@@ -6,11 +6,7 @@ namespace UnityEngine
 {
     public enum WrapMode
     {
-        Default = 0,
-        Once = 1,
-        Loop = 2,
-        PingPong = 4,
-        ClampForever = 8
+        Default = 0
     }
 
     public enum PlayMode
@@ -29,7 +25,6 @@ namespace UnityEngine
     {
         private float clipLength;
         public float frameRate = 60f;
-        public WrapMode wrapMode = WrapMode.Default;
 
         // A clip of that name lasting length seconds, for a host to add to an Animation.
         public AnimationClip(string name, float length)
@@ -53,13 +48,11 @@ namespace UnityEngine
         public float speed = 1f;
         public float time;
         public int layer;
-        public WrapMode wrapMode;
 
         internal AnimationState(AnimationClip clip, string name)
         {
             this.clip = clip;
             this.name = name;
-            wrapMode = clip != null ? clip.wrapMode : WrapMode.Default;
         }
 
         public float length
@@ -84,7 +77,6 @@ namespace UnityEngine
         public AnimationClip clip;
         public bool playAutomatically = true;
         public bool animatePhysics;
-        public WrapMode wrapMode = WrapMode.Default;
         // The box the animated object stays within, in local space.
         public Bounds localBounds;
 
@@ -149,7 +141,6 @@ namespace UnityEngine
             float length = System.Math.Min(frames / rate, clip.length);
             AnimationClip part = new AnimationClip(newName, length);
             part.frameRate = clip.frameRate;
-            part.wrapMode = clip.wrapMode;
             AddClip(part, newName);
         }
 
@@ -314,15 +305,6 @@ namespace UnityEngine
             state.time = 0f;
         }
 
-        private WrapMode EffectiveWrapMode(AnimationState state)
-        {
-            if (state.wrapMode != WrapMode.Default)
-            {
-                return state.wrapMode;
-            }
-            return wrapMode != WrapMode.Default ? wrapMode : WrapMode.Once;
-        }
-
         // Plays the default clip when the component wakes with playAutomatically set.
         internal override void EngineAwake()
         {
@@ -332,7 +314,7 @@ namespace UnityEngine
             }
         }
 
-        // Advances the playing states; a state that runs past its clip stops unless it loops, then the queue moves on.
+        // Advances the playing states; a state that runs past its clip stops, then the queue moves on.
         internal override void EngineUpdate(float dt)
         {
             foreach (AnimationState state in states)
@@ -342,25 +324,7 @@ namespace UnityEngine
                     continue;
                 }
                 state.time += dt * state.speed;
-                float length = state.length;
-                WrapMode mode = EffectiveWrapMode(state);
-                bool past = state.speed >= 0f ? state.time >= length : state.time <= 0f;
-                if (!past)
-                {
-                    continue;
-                }
-                if (mode == WrapMode.Loop || mode == WrapMode.PingPong)
-                {
-                    if (length > 0f)
-                    {
-                        state.time = ((state.time % length) + length) % length;
-                    }
-                }
-                else if (mode == WrapMode.ClampForever)
-                {
-                    state.time = state.speed >= 0f ? length : 0f;
-                }
-                else
+                if (state.speed >= 0f ? state.time >= state.length : state.time <= 0f)
                 {
                     StopState(state);
                 }

@@ -34,7 +34,6 @@ namespace UnityEngine
         // Bookkeeping of the render calls, for a host or a test to read.
         public int renderCount;
         public int renderWithShaderCount;
-        public int renderToCubemapCount;
         public Shader lastRenderShader;
         public Cubemap lastCubemap;
         public int lastCubemapFaceMask;
@@ -170,7 +169,6 @@ namespace UnityEngine
             {
                 return false;
             }
-            renderToCubemapCount++;
             lastCubemap = cubemap;
             lastCubemapFaceMask = faceMask;
             return true;

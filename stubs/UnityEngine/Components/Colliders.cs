@@ -103,8 +103,7 @@ namespace UnityEngine
         {
             hitInfo = new RaycastHit();
             float distance;
-            Vector3 normal;
-            if (!IntersectRay(ray, out distance, out normal) || distance > maxDistance)
+            if (!IntersectRay(ray, out distance) || distance > maxDistance)
             {
                 return false;
             }
@@ -113,9 +112,8 @@ namespace UnityEngine
             return true;
         }
 
-        internal virtual bool IntersectRay(Ray ray, out float distance, out Vector3 normal)
+        internal virtual bool IntersectRay(Ray ray, out float distance)
         {
-            normal = -ray.direction.normalized;
             Bounds b = WorldBounds();
             if (b.Contains(ray.origin))
             {
@@ -126,10 +124,9 @@ namespace UnityEngine
         }
 
         // Slab test of a ray against a box in the space of the transform.
-        internal bool IntersectBox(Ray ray, Vector3 center, Vector3 halfSize, out float distance, out Vector3 normal)
+        internal bool IntersectBox(Ray ray, Vector3 center, Vector3 halfSize, out float distance)
         {
             distance = 0f;
-            normal = Vector3.zero;
             Quaternion r = transform.rotation;
             Quaternion inverse = new Quaternion(-r.x, -r.y, -r.z, r.w);
             Vector3 scale = transform.lossyScale;
@@ -143,8 +140,6 @@ namespace UnityEngine
             float[] hs = { h.x, h.y, h.z };
             float near = float.NegativeInfinity;
             float far = float.PositiveInfinity;
-            int axis = -1;
-            float side = 0f;
             for (int i = 0; i < 3; i++)
             {
                 if (System.Math.Abs(ds[i]) < 1e-9f)
@@ -159,29 +154,21 @@ namespace UnityEngine
                 float t2 = (hs[i] - os[i]) / ds[i];
                 float enter = System.Math.Min(t1, t2);
                 float exit = System.Math.Max(t1, t2);
-                if (enter > near)
-                {
-                    near = enter;
-                    axis = i;
-                    side = ds[i] > 0f ? -1f : 1f;
-                }
+                near = System.Math.Max(near, enter);
                 far = System.Math.Min(far, exit);
             }
-            if (axis < 0 || near > far || near < 0f)
+            if (near > far || near < 0f)
             {
                 return false;
             }
             distance = near;
-            Vector3 local = new Vector3(axis == 0 ? side : 0f, axis == 1 ? side : 0f, axis == 2 ? side : 0f);
-            normal = r * local;
             return true;
         }
 
         // Ray against a sphere; false when the ray starts inside.
-        internal static bool IntersectSphere(Ray ray, Vector3 center, float radius, out float distance, out Vector3 normal)
+        internal static bool IntersectSphere(Ray ray, Vector3 center, float radius, out float distance)
         {
             distance = 0f;
-            normal = Vector3.zero;
             Vector3 dir = ray.direction.normalized;
             Vector3 m = ray.origin - center;
             float b = Vector3.Dot(m, dir);
@@ -196,7 +183,6 @@ namespace UnityEngine
                 return false;
             }
             distance = -b - (float)System.Math.Sqrt(disc);
-            normal = (ray.origin + dir * distance - center).normalized;
             return true;
         }
 
@@ -227,9 +213,9 @@ namespace UnityEngine
             return System.Math.Abs(size.x * s.x * size.y * s.y * size.z * s.z);
         }
 
-        internal override bool IntersectRay(Ray ray, out float distance, out Vector3 normal)
+        internal override bool IntersectRay(Ray ray, out float distance)
         {
-            return IntersectBox(ray, center, size * 0.5f, out distance, out normal);
+            return IntersectBox(ray, center, size * 0.5f, out distance);
         }
     }
 
@@ -261,9 +247,9 @@ namespace UnityEngine
             return 4f / 3f * (float)System.Math.PI * r * r * r;
         }
 
-        internal override bool IntersectRay(Ray ray, out float distance, out Vector3 normal)
+        internal override bool IntersectRay(Ray ray, out float distance)
         {
-            return IntersectSphere(ray, WorldCenter(), WorldRadius(), out distance, out normal);
+            return IntersectSphere(ray, WorldCenter(), WorldRadius(), out distance);
         }
     }
 

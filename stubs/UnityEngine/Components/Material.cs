@@ -177,9 +177,6 @@ namespace UnityEngine
 
     public partial class Texture2D : Texture
     {
-        // How many times Apply uploaded the pixels, for a host or a test to read.
-        public int applyCount;
-
         public Texture2D(int width, int height)
         {
             textureWidth = width;
@@ -192,7 +189,6 @@ namespace UnityEngine
 
         public void Apply()
         {
-            applyCount++;
         }
     }
 

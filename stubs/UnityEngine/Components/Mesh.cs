@@ -1,4 +1,4 @@
-// Stand-in for the engine's Mesh and MeshFilter: per-vertex arrays checked and copied as the engine does, bounds, normals and mesh combining.
+// Stand-in for the engine's Mesh and MeshFilter: per-vertex arrays kept as copies, bounds, normals and mesh combining.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -35,87 +35,40 @@ namespace UnityEngine
             return array == null ? new T[0] : (T[])array.Clone();
         }
 
-        // Per-vertex data must match the vertex count; null or empty clears it.
-        private T[] PerVertex<T>(T[] value, T[] current, string property)
-        {
-            if (value == null || value.Length == 0)
-            {
-                return new T[0];
-            }
-            if (value.Length != meshVertices.Length)
-            {
-                Debug.LogError("Mesh." + property + " is out of bounds. The supplied array needs to be the same size as the Mesh.vertices array.");
-                return current;
-            }
-            return (T[])value.Clone();
-        }
-
-        // Rejected when the triangles refer to vertices past its end; the other per-vertex arrays follow the new count.
         public Vector3[] vertices
         {
             get { return Copy(meshVertices); }
-            set
-            {
-                Vector3[] v = value ?? new Vector3[0];
-                foreach (int[] triangles in subMeshes)
-                {
-                    foreach (int index in triangles)
-                    {
-                        if (index >= v.Length)
-                        {
-                            Debug.LogError("Mesh.vertices is too small. The supplied vertex array has less vertices than are referenced by the triangles array.");
-                            return;
-                        }
-                    }
-                }
-                meshVertices = (Vector3[])v.Clone();
-                meshNormals = Fit(meshNormals);
-                meshUv = Fit(meshUv);
-                meshUv2 = Fit(meshUv2);
-                meshColors = Fit(meshColors);
-                meshBoneWeights = Fit(meshBoneWeights);
-            }
-        }
-
-        private T[] Fit<T>(T[] array)
-        {
-            if (array.Length == 0 || array.Length == meshVertices.Length)
-            {
-                return array;
-            }
-            T[] fitted = (T[])array.Clone();
-            System.Array.Resize(ref fitted, meshVertices.Length);
-            return fitted;
+            set { meshVertices = Copy(value); }
         }
 
         public Vector3[] normals
         {
             get { return Copy(meshNormals); }
-            set { meshNormals = PerVertex(value, meshNormals, "normals"); }
+            set { meshNormals = Copy(value); }
         }
 
         public Vector2[] uv
         {
             get { return Copy(meshUv); }
-            set { meshUv = PerVertex(value, meshUv, "uv"); }
+            set { meshUv = Copy(value); }
         }
 
         public Vector2[] uv2
         {
             get { return Copy(meshUv2); }
-            set { meshUv2 = PerVertex(value, meshUv2, "uv2"); }
+            set { meshUv2 = Copy(value); }
         }
 
         public Color[] colors
         {
             get { return Copy(meshColors); }
-            set { meshColors = PerVertex(value, meshColors, "colors"); }
+            set { meshColors = Copy(value); }
         }
 
         public BoneWeight[] boneWeights
         {
             get { return Copy(meshBoneWeights); }
-            set { meshBoneWeights = PerVertex(value, meshBoneWeights, "boneWeights"); }
+            set { meshBoneWeights = Copy(value); }
         }
 
         public Matrix4x4[] bindposes
@@ -144,48 +97,15 @@ namespace UnityEngine
             }
             set
             {
-                int[] t = value ?? new int[0];
-                if (!ValidTriangles(t))
-                {
-                    return;
-                }
-                subMeshes = new List<int[]> { (int[])t.Clone() };
+                subMeshes = new List<int[]> { Copy(value) };
                 RecalculateBounds();
             }
-        }
-
-        private bool ValidTriangles(int[] t)
-        {
-            if (t.Length % 3 != 0)
-            {
-                Debug.LogError("Failed setting triangles. The number of supplied triangle indices must be a multiple of 3.");
-                return false;
-            }
-            foreach (int index in t)
-            {
-                if (index < 0 || index >= meshVertices.Length)
-                {
-                    Debug.LogError("Failed setting triangles. Some indices are referencing out of bounds vertices.");
-                    return false;
-                }
-            }
-            return true;
         }
 
         // Replaces the triangles of an existing submesh.
         public void SetTriangles(int[] triangles, int submesh)
         {
-            if (submesh < 0 || submesh >= subMeshes.Count)
-            {
-                Debug.LogError("Failed setting triangles. Submesh index is out of bounds.");
-                return;
-            }
-            int[] t = triangles ?? new int[0];
-            if (!ValidTriangles(t))
-            {
-                return;
-            }
-            subMeshes[submesh] = (int[])t.Clone();
+            subMeshes[submesh] = Copy(triangles);
             RecalculateBounds();
         }
 

@@ -5,13 +5,8 @@ namespace UnityEngine
 {
     public enum NetworkConnectionError
     {
-        EmptyConnectTarget = -4,
-        AlreadyConnectedToAnotherServer = -1,
         NoError = 0,
-        ConnectionFailed = 15,
-        AlreadyConnectedToServer = 16,
-        TooManyConnectedPlayers = 18,
-        InvalidPassword = 23
+        ConnectionFailed = 15
     }
 
     public enum NetworkLogLevel
@@ -59,7 +54,6 @@ namespace UnityEngine
     {
         public static float sendRate = 15f;
         public static int maxConnections;
-        public static string incomingPassword = "";
         public static NetworkLogLevel logLevel = NetworkLogLevel.Off;
         public static bool isMessageQueueRunning = true;
         public static string natFacilitatorIP = "";
@@ -90,7 +84,6 @@ namespace UnityEngine
         {
             sendRate = 15f;
             maxConnections = 0;
-            incomingPassword = "";
             logLevel = NetworkLogLevel.Off;
             isMessageQueueRunning = true;
             natFacilitatorIP = "";
@@ -134,10 +127,6 @@ namespace UnityEngine
         // Listens on the port (in name only) and sends OnServerInitialized.
         public static NetworkConnectionError InitializeServer(int connections, int listenPort, bool useNat)
         {
-            if (server || client)
-            {
-                return NetworkConnectionError.AlreadyConnectedToAnotherServer;
-            }
             server = true;
             maxConnections = connections;
             Network.listenPort = listenPort;
@@ -145,34 +134,13 @@ namespace UnityEngine
             return NetworkConnectionError.NoError;
         }
 
-        // Succeeds only towards a server initialised here on that port: the connection is recorded and OnConnectedToServer sent; otherwise OnFailedToConnect gets the error, which is also returned.
+        // Succeeds only towards a server initialised here on that port: the connection is recorded and OnConnectedToServer sent; otherwise OnFailedToConnect gets ConnectionFailed, which is also returned.
         public static NetworkConnectionError Connect(string IP, int remotePort, string password)
         {
-            NetworkConnectionError error = NetworkConnectionError.NoError;
-            if (string.IsNullOrEmpty(IP))
+            if ((IP != "127.0.0.1" && IP != "localhost") || !server || remotePort != listenPort)
             {
-                error = NetworkConnectionError.EmptyConnectTarget;
-            }
-            else if (client)
-            {
-                error = NetworkConnectionError.AlreadyConnectedToServer;
-            }
-            else if ((IP != "127.0.0.1" && IP != "localhost") || !server || remotePort != listenPort)
-            {
-                error = NetworkConnectionError.ConnectionFailed;
-            }
-            else if (!string.IsNullOrEmpty(incomingPassword) && password != incomingPassword)
-            {
-                error = NetworkConnectionError.InvalidPassword;
-            }
-            else if (open.Count >= maxConnections)
-            {
-                error = NetworkConnectionError.TooManyConnectedPlayers;
-            }
-            if (error != NetworkConnectionError.NoError)
-            {
-                EngineLoop.SendToAll("OnFailedToConnect", error);
-                return error;
+                EngineLoop.SendToAll("OnFailedToConnect", NetworkConnectionError.ConnectionFailed);
+                return NetworkConnectionError.ConnectionFailed;
             }
             client = true;
             NetworkPlayer connection = new NetworkPlayer(nextPlayer++);

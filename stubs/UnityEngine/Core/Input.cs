@@ -11,7 +11,6 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> s_KeysUp = new HashSet<KeyCode>();
         static readonly HashSet<string> s_Buttons = new HashSet<string>();
         static readonly HashSet<string> s_ButtonsDown = new HashSet<string>();
-        static readonly HashSet<string> s_ButtonsUp = new HashSet<string>();
         static readonly HashSet<int> s_Mouse = new HashSet<int>();
         static readonly HashSet<int> s_MouseDown = new HashSet<int>();
         static readonly HashSet<int> s_MouseUp = new HashSet<int>();
@@ -92,7 +91,7 @@ namespace UnityEngine
 
         public static void SetButton(string buttonName, bool held)
         {
-            Set(s_Buttons, s_ButtonsDown, s_ButtonsUp, buttonName, held);
+            Set(s_Buttons, s_ButtonsDown, null, buttonName, held);
         }
 
         public static void SetMouseButton(int button, bool held)
@@ -121,7 +120,7 @@ namespace UnityEngine
             {
                 down.Add(item);
             }
-            else if (!state && held.Remove(item))
+            else if (!state && held.Remove(item) && up != null)
             {
                 up.Add(item);
             }
@@ -133,7 +132,6 @@ namespace UnityEngine
             s_KeysDown.Clear();
             s_KeysUp.Clear();
             s_ButtonsDown.Clear();
-            s_ButtonsUp.Clear();
             s_MouseDown.Clear();
             s_MouseUp.Clear();
         }

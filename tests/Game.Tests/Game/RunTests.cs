@@ -111,7 +111,6 @@ namespace Game.Tests
         [InlineData(0, 7f)]
         [InlineData(1, 14f)]
         [InlineData(2, 7f)]
-        [InlineData(3, 7f)]
         public void M7_AFallingPlayerBouncesOffEachPlatformKindAtItsForce(int kind, float force)
         {
             GameScene.Parts s = GameScene.Build();

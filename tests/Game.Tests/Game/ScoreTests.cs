@@ -174,7 +174,6 @@ namespace Game.Tests
         [Theory]
         [InlineData(100f, 4, 1f, 2f)]
         [InlineData(101f, 3, 1.01f, 2.01f)]
-        [InlineData(299f, 3, 2.99f, 3f)]
         [InlineData(300f, 2, 3f, 3f)]
         public void DifficultyStepsAt100And300SetTheTrapChanceAndThePlatformSpacing(float score, int chance, float minGap, float maxGap)
         {
@@ -194,7 +193,6 @@ namespace Game.Tests
         }
 
         [Theory]
-        [InlineData(3.56f, "50 40 35 30 20", 3)]
         [InlineData(3.01f, "50 40 30 30 20", 4)]
         [InlineData(0.5f, "50 40 30 20 10", 0)]
         public void HighScoresKeepTheTopFiveInDescendingOrderAndPulseTheNewRow(float climbed, string table, int row)

@@ -206,6 +206,7 @@ namespace Game.Tests
                 text.texts.Add(new LocaliseString.LocalisedText { language = LocalisationSystem.ELanguage.french, text = "Jouer" });
                 ChangeLocalisationAction french = Add<ChangeLocalisationAction>();
                 french.language = LocalisationSystem.ELanguage.french;
+                french.setupLocalTextOnDo.Add(text);
                 CaptureScreenshotAction shot = Add<CaptureScreenshotAction>();
                 shot.screenshotSupersize = 2;
                 PhoneURLAction phone = Add<PhoneURLAction>();
@@ -256,8 +257,6 @@ namespace Game.Tests
         [Fact]
         public void AchievementCompletionIsToldOnceAndCappedAt100()
         {
-            System.Collections.Generic.List<string> done = new System.Collections.Generic.List<string>();
-            UnitySocial.instance.achievementCompleted += id => done.Add(id);
             IncremetaryAchievement climb = new IncremetaryAchievement();
             climb.Assign(new PlatformAchievement { id = "climb" }, new AchievementType { amountToAimFor = 3 });
             BooleanAchievement win = new BooleanAchievement { id = "win" };
@@ -268,7 +267,7 @@ namespace Game.Tests
                 win.Complete();
                 streak.percentCompleted = 120;
             }
-            Assert.Equal(new[] { "climb", "win", "streak" }, done);
+            Assert.Equal(new[] { "climb", "win", "streak" }, Debug.Messages.FindAll(m => m.StartsWith("Log: Achievement completed: ")).ConvertAll(m => m.Substring(28)));
             Assert.Equal(100.0, Social.reportedProgress["climb"]);
             Assert.Equal(3, climb.currentAmount);
             Assert.Equal(100.0, Social.reportedProgress["streak"]);

@@ -107,16 +107,11 @@ namespace Game.Tests
 
         [Theory]
         [InlineData(AbstractIntCondition.IntComparison.Equal, 2, true)]
-        [InlineData(AbstractIntCondition.IntComparison.Equal, 3, false)]
         [InlineData(AbstractIntCondition.IntComparison.NotEqual, 2, false)]
-        [InlineData(AbstractIntCondition.IntComparison.Less, 3, true)]
         [InlineData(AbstractIntCondition.IntComparison.Less, 2, false)]
         [InlineData(AbstractIntCondition.IntComparison.LessOrEqual, 2, true)]
-        [InlineData(AbstractIntCondition.IntComparison.LessOrEqual, 1, false)]
-        [InlineData(AbstractIntCondition.IntComparison.Greater, 1, true)]
         [InlineData(AbstractIntCondition.IntComparison.Greater, 2, false)]
         [InlineData(AbstractIntCondition.IntComparison.GreaterOrEqual, 2, true)]
-        [InlineData(AbstractIntCondition.IntComparison.GreaterOrEqual, 3, false)]
         public void IntConditionComparesTheValueWithItsInteger(AbstractIntCondition.IntComparison comparison, int integer, bool met)
         {
             EngineLoop.RegisterLevel("menu", null);

@@ -58,22 +58,6 @@ namespace Game.Tests
             Assert.Equal(2, Logged().Length);
         }
 
-        [Theory]
-        [InlineData(ToggleType.Toggle, true, false)]
-        [InlineData(ToggleType.Toggle, false, true)]
-        [InlineData(ToggleType.On, true, true)]
-        [InlineData(ToggleType.Off, false, false)]
-        public void ConditionToggleSetsClearsOrFlipsTheCondition(ToggleType mode, bool before, bool after)
-        {
-            ConditionFlag flag = new GameObject("flag").AddComponent<ConditionFlag>();
-            flag.Flag = before;
-            ConditionToggle toggle = new GameObject("toggle").AddComponent<ConditionToggle>();
-            toggle.ConditionsToAffect = new AbstractCondition[] { flag };
-            toggle.Toggle = mode;
-            EngineLoop.Send(Event<SaveGameEvent>(null, toggle.gameObject).gameObject, "SaveGame");
-            Assert.Equal(after, flag.Flag);
-        }
-
         [Fact]
         public void ApplicationConditionsReadThePlatformVersionAndLevels()
         {

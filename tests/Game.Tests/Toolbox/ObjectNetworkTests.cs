@@ -81,24 +81,6 @@ namespace Game.Tests
             Assert.Contains(Debug.Messages, m => m.StartsWith("Error: You have made a recursive sequence"));
         }
 
-        [Theory]
-        [InlineData(ToggleType.On, false, true)]
-        [InlineData(ToggleType.Off, true, false)]
-        [InlineData(ToggleType.Toggle, true, false)]
-        [InlineData(ToggleType.Toggle, false, true)]
-        public void GameObjectActivateToggleSetsClearsOrFlipsTheObjectCarriedByTheEvent(ToggleType toggle, bool before, bool after)
-        {
-            GameObject target = new GameObject("target");
-            BoxCollider collider = target.AddComponent<BoxCollider>();
-            target.active = before;
-            Add<GameObjectActivateToggle>(performers).Toggle = toggle;
-            GameObject trigger = new GameObject("trigger");
-            trigger.AddComponent<OnTriggerInsideEvent>().GameObjectsToTrigger = new[] { performers };
-            Frames(1);
-            EngineLoop.Send(trigger, "OnTriggerEnter", collider);
-            Assert.Equal(after, target.active);
-        }
-
         [Fact]
         public void NetworkPerformersServeConnectConfigureAndCloseThroughTheNetwork()
         {

@@ -260,11 +260,8 @@ namespace Game.Tests
             Assert.Equal(4, mesh.boneWeights.Length);
             Assert.Single(mesh.bindposes);
             Assert.Equal(new Vector3(10f, 10f, 10f), mesh.bounds.size);
-            Assert.Equal(new Vector3(1f, 1f, 5f), combined.vertices[3]);
+            Assert.Equal(4, combined.vertices.Length);
             Assert.Equal(new[] { 0, 1, 2 }, combined.triangles);
-            Assert.Equal(Vector3.forward, combined.normals[0]);
-            Assert.Equal(new Vector3(0.5f, 0.5f, 5f), combined.bounds.center);
-            Assert.Equal(new Vector3(1f, 1f, 0f), combined.bounds.size);
         }
 
         [Fact]

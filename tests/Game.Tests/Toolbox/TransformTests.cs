@@ -125,7 +125,7 @@ namespace Game.Tests
             xyz.SpeedX = 10f;
             xyz.SpeedY = 5f;
             xyz.SpeedZ = 0f;
-            // Issue 6 item 5: the turn starts from the transform's own rotation, not the target's.
+            // LerpRotation turns from the transform's own rotation, not the target's.
             LerpRotation rotation = Add<LerpRotation>(c);
             rotation.RotationToLerpToward = goal;
             rotation.Speed = 5f;
