@@ -97,6 +97,15 @@ public static class GameScene
         {
             s.HighScoreTexts[i] = Text(gameOver, "HighScore" + (i + 1), new Vector3(0f, 1f - i * 0.5f, 0f));
         }
+        // The panel's New Game button, at viewport (0.5, 0.3): it starts a new run, and its caller has the panel's layer
+        // fade out.
+        GameObject newGame = Child(gameOver, "NewGame", new Vector3(0f, -2f, 0f));
+        newGame.layer = LayerMask.NameToLayer(InputLayer);
+        newGame.AddComponent<BoxCollider>().size = new Vector3(2f, 0.6f, 0.2f);
+        Text(newGame, "Text", Vector3.zero).text = "New Game";
+        Button(newGame, CallActionsOnButton.EButtonAction.OnDo, newGame.AddComponent<NewGameAction>());
+        newGame.GetComponent<CallActionsOnButton>().method = "DeactivateLayer";
+        newGame.GetComponent<CallActionsOnButton>().invokeMethodOnMonosOn = gameOver;
         s.GameOver = gameOver.AddComponent<FadeLayer>();
         s.GameOver.activeOnStart = false;
         s.GameOver.chainLayers = new InputLayer[0];

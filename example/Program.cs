@@ -78,6 +78,18 @@ static class Program
         Console.WriteLine(Clock() + "game over panel shown " + scene.GameOver.isActive);
         Console.WriteLine("PlayerPrefs: high scores (HighScore1..5) " + HighScores() + "; level " + PlayerPrefs.GetInt("CurrentLevel", 1));
         Console.WriteLine("game over panel's table: " + string.Join(" ", Array.ConvertAll(scene.HighScoreTexts, t => t.text)) + "; HUD level " + scene.Interface.levelText.text + ", XP bar width " + scene.Interface.barSplicer.width);
+
+        // A press on the panel's New Game button, which GameScene puts at viewport (0.5, 0.3); then three seconds.
+        Vector3 newGameOnScreen = scene.Camera.ViewportToScreenPoint(new Vector3(0.5f, 0.3f, 0f));
+        Console.WriteLine("press and release the mouse on the panel's New Game button at screen " + newGameOnScreen);
+        Press(newGameOnScreen, true);
+        Frame();
+        Press(newGameOnScreen, false);
+        for (int i = 0; i < 180; i++)
+        {
+            Frame();
+        }
+        Console.WriteLine(Clock() + "second game: lives " + game.GetLives + ", hearts " + scene.Interface.GetHeartCount() + ", score '" + scene.Interface.scoreText.text + "', start button shown " + (UnityEngine.Object.FindObjectOfType(typeof(MoveToScreen)) != null) + ", game over panel shown " + scene.GameOver.isActive + "; high scores kept " + HighScores());
     }
 
     // The player's hands: the arrow keys towards the highest platform it can still land on; after a minute it holds

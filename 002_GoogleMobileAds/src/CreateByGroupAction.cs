@@ -40,7 +40,7 @@ public class CreateByGroupAction : BaseAction
 				copy.Add(t);
 			}
 
-			for(int i=0; i<amount; ++i)
+			for(int i=0; i<amount && copy.Count > 0; ++i)
 			{	
 				int ri = Random.Range(0, copy.Count);
 

@@ -17,7 +17,7 @@ public class OnceTrap : Trap {
 	// Use this for initialization
 	void Start () 
 	{
-		trapPosition = gameObject.transform.position;
+		trapPosition = gameObject.transform.localPosition;
 	}
 	
 	private Vector3 trapPosition;
@@ -25,8 +25,8 @@ public class OnceTrap : Trap {
 	// Update is called once per frame
 	void Update () 
 	{
-		// Pins the trap to its starting spot every frame so nothing that moves it has any effect.
-		gameObject.transform.position = trapPosition;
+		// Pins the trap to its starting spot on its platform, so it moves only with the platform.
+		gameObject.transform.localPosition = trapPosition;
 		Debug.Log ("TRAP:" + gameObject.transform.position);
 	}
 	

@@ -611,6 +611,7 @@ public class SoundSystem : MonoBehaviour
 		S.panStereo = pan;
 		S.pitch = pitch;
 		S.priority = priority;
+		S.mute = muted;
 		S.Play();
 		// Pooled sources are kept after they finish; only non-recycled ones are destroyed when the
 		// sound ends.
@@ -690,6 +691,7 @@ public class SoundSystem : MonoBehaviour
 		S.loop = settings.loop;
 		S.spatialBlend = settings.panLevel;
 		S.pitch = settings.pitch;
+		S.mute = muted;
 		
 		S.dopplerLevel = settings.dopplerLevel;
 		S.minDistance = settings.distanceMinMax.x;
@@ -738,6 +740,9 @@ public class SoundSystem : MonoBehaviour
 			
 		}else
 		{
+			// Finished sounds are dropped before their sources are handed out again, so that a
+			// volume change for them does not reach the new sound.
+			activeSources.RemoveAll(p => !p.isPlaying && !p.isPaused);
 			if (is3D)
 			{
 				bool createNew = true;

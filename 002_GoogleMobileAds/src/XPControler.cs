@@ -80,6 +80,7 @@ public class XPControler : MonoBehaviour {
 	
 	private void LoadLevel()
 	{
+		nextLevelXP = levelOneXP;
 		if (PlayerPrefs.HasKey("CurrentLevel"))
 		{
 

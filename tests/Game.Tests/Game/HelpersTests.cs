@@ -279,6 +279,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void CreateByGroupDropsAnEmptySlotAndStopsWhenNoSlotIsLeft()
+        {
+            GameObject prefab = new GameObject("crate");
+            EngineLoop.MarkPrefab(prefab);
+            Transform slot = Add<Transform>();
+            CreateByGroupAction group = Add<CreateByGroupAction>();
+            for (int seed = 0; seed < 20; seed++)
+            {
+                UnityEngine.Random.InitState(seed);
+                group.groups = new[] { new CreateByGroupAction.FillGroup { toCreate = new[] { prefab }, targets = new[] { null, slot } } };
+                group.DoAction();
+            }
+            Assert.Equal(20, slot.childCount);
+        }
+
+        [Fact]
         public void M17_WalkerMovesAndLooksUntilTheKeypadTakesOverAndTheTrailEmitsBySpacing()
         {
             FPSController walker = null;

@@ -201,6 +201,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TrapsStayOnTheirPlatformsAsTheySlideAndAsTheWorldShifts()
+        {
+            GameScene.Parts s = GameScene.Build();
+            s.Corrector.ajustWorldAt = 5f;
+            Climb(7f);
+            Platform still = s.Platforms.loadedPlatformList[3];
+            MovingPlatform moving = (MovingPlatform)Object.Instantiate(s.MovingPlatform);
+            still.CreateSurfaceObject(s.TrapPrefab, 0.5f);
+            moving.CreateSurfaceObject(s.TrapPrefab, 0.5f);
+            Frames(1);
+            Transform[] traps = { still.GetComponentInChildren<OnceTrap>().transform, moving.GetComponentInChildren<OnceTrap>().transform };
+            Vector3 onStill = traps[0].position - still.thisTrans.position, onMoving = traps[1].position - moving.platformTrans.position;
+            Climb(0.5f);
+            Frames(20);
+            Near(onStill, traps[0].position - still.thisTrans.position);
+            Near(onMoving, traps[1].position - moving.platformTrans.position);
+        }
+
+        [Fact]
         public void M9_ATapAttacksAndKillsTheEnemyInReachForXP()
         {
             GameScene.Parts s = GameScene.Build();

@@ -126,9 +126,10 @@ namespace Game.Tests
             Assert.Equal(3, s.Game.GetLives);
             Assert.Equal(0f, s.Game.currentClimbingScore);
             old = Player();
-            new GameObject("Retry").AddComponent<NewGameAction>().DoAction();
-            Frames(1);
+            Tap(s.Camera, 0.5f, 0.3f);
+            Frames(5);
             Assert.True(old == null && Player() != null);
+            Assert.False(s.GameOver.isActive || s.GameOver.gameObject.active);
             EngineLoop.RegisterLevel("MainMenu", null);
             GameOverButton(s, "Main Menu").DoAction();
             Frames(1);

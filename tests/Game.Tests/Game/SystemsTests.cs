@@ -181,6 +181,49 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void FreshSaveLevelsUpAtLevelOneXP()
+        {
+            XPControler xp = null;
+            EngineLoop.Build(() => (xp = Add<XPControler>()).levelOneXP = 200);
+            xp.AddToXP(150);
+            Assert.False(PlayerPrefs.HasKey("CurrentLevel"));
+            xp.AddToXP(50);
+            Assert.Equal(2, PlayerPrefs.GetInt("CurrentLevel"));
+        }
+
+        [Fact]
+        public void SoundsPlayedAfterAnUnmuteAreHeardOnSourcesMutedBefore()
+        {
+            SoundSystem sound = null;
+            EngineLoop.Build(() => sound = SoundScene());
+            Frames(1);
+            SoundSystem.Play("beep");
+            SoundSystem.Play3D("beep", Vector3.zero);
+            SoundSystem.mute = true;
+            Frames(60);
+            SoundSystem.mute = false;
+            int click = SoundSystem.Play("beep"), spot = SoundSystem.Play3D("beep", Vector3.zero);
+            Assert.False(sound[click].mute || sound[spot].mute);
+        }
+
+        [Fact]
+        public void AVolumeChangeSkipsASoundOfAnotherSettingOnASourceJustFreed()
+        {
+            SoundSystem sound = null;
+            EngineLoop.Build(() => sound = SoundScene());
+            Frames(1);
+            SoundSystem.Play("beep");
+            SoundSystem.Play("beep");
+            while (Playing(sound, "beep").Length > 0)
+            {
+                Frames(1);
+            }
+            int voice = sound.PlaySound("beep", "voice");
+            SoundSystem.soundVolume = 0.25f;
+            Assert.Equal(1f, sound[voice].volume);
+        }
+
+        [Fact]
         public void M15_SettingsButtonRunsItsDeviceActionsAndTheConsoleClearsPrefs()
         {
             PlayerPrefs.SetInt("difficulty", 2);
