@@ -39,11 +39,7 @@ static class Program
         // a desktop player, where PointInputSystem reads the mouse and PlayerControls the arrow keys (on a phone it
         // reads touches, and steering is by tilt).
         MoveToScreen button = (MoveToScreen)UnityEngine.Object.FindObjectOfType(typeof(MoveToScreen));
-        Vector3 buttonOnScreen = scene.Camera.ViewportToScreenPoint(new Vector3(button.hDistance, button.vDistance, 0f));
-        Console.WriteLine("press and release the mouse on the start button at screen " + buttonOnScreen);
-        Press(buttonOnScreen, true);
-        Frame();
-        Press(buttonOnScreen, false);
+        Click("the start button", scene.Camera.ViewportToScreenPoint(new Vector3(button.hDistance, button.vDistance, 0f)));
         for (int i = 0; i < 30 && !game.gameRunning; i++)
         {
             Frame();
@@ -80,11 +76,7 @@ static class Program
         Console.WriteLine("game over panel's table: " + string.Join(" ", Array.ConvertAll(scene.HighScoreTexts, t => t.text)) + "; HUD level " + scene.Interface.levelText.text + ", XP bar width " + scene.Interface.barSplicer.width);
 
         // A press on the panel's New Game button, which GameScene puts at viewport (0.5, 0.3); then three seconds.
-        Vector3 newGameOnScreen = scene.Camera.ViewportToScreenPoint(new Vector3(0.5f, 0.3f, 0f));
-        Console.WriteLine("press and release the mouse on the panel's New Game button at screen " + newGameOnScreen);
-        Press(newGameOnScreen, true);
-        Frame();
-        Press(newGameOnScreen, false);
+        Click("the panel's New Game button", scene.Camera.ViewportToScreenPoint(new Vector3(0.5f, 0.3f, 0f)));
         for (int i = 0; i < 180; i++)
         {
             Frame();
@@ -125,6 +117,15 @@ static class Program
     }
 
     static bool mouseHeld;
+
+    // A press of the mouse on the screen point, released a frame later.
+    static void Click(string what, Vector3 screenPoint)
+    {
+        Console.WriteLine("press and release the mouse on " + what + " at screen " + screenPoint);
+        Press(screenPoint, true);
+        Frame();
+        Press(screenPoint, false);
+    }
 
     static void Press(Vector3 screenPoint, bool down)
     {
