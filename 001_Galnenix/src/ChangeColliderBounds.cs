@@ -2,7 +2,8 @@ using UnityEngine;
 using Galnenix;
 
 	/// <summary>
-	/// Writes the inspector bounds onto a copy of the collider's world bounds.
+	/// Writes the inspector bounds onto a copy of the collider's world bounds. The engine's collider
+	/// bounds are read-only, so the copy never reaches the collider and the action reports failure.
 	/// </summary>
 	[GalnenixLogicMenu("Performer/Component/Collider/Variables/Change Collider Bounds")]
 	[AddComponentMenu("GALNENIX Toolbox/GALNENIX Logic/Performer/Component/Collider/Variables/Change Collider Bounds")]
@@ -23,7 +24,7 @@ using Galnenix;
                 bounds.min = Bounds.Min;
                 bounds.size = Bounds.Size;
                 
-                return new TriggerResult(this, 0f, true);
+                return new TriggerResult(this, 0f, false);
             }
             
             return new TriggerResult(this, 0f, false);

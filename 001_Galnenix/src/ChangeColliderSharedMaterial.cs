@@ -14,11 +14,10 @@ using Galnenix;
 
 		protected override TriggerResult Trigger(Collider collider)
         {
-            if (collider)
+            // No new material is created here, so a collider with no shared material fails.
+            if (collider && collider.sharedMaterial)
             {
 
-                // No new material is created here, so a collider with no shared material gives a
-                // null reference.
                 PhysicMaterial mat = collider.sharedMaterial;
                 mat.bounceCombine = SharedMaterial.BounceCombine;
                 mat.bounciness = SharedMaterial.Bounciness;

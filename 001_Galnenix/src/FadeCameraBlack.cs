@@ -20,7 +20,7 @@ public class FadeCameraBlack : Performer
     private Texture2D texture = null;
 
     /// <summary>
-    /// Once set, OnGUI stops drawing, so the overlay vanishes after the fade even at full alpha.
+    /// Once set, OnGUI stops drawing; it is set only when a fade ends fully transparent.
     /// </summary>
     private bool done = false;
 
@@ -36,8 +36,11 @@ public class FadeCameraBlack : Performer
 
     protected override TriggerResult OnActivatedByTrigger(object value = null)
     {
-        // A new texture is made on each trigger.
-        CreateTexture();
+        // The texture is made on the first trigger and reused after.
+        if (texture == null)
+        {
+            CreateTexture();
+        }
         // Resetting done before the coroutine lets OnGUI draw again.
         done = false;
         // The result carries the coroutine, so callers can wait for the fade.
@@ -86,6 +89,6 @@ public class FadeCameraBlack : Performer
             // Waits one frame between steps.
             yield return null;
         }
-        done = true;
+        done = to <= 0.0f;
     }
 }

@@ -19,10 +19,12 @@ public class RotateTowards : AbstractTransformPerformer
     {
         if (transformToAffect && RotateToward)
         {
-            // Euler angles are treated as plain vectors here, so MaxDelta is in radians of vector
-            // rotation and MagnitudeDelta limits how far the angle magnitudes change per call.
-            var result = Vector3.RotateTowards(transformToAffect.eulerAngles, RotateToward.eulerAngles, MaxDelta, MagnitudeDelta);
-            transformToAffect.eulerAngles = result;
+            // The turn takes the shortest way between the two rotations, by at most MaxDelta radians
+            // and MagnitudeDelta degrees per call.
+            var angle = Quaternion.Angle(transformToAffect.rotation, RotateToward.rotation);
+            var step = Mathf.Min(MaxDelta * Mathf.Rad2Deg, MagnitudeDelta);
+            var result = angle > step ? Quaternion.Slerp(transformToAffect.rotation, RotateToward.rotation, step / angle) : RotateToward.rotation;
+            transformToAffect.rotation = result;
 
             return new Galnenix.TriggerResult(this , 0, true);
         }

@@ -32,13 +32,16 @@ public class ToggleBehaviourEnabled : Performer
     protected override TriggerResult OnActivatedByTrigger(object value)
     {
         TriggerResult result = new TriggerResult(this, 0, true);
-        // A null array entry, including the default single empty slot, makes GetComponents throw
-        // here.
+        // A null array entry, including the default single empty slot, adds a failure.
         foreach (GameObject gameObject in GameObjectsToAffect)
         {
+            if (gameObject == null)
+            {
+                result.AddResult(new TriggerResult(this, 0, false));
+            }
             // Recursive mode walks the whole child hierarchy, so every nested behaviour is toggled
             // too.
-            if (AffectChildrenRecursively)
+            else if (AffectChildrenRecursively)
             {
                 Behaviour[] behaviorComponents = gameObject.GetComponentsInChildren<Behaviour>();
                 result.AddResult(ToggleBehaviour(behaviorComponents));

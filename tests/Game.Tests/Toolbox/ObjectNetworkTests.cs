@@ -64,6 +64,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ToggleBehaviourEnabledFailsOnAnEmptySlotAndStillTogglesTheRest()
+        {
+            Light light = new GameObject("light").AddComponent<Light>();
+            Transform marker = new GameObject("marker").transform;
+            GameObject p = Linked();
+            Then(Add<ToggleBehaviourEnabled>(p, null, light.gameObject), Follower(marker));
+            Frames(1);
+            Assert.False(light.enabled);
+            Assert.Equal(Vector3.one, marker.localScale);
+        }
+
+        [Fact]
         public void SendMessageSendsByItsOptionBroadcastToChildrenAndUpwardsToParents()
         {
             GameObject parent = new GameObject("parent");

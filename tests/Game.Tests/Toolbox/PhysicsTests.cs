@@ -234,7 +234,23 @@ namespace Game.Tests
             Fire();
             Assert.Equal(new[] { Vector3.up, Vector3.one * 2f, Vector3.forward }, new[] { box.center, box.size, sphere.center });
             Assert.Equal(new object[] { mesh, true, 0.8f, 0.1f, 0.3f, PhysicMaterialCombine.Maximum }, new object[] { meshCollider.sharedMesh, meshCollider.convex, box.material.bounciness, box.material.dynamicFriction, sharing.sharedMaterial.bounciness, sharing.sharedMaterial.bounceCombine });
-            Assert.Equal(Vector3.one * 2f, marker.localScale);
+            // A collider's bounds are read-only, so ChangeColliderBounds fails and its links do not run.
+            Assert.Equal(Vector3.one, marker.localScale);
+        }
+
+        [Fact]
+        public void T19_SharedMaterialFailsOnAColliderWithoutOneAndStillChangesTheRest()
+        {
+            BoxCollider bare = New<BoxCollider>(), shared = New<BoxCollider>();
+            shared.sharedMaterial = new PhysicMaterial("ice");
+            ChangeColliderSharedMaterial change = Add<ChangeColliderSharedMaterial>(performers, bare, shared);
+            change.SharedMaterial = new PhysicColliderMaterial { Bounciness = 0.3f };
+            Transform marker = new GameObject("marker").transform;
+            change.GameObjectsToTrigger = new[] { Follower(marker) };
+            Fire();
+            Assert.Null(bare.sharedMaterial);
+            Assert.Equal(0.3f, shared.sharedMaterial.bounciness);
+            Assert.Equal(Vector3.one, marker.localScale);
         }
 
         private static Rigidbody Body(string name, Vector3 position = default(Vector3))

@@ -71,6 +71,16 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void FadeToBlackKeepsDrawingTheOverlayOnceDone()
+        {
+            GameObject p = Linked();
+            p.AddComponent<FadeCameraBlack>();
+            Frames(14);
+            EngineLoop.SendToAll("OnGUI");
+            Assert.Equal(1f, GUI.drawnTextures[0].color.a, 3);
+        }
+
+        [Fact]
         public void LightPerformersSetTheLinkedLightsAndTransitionHoldsItsLinksUntilDone()
         {
             Light light = new GameObject("light").AddComponent<Light>();
@@ -332,6 +342,19 @@ namespace Game.Tests
             Assert.Equal(Color.white, faded.color);
             Frames(12);
             Assert.Equal(Color.black, faded.color);
+        }
+
+        [Fact]
+        public void RendererEnableToggleReachesRenderersBelowAChildWithoutOne()
+        {
+            MeshRenderer renderer = new GameObject("renderer").AddComponent<MeshRenderer>();
+            Transform group = new GameObject("group").transform;
+            group.parent = renderer.transform;
+            MeshRenderer leaf = new GameObject("leaf").AddComponent<MeshRenderer>();
+            leaf.transform.parent = group;
+            Add<RendererEnableToggle>(Linked(), renderer).AffectChildrenRecursively = true;
+            Frames(1);
+            Assert.False(renderer.enabled || leaf.enabled);
         }
     }
 }

@@ -87,6 +87,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void T12_RotateTowardsTurnsTheShortWayAcrossZero()
+        {
+            Transform turned = Make("turned");
+            turned.eulerAngles = Vector3.up * 350f;
+            RotateTowards rotate = Add<RotateTowards>(turned);
+            rotate.RotateToward = Make("target");
+            rotate.RotateToward.eulerAngles = Vector3.up * 10f;
+            rotate.MagnitudeDelta = 5f;
+            Fire();
+            Assert.Equal(355f, turned.eulerAngles.y, 3);
+        }
+
+        [Fact]
         public void T12_EulerAngleIncrementsRunOnEveryPhysicsStep()
         {
             ContinouslyIncrementEulerAngles continous = performers.AddComponent<ContinouslyIncrementEulerAngles>();

@@ -29,10 +29,10 @@ namespace Galnenix.Logic
 		}
 
 		/// <summary>
-		/// Despite the flag's name, this reaches direct children only: their renderers are toggled
-		/// on their own state, and grandchildren are not visited.
+		/// The children's renderers are toggled on their own state, each going on to its own
+		/// children; a child without a renderer is passed through to its children.
 		/// </summary>
-		private void AffectChildren(Renderer target, TriggerResult result)
+		private void AffectChildren(Component target, TriggerResult result)
 		{
 			Transform targetTransform = target.transform;
 			int childCount =  targetTransform.GetChildCount();
@@ -42,6 +42,10 @@ namespace Galnenix.Logic
 				Renderer[] renderers = child.GetComponents<Renderer>();
 
 				result.AddResult(ToggleRenderer(renderers));
+				if (renderers.Length == 0)
+				{
+					AffectChildren(child, result);
+				}
 			}
 		}
 	}
