@@ -33,8 +33,8 @@ using Galnenix;
 
         private bool CheckCoolDown()
         {
-            // The first check always passes, whatever CooldownTime holds. Example: CooldownTime 2
-            // and a pass at 10 blocks until Time.time reaches 12.
+            // The first check passes, whatever CooldownTime holds, unless forced unmet before it.
+            // Example: CooldownTime 2 and a pass at 10 blocks until Time.time reaches 12.
             return (LastExecutionTime + CooldownTime <= Time.time || !hasBeenTriggeredOnce);
         }
 
@@ -52,6 +52,7 @@ using Galnenix;
             else
             {
                 LastExecutionTime = Time.time;
+                hasBeenTriggeredOnce = true;
             }
         }
     }

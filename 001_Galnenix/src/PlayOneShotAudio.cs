@@ -8,10 +8,9 @@ public class PlayOneShotAudio : AbstractAudioSourceEntity
 	public AudioClip AudioClipToPlay;
 	
 	/// <summary>
-	/// As a plain field this starts at 0, which plays the clip silently until a designer sets a
-	/// value.
+	/// Starts at full volume, the engine's default for a one-shot.
 	/// </summary>
-	public float VolumeScale;
+	public float VolumeScale = 1f;
 	
 	protected override TriggerResult Trigger (AudioSource audioSource)
 	{

@@ -27,10 +27,9 @@ namespace Galnenix
 		
 		protected override TriggerResult OnActivatedByTrigger(object value = null) 
 		{
-			// Connections sets how many clients may connect; the return value is not checked, so
-			// this always reports success.
-			Network.InitializeServer(Connections, ListenPort, UseNat);
-			return new TriggerResult(this, 0.0f, true);
+			// Connections sets how many clients may connect; a start-up error fails the result.
+			NetworkConnectionError error = Network.InitializeServer(Connections, ListenPort, UseNat);
+			return new TriggerResult(this, 0.0f, error == NetworkConnectionError.NoError);
 		}
 	}
 }
