@@ -450,6 +450,7 @@ public class SoundSystem : MonoBehaviour
 				Debug.LogError("Audioclip is null : " + source);
 			}
 			
+			fadingMusic = false;
 			musicSource.Stop();
 			musicSource.clip = audioS;
 			musicSource.volume = MusicVolume*MasterVolume;
@@ -476,6 +477,7 @@ public class SoundSystem : MonoBehaviour
 		
 		if (!fade)
 		{
+			fadingMusic = false;
 			musicSource.Stop();
 		}else
 		{
@@ -595,9 +597,7 @@ public class SoundSystem : MonoBehaviour
 		{
 			return -1;
 		}
-		// The priority argument is not passed on here, so when the pool is full a source is only
-		// reused if its priority is below 128.
-		AudioSource S = GetSource(false,null,128);
+		AudioSource S = GetSource(false,null,priority);
 		if (S == null)
 		{
 			return -1;
@@ -763,9 +763,9 @@ public class SoundSystem : MonoBehaviour
 					{
 						foreach(AudioSource a in audioSource3DCycle)
 						{
-							// When the pool is full, the first source with a lower priority value
-							// than requested is taken over, cutting off its sound.
-							if (a.priority < priority)
+							// When the pool is full, the first source with a higher priority value
+							// (less important) than requested is taken over, cutting off its sound.
+							if (a.priority > priority)
 							{
 								Source = a;
 								createNew = false;
@@ -804,7 +804,7 @@ public class SoundSystem : MonoBehaviour
 					{
 						foreach(AudioSource a in audioSource2DCycle)
 						{
-							if (a.priority < priority)
+							if (a.priority > priority)
 							{
 								Source = a;
 								createNew = false;

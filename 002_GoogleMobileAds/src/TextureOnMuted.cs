@@ -18,6 +18,7 @@ public class TextureOnMuted : MonoBehaviour
 		if (!targetRenderer || !mutedTexture || !notMutedTexture)
 		{
 			Debug.LogError("not setup right : "+name);
+			return;
 		}
 		// Always applies on enable, since mute may change while disabled.
 		if (SoundSystem.mute)

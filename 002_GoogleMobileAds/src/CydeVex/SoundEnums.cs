@@ -171,6 +171,12 @@ namespace CydeVex
 			}
 			
 			targetSource.Stop();
+			if (_paused)
+			{
+				// A stopped sound is no longer held, so the next Play starts it at its saved pitch.
+				targetSource.pitch = previousPitch;
+				_paused = false;
+			}
 		}
 		
 		public void Play()

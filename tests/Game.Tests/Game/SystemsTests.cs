@@ -224,6 +224,55 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void MusicPlayedOrStoppedWithoutAFadeEndsTheFadeUnderWay()
+        {
+            SoundSystem sound = null;
+            EngineLoop.Build(() => sound = SoundScene());
+            Frames(1);
+            Resources.Register("calm", new AudioClip("calm", 60f));
+            AudioSource music = sound.GetMusicSource();
+            sound.PlayMusic("calm", true, true);
+            Frames(1);
+            sound.PlayMusic("theme", true, false);
+            Frames(10);
+            Assert.True(music.isPlaying && music.clip.name == "theme");
+            Assert.Equal(1f, music.volume);
+            sound.PlayMusic("calm", true, true);
+            Frames(1);
+            sound.StopMusic(false);
+            Frames(10);
+            Assert.False(music.isPlaying);
+        }
+
+        [Fact]
+        public void APausedSoundStoppedThenPlayedStartsAgain()
+        {
+            SoundSystem sound = null;
+            EngineLoop.Build(() => sound = SoundScene());
+            Frames(1);
+            PlayingID beep = sound[SoundSystem.Play("beep")];
+            beep.Pause();
+            beep.Stop();
+            beep.Play();
+            Frames(1);
+            Assert.True(beep.isPlaying);
+            Assert.Equal(1f, beep.pitch);
+        }
+
+        [Fact]
+        public void AFullPoolCutsOffTheLeastImportantSoundNotTheMostImportant()
+        {
+            SoundSystem sound = null;
+            EngineLoop.Build(() => (sound = SoundScene()).maxAudio2DSources = 2);
+            Frames(1);
+            Resources.Register("boom", new AudioClip("boom", 5f));
+            SoundSystem.Play("beep", 0);
+            SoundSystem.Play("beep", 255);
+            Assert.NotEqual(-1, SoundSystem.Play("boom", 100));
+            Assert.Equal(new[] { 0 }, Array.ConvertAll(Playing(sound, "beep"), a => a.priority));
+        }
+
+        [Fact]
         public void M15_SettingsButtonRunsItsDeviceActionsAndTheConsoleClearsPrefs()
         {
             PlayerPrefs.SetInt("difficulty", 2);
