@@ -29,6 +29,9 @@ public class AxisPointInput : MonoBehaviour
 	Vector3 startViewport = Vector3.zero;
 	Vector3 lastNotifiedViewport = Vector3.zero;
 	
+	// the offset the press has applied, taken back once
+	Vector3 pressOffset = Vector3.zero;
+	
 	#endregion
 	
 	#region Functions
@@ -125,7 +128,8 @@ public class AxisPointInput : MonoBehaviour
 			lastNotifiedViewport = v;
 			
 			// move based on what we want
-			transform.Translate(moveWhilePressed);
+			pressOffset = moveWhilePressed;
+			transform.Translate(pressOffset);
 		}
 		
 		// this occurs when the touch is held out of our way, but still in the middle of our hit range
@@ -161,7 +165,8 @@ public class AxisPointInput : MonoBehaviour
 			}
 			
 			axisActive = false;
-			transform.Translate(-moveWhilePressed);
+			transform.Translate(-pressOffset);
+			pressOffset = Vector3.zero;
 		}
 
 		// when we let go of the touch, send the total movement
@@ -179,7 +184,8 @@ public class AxisPointInput : MonoBehaviour
 			var v0 = info.cameraOrigin.ScreenToViewportPoint(info.inputPoint) -startViewport;
 			Vector2 val = new Vector2(v0.x, v0.y);
 			OnRelease(val);
-			transform.Translate(-moveWhilePressed);
+			transform.Translate(-pressOffset);
+			pressOffset = Vector3.zero;
 		}
 		
 		else if(pointEvent == EPointInputEvent.castStopped)
@@ -194,7 +200,8 @@ public class AxisPointInput : MonoBehaviour
 			// cast was stopped.
 			lastNotifiedViewport = info.cameraOrigin.ScreenToViewportPoint(info.inputPoint);
 			 
-		transform.Translate(-moveWhilePressed);
+		transform.Translate(-pressOffset);
+			pressOffset = Vector3.zero;
 		}
 	}
 	

@@ -63,7 +63,8 @@ public class FadeBockerAction : BaseAction {
 					SetBlockerAlpha(0.0f);
 					// The blocker object is deactivated only after fading out; fading in leaves it
 					// active.
-					blockerGA.SetActiveRecursively(false);
+					if (blockerGA != null)
+						blockerGA.SetActiveRecursively(false);
 					fading = false;
 				}
 			}
@@ -78,7 +79,8 @@ public class FadeBockerAction : BaseAction {
 	public void DoFadeBocker()
 	{
 		fading = true;
-		blockerGA.SetActiveRecursively(true);
+		if (blockerGA != null)
+			blockerGA.SetActiveRecursively(true);
 		
 		fadeOut = false;
 		currentFadeTime = 0.0f;

@@ -256,14 +256,14 @@ public class FadeLayer : InputLayer
 	public void Update()
 	{
 		//Not finished.
-		if(timer < overTime)
+		if(timer <= overTime)
 		{
 			//Count.
 			timer += deltaTime;
 			
-			// With overTime 0.3 and timer 0.36, v is clamped to 1. With overTime 0, timer <
-			// overTime is false at once, so no alpha is assigned and no finish delegate runs.
-			float v = timer/overTime;
+			// With overTime 0.3 and timer 0.36, v is clamped to 1. With overTime 0 the fade ends on
+			// its first frame.
+			float v = overTime > 0 ? timer/overTime : 1;
 			if(v > 1)
 				v = 1;
 			
@@ -275,10 +275,11 @@ public class FadeLayer : InputLayer
 				f.AssignAlpha(v);
 			}
 			
-			// After this frame timer is at least overTime, so finish delegates fire at most once
-			// per fade.
+			// The timer is put past the end first, so finish delegates fire once per fade and a fade
+			// they start is kept.
 			if(v == 1)
 			{
+				timer = Mathf.Infinity;
 				if(!disableWhenDone && onLayerInFinish != null)
 					onLayerInFinish();
 				else if(disableWhenDone && onLayerOutFinish != null)

@@ -287,7 +287,7 @@ public class PointInputRaySystem : MonoBehaviour
 		
 			if (rayReciever != null && keepTrackOfRecievers )
 			{
-				recievers.Add(c, rayReciever);
+				recievers[c] = rayReciever;
 			}
 		}
 		
@@ -310,7 +310,7 @@ public class PointInputRaySystem : MonoBehaviour
 				float preDist = rh.distance;
 				// SortedList throws on duplicate keys, so equal distances are nudged apart. For
 				// example, three hits at 2.0 are stored as 2.0, 2.0001 and 2.0002.
-				if ( sortedHits.ContainsKey(rh.distance) )
+				while ( sortedHits.ContainsKey(preDist) )
 				{
 					Debug.LogWarning("multiple colliders on the same location, please move accordingly : " + rh.collider.gameObject.name);
 					preDist += epsilon;

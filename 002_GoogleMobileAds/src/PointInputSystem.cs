@@ -167,7 +167,7 @@ public class PointInputSystem : MonoBehaviour
 
 							ipi.inputPoint = (Vector2)Input.mousePosition;
 							// http://docs.unity3d.com/ScriptReference/Mathf.Approximately.html
-							if ( !Mathf.Approximately(lastMousePosition[i].sqrMagnitude, ipi.inputPoint.sqrMagnitude) )
+							if ( !Mathf.Approximately((lastMousePosition[i] - ipi.inputPoint).sqrMagnitude, 0.0f) )
 							{
 								// A point is marked Moved only when it differs from the stored
 								// position. Otherwise it gets NA so ray systems skip it.

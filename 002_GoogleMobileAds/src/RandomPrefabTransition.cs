@@ -36,6 +36,7 @@ public class RandomPrefabTransition : AnimationTransition
         if (createRegion == null || prefabsToCreate.Length == 0)
         {
             Debug.LogError("error create region empty or nothing to create");
+            return;
         }
 
         // Once the enter clip has finished, base.Entering has already moved to exiting, and the
@@ -62,9 +63,9 @@ public class RandomPrefabTransition : AnimationTransition
             // Parented to this transition so they move with it.
             obj.transform.parent = base.transform;
 
-            // Speed up the creation system.
+            // The next one comes after a random time in createBetweenTime.
             createTimer = 0f;
-			timeUntilNext = UnityEngine.Random.Range(0.05f, 0.1f);
+			timeUntilNext = UnityEngine.Random.Range(createBetweenTime.x, createBetweenTime.y);
         }
     }
 }

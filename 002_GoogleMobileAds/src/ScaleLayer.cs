@@ -119,13 +119,13 @@ public class ScaleLayer : InputLayer
 
     public void Update()
     {
-          // Runs only while timer is below overTime. A show or hide sets the timer to zero, and
-          // afterwards it stays past the end until the next call.
-          if (timer < overTime)
+          // Runs from a show or hide, which set the timer to zero, until the end, which puts the
+          // timer past any overTime until the next call.
+          if (timer <= overTime)
           {
               timer += UnityEngine.Time.deltaTime;
 
-              float computedT = timer/overTime;
+              float computedT = overTime > 0 ? timer/overTime : 1.0f;
 
               if (computedT > 1.0f)
                   computedT =1.0f;
@@ -136,6 +136,8 @@ public class ScaleLayer : InputLayer
 
               if (computedT == 1.0f)
               {
+                  timer = System.Single.PositiveInfinity;
+
                   if (disableWhenDone)
                   {
                       this.gameObject.SetActiveRecursively(false);

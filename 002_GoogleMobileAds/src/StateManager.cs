@@ -232,12 +232,12 @@ public class StateManager : MonoBehaviour
     }
 
     /// <summary>
-    /// The first enabled instance becomes the singleton and subscribes to every transition's peak.
-    /// Later instances remove only this component.
+    /// The singleton, or the first enabled instance, which becomes it, subscribes to every
+    /// transition's peak on each enable. Later instances remove only this component.
     /// </summary>
     public void OnEnable()
     {
-        if (singleton == null)
+        if (singleton == null || singleton == this)
         {
             if (defaultTransition != null)
             {
