@@ -32,7 +32,7 @@ public class DisableFirstPlatformOffCamera : MonoBehaviour
 		
 		// camHeight/2 below the camera centre is the bottom of the view, assuming the camera is
 		// centred on its transform.
-		if (target.position.y-offset < cam.transform.position.y-camHeight/2.0f)
+		if (target.position.y+offset < cam.transform.position.y-camHeight/2.0f)
 			target.gameObject.SetActiveRecursively(false);
 		else 
 			target.gameObject.SetActiveRecursively(true);

@@ -60,10 +60,10 @@ public class EnemyController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		RemoveKilled();
-
 		if( mainCamera == null )
 			return;
+
+		RemoveKilled();
 		// Only spawns after the climb passes the recorded height, so enemies come at most every
 		// distanceBetweenEnemies of climbing.
 		if( GameController.instance != null && GameController.instance.currentClimbingScore > nextEnemyCreateHeight )

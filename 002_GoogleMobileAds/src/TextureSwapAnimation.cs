@@ -72,10 +72,11 @@ public class TextureSwapAnimation : MonoBehaviour
 					currentFrame = 0;
 					if(animations[currentAnimation].playOnOnce)
 					{
+						// A once-only animation stops on its last frame; the callback may play
+						// another one.
+						playing = false;
 						if(finishedPlayingAnimation != null)
 							finishedPlayingAnimation(animations[currentAnimation].name);
-						// A once-only animation stays on its last frame and keeps "playing", so
-						// finishedPlayingAnimation fires again on every frameTime cycle.
 						finished = true;
 					}
 				}

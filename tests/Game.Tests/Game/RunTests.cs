@@ -107,6 +107,26 @@ namespace Game.Tests
             Assert.Equal("JumpSide", player.GetComponent<TextureSwapAnimation>().GetCurrentPlayingAnimationName());
         }
 
+        [Fact]
+        public void M7_AnAnimationPlayedOnceStopsOnItsLastFrame()
+        {
+            Texture[] frames = { new Texture2D(1, 1), new Texture2D(1, 1) };
+            List<string> finished = new List<string>();
+            TextureSwapAnimation swap = null;
+            EngineLoop.Build(() =>
+            {
+                swap = new GameObject("Sprite").AddComponent<TextureSwapAnimation>();
+                swap.targetRenderer = swap.gameObject.AddComponent<MeshRenderer>();
+                TextureSwapAnimation.AnimationData wave = new TextureSwapAnimation.AnimationData { name = "Wave", playOnStart = true, playOnOnce = true, fps = 10f };
+                wave.frames = new[] { new TextureSwapAnimation.AnimationData.Frame { frame = frames[0] }, new TextureSwapAnimation.AnimationData.Frame { frame = frames[1] } };
+                swap.animations = new[] { wave };
+                swap.finishedPlayingAnimation += finished.Add;
+            });
+            Frames(9);
+            Assert.Same(frames[1], swap.targetRenderer.material.mainTexture);
+            Assert.Equal(new[] { "Wave" }, finished);
+        }
+
         [Theory]
         [InlineData(0, 7f)]
         [InlineData(1, 14f)]
@@ -164,6 +184,23 @@ namespace Game.Tests
             for (int i = 1; i < list.Count; i++)
             {
                 Assert.True(list[i].thisTrans.position.y - list[i - 1].thisTrans.position.y >= 1f);
+            }
+        }
+
+        [Fact]
+        public void M8_TheFirstPlatformIsHiddenOnlyOnceItIsItsOffsetBelowTheView()
+        {
+            GameScene.Parts s = GameScene.Build();
+            GameObject ground = new GameObject("FirstPlatform");
+            DisableFirstPlatformOffCamera hider = new GameObject("Hider").AddComponent<DisableFirstPlatformOffCamera>();
+            hider.target = ground.transform;
+            hider.cam = s.Camera;
+            float bottom = s.Camera.ViewportToWorldPoint(Vector3.zero).y;
+            foreach (float below in new[] { -0.5f, 0.5f, 1.5f })
+            {
+                ground.transform.position = new Vector3(0f, bottom - below, 100f);
+                Frames(1);
+                Assert.Equal(below < hider.offset, ground.active);
             }
         }
 
@@ -240,6 +277,16 @@ namespace Game.Tests
             Assert.Equal(x, enemy.transform.position.x);
             Frames(10);
             Assert.True(enemy == null);
+        }
+
+        [Fact]
+        public void M9_WithNoCameraTheEnemyControllerSpawnsNothingAndThrowsNothing()
+        {
+            GameScene.Parts s = GameScene.Build();
+            s.Enemies.mainCamera = null;
+            Climb(3f);
+            Assert.Null(Object.FindObjectOfType(typeof(EnemyHitBox)));
+            Assert.DoesNotContain(Debug.Messages, m => m.StartsWith("Exception"));
         }
     }
 }
