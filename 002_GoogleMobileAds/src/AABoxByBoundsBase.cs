@@ -89,9 +89,8 @@ public partial class AABoxByBoundsBase : MonoBehaviour
 		size.y = Mathf.Abs(size.y * 2.0f) / s.y; 
 		size.z = Mathf.Abs(size.z * 2.0f) / s.z; 
 		
-		// The center is taken relative to this transform's position, while the base center above
-		// was offset by myBox.transform's position.
-		center = center - transform.position;
+		// The center is taken relative to myBox.transform's position, as the base center above was.
+		center = center - myBox.transform.position;
 		center.x /= s.x;
 		center.y /= s.y;
 		center.z /= s.z;

@@ -197,7 +197,7 @@ public class BackgroundManager : MonoBehaviour
 		
 		// Keeps the offset from growing without bound once it passes 1.
 		if (offset.y > 1) {
-			offset.y -= Mathf.Abs (offset.y);
+			offset.y -= 1;
 		}
 	
 		backgroundRenderer.material.SetTextureOffset ("_MainTex", new Vector2 (0, offset.y));

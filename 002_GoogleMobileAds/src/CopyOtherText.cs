@@ -12,7 +12,7 @@ public class CopyOtherText : MonoBehaviour
 		{
 			this.changeText = base.GetComponent<TextMesh>();
 		}
-		else
+		else if (this.otherText != null)
 		{
 			this.Change();
 		}

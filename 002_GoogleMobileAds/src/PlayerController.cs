@@ -65,17 +65,13 @@ public class PlayerController : MonoBehaviour
         // Each visible or hidden phase lasts 1/flashHTZ seconds; at 3 Hz that is about 0.33s. A
         // flashHTZ of 0 gives an infinite phase, so the renderer never toggles.
         singleFlashDuration = 1.0f / flashHTZ;
+        jumpAni.finishedPlayingAnimation += AnimationCallBack;
     }
 
     public void OnDisable()
     {
         // jumpAni must be assigned, or enabling and disabling will throw.
         jumpAni.finishedPlayingAnimation -= AnimationCallBack;
-    }
-
-    public void Start()
-    {
-        jumpAni.finishedPlayingAnimation += AnimationCallBack;
     }
 
     // Update is called once per frame
