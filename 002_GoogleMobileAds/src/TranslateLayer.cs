@@ -122,11 +122,11 @@ public class TranslateLayer : InputLayer
 
     public void Update()
     {
-        if (timer < overTime)
+        if (timer <= overTime)
         {
             timer += UnityEngine.Time.deltaTime;
 
-            float computedT = timer/overTime;
+            float computedT = overTime > 0 ? timer/overTime : 1.0f;
 
             if (computedT > 1.0f)
                 computedT =1.0f;
@@ -136,10 +136,12 @@ public class TranslateLayer : InputLayer
             
             myTransform.localPosition = computedPos;
 
-            // Callbacks fire on the frame the position reaches its end; the timer is then past
-            // overTime, so they fire once.
+            // Callbacks fire on the frame the position reaches its end; the timer is first put
+            // past any overTime, so they fire once and a move they start is kept.
             if (computedT == 1.0f)
             {
+                timer = System.Single.PositiveInfinity;
+
                 if (disableWhenDone)
                 {
                     this.gameObject.SetActiveRecursively(false);
