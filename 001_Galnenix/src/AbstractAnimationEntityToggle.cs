@@ -25,7 +25,7 @@ public abstract class AbstractAnimationEntityToggle : AbstractAnimationEntity
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
     

@@ -19,7 +19,7 @@ public abstract class AbstractBlendableAnimationEntity : AbstractAnimationEntity
     {
         if (component)
         {
-            var result = new Galnenix.TriggerResult((this), 0, true);
+            var result = new Galnenix.TriggerResult(this, 0, true);
             foreach (BlendableAnimation animation in AnimationsToUse)
             {
                 result.AddResult(UseAnimation(component, animation));
@@ -28,7 +28,7 @@ public abstract class AbstractBlendableAnimationEntity : AbstractAnimationEntity
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 }

@@ -24,11 +24,11 @@ public class BerpRigidbodyTowardsOverTime : AbstractRigidbodyPerformer
         if (rigidbodyToAffect && !PositionsToLerpToward.IsNullOrEmpty())
         {
             StartCoroutine(BerpPositions(rigidbodyToAffect, TimeToTraverseBetween, PositionsToLerpToward));
-            return new Galnenix.TriggerResult((this), PositionsToLerpToward.Length * TimeToTraverseBetween, true);
+            return new Galnenix.TriggerResult(this, PositionsToLerpToward.Length * TimeToTraverseBetween, true);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 

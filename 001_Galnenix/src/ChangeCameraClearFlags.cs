@@ -19,11 +19,11 @@ public class ChangeCameraClearFlags : AbstractCameraEntity
         if (camera)
         {
             camera.clearFlags = CameraClearFlags;
-            return new Galnenix.TriggerResult((this), 0, true);
+            return new Galnenix.TriggerResult(this, 0, true);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 }

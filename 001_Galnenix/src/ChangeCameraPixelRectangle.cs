@@ -21,11 +21,11 @@ public class ChangeCameraPixelRectangle : AbstractCameraEntity
         if (camera)
         {
             camera.pixelRect = PixelRectangle;
-            return new Galnenix.TriggerResult((this), 0, true);
+            return new Galnenix.TriggerResult(this, 0, true);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 }

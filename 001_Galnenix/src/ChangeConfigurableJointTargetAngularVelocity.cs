@@ -20,11 +20,11 @@ public class ChangeConfigurableJointTargetAngularVelocity : AbstractConfigurable
         if (configurableJoint)
         {
             configurableJoint.targetAngularVelocity = TargetAngularVelocity;
-            return new Galnenix.TriggerResult((this), 0, true);
+            return new Galnenix.TriggerResult(this, 0, true);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 }

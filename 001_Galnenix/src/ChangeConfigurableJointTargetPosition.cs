@@ -20,11 +20,11 @@ public class ChangeConfigurableJointTargetPosition : AbstractConfigurableJointEn
         if (joint)
         {
             joint.targetPosition = TargetPosition;
-            return new Galnenix.TriggerResult((this), 0, true);
+            return new Galnenix.TriggerResult(this, 0, true);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 }

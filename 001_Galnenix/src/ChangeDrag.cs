@@ -21,6 +21,6 @@ public class ChangeDrag : AbstractRigidbodyPerformer
     protected override Galnenix.TriggerResult Trigger(Rigidbody target)
     {
         target.drag = Drag;
-        return new Galnenix.TriggerResult((this), 0, true);
+        return new Galnenix.TriggerResult(this, 0, true);
     }
 }

@@ -28,11 +28,11 @@ public class ChangeEulerAngles : AbstractTransformPerformer
             Vector3 vector = new Vector3(x, y, z);
             transformToAffect.eulerAngles = vector;
 
-            return new Galnenix.TriggerResult((this), 0, true);
+            return new Galnenix.TriggerResult(this, 0, true);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 

@@ -20,11 +20,11 @@ public class ChangeLocalScale : AbstractTransformPerformer
         if (transformToAffect)
         {
             transformToAffect.localScale = LocalScale;
-            return new Galnenix.TriggerResult((this), 0, true);
+            return new Galnenix.TriggerResult(this, 0, true);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 }
