@@ -25,8 +25,7 @@ public class ChangeEulerAngles : AbstractTransformPerformer
             float y = ClampValueBetween0And360(transformToAffect.eulerAngles.y, EulerAngles.y);
             float z = ClampValueBetween0And360(transformToAffect.eulerAngles.z, EulerAngles.z);
 
-            Vector3 vector = new Vector3(x, y, z);
-            transformToAffect.eulerAngles = vector;
+            transformToAffect.eulerAngles = new Vector3(x, y, z);
 
             return new Galnenix.TriggerResult(this, 0, true);
         }
