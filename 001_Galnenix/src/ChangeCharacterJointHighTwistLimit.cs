@@ -13,12 +13,12 @@ public class ChangeCharacterJointHighTwistLimit : AbstractChangeCharacterJointSo
     /// </summary>
     protected override void SetCharacterJointSoftJointLimit(CharacterJoint characterJoint, Galnenix.SoftJointLimit softJointLimit)
     {
-        UnityEngine.SoftJointLimit newSjl = characterJoint.highTwistLimit;
-        newSjl.bounciness = softJointLimit.Bounciness;
-        newSjl.damper = softJointLimit.Damper;
-        newSjl.limit = softJointLimit.Limit;
-        newSjl.spring = softJointLimit.Spring;
+        UnityEngine.SoftJointLimit limit = characterJoint.highTwistLimit;
+        limit.bounciness = softJointLimit.Bounciness;
+        limit.damper = softJointLimit.Damper;
+        limit.limit = softJointLimit.Limit;
+        limit.spring = softJointLimit.Spring;
         // Assigns the edited struct copy back to the joint.
-        characterJoint.highTwistLimit = newSjl;
+        characterJoint.highTwistLimit = limit;
     }
 }

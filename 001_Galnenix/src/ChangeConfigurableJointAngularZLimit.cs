@@ -14,12 +14,12 @@ public class ChangeConfigurableJointAngularZLimit : AbstractChangeConfigurableJo
     /// </summary>
     protected override void SetConfigurableJointSoftJointLimit(ConfigurableJoint configurableJoint, Galnenix.SoftJointLimit softJointLimit)
     {
-        UnityEngine.SoftJointLimit newFlk = configurableJoint.angularZLimit;
-        newFlk.bounciness = softJointLimit.Bounciness;
-        newFlk.damper = softJointLimit.Damper;
-        newFlk.limit = softJointLimit.Limit;
-        newFlk.spring = softJointLimit.Spring;
+        UnityEngine.SoftJointLimit limit = configurableJoint.angularZLimit;
+        limit.bounciness = softJointLimit.Bounciness;
+        limit.damper = softJointLimit.Damper;
+        limit.limit = softJointLimit.Limit;
+        limit.spring = softJointLimit.Spring;
         // The limit is a struct copy, so the change only applies once written back.
-        configurableJoint.angularZLimit = newFlk;
+        configurableJoint.angularZLimit = limit;
     }
 }

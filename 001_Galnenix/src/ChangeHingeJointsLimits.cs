@@ -12,12 +12,12 @@ public class ChangeHingeJointsLimits : AbstractHingeJointEntity {
 	/// </summary>
 	protected override TriggerResult Trigger(HingeJoint hingeJoint) {
 		if (hingeJoint) {
-			var joints = hingeJoint.limits;
-			joints.max = JointLimits.Max;
-			joints.min = JointLimits.Min;
-			joints.maxBounce = JointLimits.MaxBounce;
-			joints.minBounce = JointLimits.MinBounce;
-			hingeJoint.limits = joints;
+			var limits = hingeJoint.limits;
+			limits.max = JointLimits.Max;
+			limits.min = JointLimits.Min;
+			limits.maxBounce = JointLimits.MaxBounce;
+			limits.minBounce = JointLimits.MinBounce;
+			hingeJoint.limits = limits;
             return new TriggerResult(this, 0f, true);
 		}
         return new TriggerResult(this, 0f, false);
