@@ -32,10 +32,10 @@ public abstract class AbstractAnimationEntityToggle : AbstractAnimationEntity
     /// <summary>
     /// Reads, computes, then writes; with ToggleType.Toggle, each call flips the current state.
     /// </summary>
-    protected Galnenix.TriggerResult ToggleEntity(Animation generic)
+    protected Galnenix.TriggerResult ToggleEntity(Animation target)
     {
-        bool current = GetCurrent(generic);
+        bool current = GetCurrent(target);
         bool value = ToggleUtility.GetToggle(Toggle, current);
-        return SetCurrent(generic, value);
+        return SetCurrent(target, value);
     }
 }

@@ -41,13 +41,13 @@ public abstract class AbstractConditionToggle : AbstractConditionEntity
 		return new TriggerResult(this, 0.0F, false);
 	}
 
-	protected TriggerResult ToggleEntity(AbstractCondition generic)
+	protected TriggerResult ToggleEntity(AbstractCondition target)
 	{
 		// The current value must be read first, because Toggle mode flips it, while the other
 		// modes may ignore it.
-		bool current = GetCurrent(generic);
+		bool current = GetCurrent(target);
 		bool toggleValue = ToggleUtility.GetToggle(Toggle, current);
-		return SetCurrent(generic, toggleValue);
+		return SetCurrent(target, toggleValue);
 	}
 
 	#endregion Protected Methods

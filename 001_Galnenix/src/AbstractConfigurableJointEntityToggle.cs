@@ -33,10 +33,10 @@ public abstract class AbstractConfigurableJointEntityToggle : AbstractConfigurab
     /// The state is read first, then the new value is computed from Toggle and written back, so
     /// Toggle inverts the state as it was just read.
     /// </summary>
-    protected Galnenix.TriggerResult ToggleEntity(ConfigurableJoint generic)
+    protected Galnenix.TriggerResult ToggleEntity(ConfigurableJoint target)
     {
-        bool current = GetCurrent(generic);
+        bool current = GetCurrent(target);
         bool value = ToggleUtility.GetToggle(Toggle, current);
-        return SetCurrent(generic, value);
+        return SetCurrent(target, value);
     }
 }

@@ -21,9 +21,9 @@ public abstract class AbstractLightEntityToggle : AbstractLightEntity {
 	/// The new state comes from the toggle mode and the current value, for example Toggle turns
 	/// true into false.
 	/// </summary>
-	protected TriggerResult ToggleEntity(Light generic) {
-		bool current = GetCurrent(generic);
+	protected TriggerResult ToggleEntity(Light target) {
+		bool current = GetCurrent(target);
 		bool toggle = ToggleUtility.GetToggle(Toggle, current);
-		return SetCurrent(generic, toggle);
+		return SetCurrent(target, toggle);
 	}
 }

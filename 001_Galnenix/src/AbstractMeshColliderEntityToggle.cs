@@ -28,10 +28,10 @@ public abstract class AbstractMeshColliderEntityToggle : AbstractMeshColliderEnt
 	/// <summary>
 	/// The current value is read before writing so that the Toggle mode can flip it.
 	/// </summary>
-	protected TriggerResult ToggleEntity(MeshCollider generic)
+	protected TriggerResult ToggleEntity(MeshCollider target)
 	{
-		bool current = GetCurrent(generic);
+		bool current = GetCurrent(target);
 		bool toggle = ToggleUtility.GetToggle(Toggle, current);
-		return SetCurrent(generic, toggle);
+		return SetCurrent(target, toggle);
 	}
 }
