@@ -18,14 +18,14 @@ public abstract class AbstractAnimationClipHolderEntity : AbstractAnimationEntit
 	/// Starts as a success with no duration; a null holder adds a failure, since the holder supplies
 	/// every setting.
 	/// </summary>
-	protected override TriggerResult Trigger(Animation component)
+	protected override TriggerResult Trigger(Animation animationComponent)
 	{
-		if (component != null)
+		if (animationComponent != null)
 		{
 			TriggerResult triggerResult = new TriggerResult(this, 0f, true);
 			foreach (AnimationClipHolder clip in AnimationClipsToUse)
 			{
-				triggerResult.AddResult(clip != null ? UseAnimation(component, clip) : new TriggerResult(this, 0f, false));
+				triggerResult.AddResult(clip != null ? UseAnimation(animationComponent, clip) : new TriggerResult(this, 0f, false));
 			}
 			return triggerResult;
 		}

@@ -15,14 +15,14 @@ public abstract class AbstractBlendableAnimationEntity : AbstractAnimationEntity
     /// The overall result starts as a success, and each animation's result is added to it. An empty
     /// array still reports success.
     /// </summary>
-    protected override Galnenix.TriggerResult Trigger(Animation component)
+    protected override Galnenix.TriggerResult Trigger(Animation animationComponent)
     {
-        if (component)
+        if (animationComponent)
         {
             var result = new Galnenix.TriggerResult(this, 0, true);
             foreach (BlendableAnimation animation in AnimationsToUse)
             {
-                result.AddResult(UseAnimation(component, animation));
+                result.AddResult(UseAnimation(animationComponent, animation));
             }
             return result;
         }

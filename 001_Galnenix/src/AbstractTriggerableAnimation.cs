@@ -9,16 +9,16 @@ public abstract class AbstractTriggerableAnimation : AbstractAnimationEntity
     /// </summary>
     public PlayableAnimation[] AnimationsToUse = new PlayableAnimation[1];
 
-    protected override TriggerResult Trigger(Animation component)
+    protected override TriggerResult Trigger(Animation animationComponent)
     {
-        if (component != null)
+        if (animationComponent != null)
         {
             // Starts as a success with no duration; AddResult folds in each animation's outcome.
             TriggerResult triggerResult = new TriggerResult(this, 0f, true);
 
             foreach (PlayableAnimation animationToUse in AnimationsToUse)
             {
-                triggerResult.AddResult(UseAnimation(component, animationToUse));
+                triggerResult.AddResult(UseAnimation(animationComponent, animationToUse));
             }
 
             return triggerResult;
