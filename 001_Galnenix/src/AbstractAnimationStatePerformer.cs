@@ -36,7 +36,7 @@ public abstract class AbstractAnimationStatePerformer : Performer
 		    && AnimationsToUse != null)
 		{
 			// Names with no matching state are skipped silently and do not count as failures.
-			TriggerResult trigger = new TriggerResult(this, 0.0F, true);
+			TriggerResult result = new TriggerResult(this, 0.0F, true);
 			foreach (string animationName in animationNames)
 			{
 				// The Animation indexer looks up a state by clip name and gives null if there is
@@ -44,10 +44,10 @@ public abstract class AbstractAnimationStatePerformer : Performer
 				AnimationState state = AnimationsToUse[animationName];
 				if (state != null)
 				{
-					trigger.AddResult(Trigger(state, value));
+					result.AddResult(Trigger(state, value));
 				}
 			}
-			return trigger;
+			return result;
 		}
 		// Success is reported here even though nothing was affected.
 		return new TriggerResult(this, 0.0F, true);

@@ -33,9 +33,9 @@ public abstract class AbstractBoxColliderEntity : Performer
 		TriggerResult result = new TriggerResult(this, 0.0F, true);
 		foreach (BoxCollider target in BoxCollidersToAffect)
 		{
-			TriggerResult trigger = Trigger(target);
-			result.IsSuccessful &= trigger.IsSuccessful;
-			result.TimeToExecute += trigger.TimeToExecute;
+			TriggerResult targetResult = Trigger(target);
+			result.IsSuccessful &= targetResult.IsSuccessful;
+			result.TimeToExecute += targetResult.TimeToExecute;
 		}
 		return result;
 	}

@@ -32,9 +32,9 @@ public abstract class AbstractConditionEntity : Performer
 		TriggerResult result = new TriggerResult(this, 0.0F, true);
 		foreach (AbstractCondition target in ConditionsToAffect)
 		{
-			TriggerResult trigger = Trigger(target);
-			result.IsSuccessful &= trigger.IsSuccessful;
-			result.TimeToExecute += trigger.TimeToExecute;
+			TriggerResult targetResult = Trigger(target);
+			result.IsSuccessful &= targetResult.IsSuccessful;
+			result.TimeToExecute += targetResult.TimeToExecute;
 		}
 		return result;
 	}

@@ -34,9 +34,9 @@ public abstract class AbstractHingeJointEntity : Performer
 		TriggerResult result = new TriggerResult(this, 0.0F, true);
 		foreach (HingeJoint target in HingeJointsToAffect)
 		{
-			TriggerResult trigger = Trigger(target);
-			result.IsSuccessful &= trigger.IsSuccessful;
-			result.TimeToExecute += trigger.TimeToExecute;
+			TriggerResult targetResult = Trigger(target);
+			result.IsSuccessful &= targetResult.IsSuccessful;
+			result.TimeToExecute += targetResult.TimeToExecute;
 		}
 		return result;
 	}

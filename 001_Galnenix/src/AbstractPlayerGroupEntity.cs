@@ -33,9 +33,9 @@ public abstract class AbstractPlayerGroupEntity : Performer
 		TriggerResult result = new TriggerResult(this, 0.0F, true);
 		foreach (PlayerGroup target in PlayerGroups)
 		{
-			TriggerResult trigger = Trigger(target);
-			result.IsSuccessful &= trigger.IsSuccessful;
-			result.TimeToExecute += trigger.TimeToExecute;
+			TriggerResult targetResult = Trigger(target);
+			result.IsSuccessful &= targetResult.IsSuccessful;
+			result.TimeToExecute += targetResult.TimeToExecute;
 		}
 		return result;
 	}

@@ -34,11 +34,11 @@ public abstract class AbstractSpringJointEntity : Performer
 		TriggerResult result = new TriggerResult(this, 0.0F, true);
 		foreach (SpringJoint target in SpringJointsToAffect)
 		{
-			TriggerResult trigger = Trigger(target);
+			TriggerResult targetResult = Trigger(target);
 			// One missing joint marks the whole activation failed, but the remaining joints are
 			// still changed.
-			result.IsSuccessful &= trigger.IsSuccessful;
-			result.TimeToExecute += trigger.TimeToExecute;
+			result.IsSuccessful &= targetResult.IsSuccessful;
+			result.TimeToExecute += targetResult.TimeToExecute;
 		}
 		return result;
 	}
