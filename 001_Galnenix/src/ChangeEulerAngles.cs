@@ -11,7 +11,7 @@ using UnityEngine;
 [GalnenixLogicMenuAttribute("Performer/Component/Transform/Variables/Change Euler Angles")]
 public class ChangeEulerAngles : AbstractTransformPerformer
 {
-    public Vector3 EulerAngles = new Vector3(0, 0, 0);
+    public Vector3 EulerAngles = Vector3.zero;
 
     /// <summary>
     /// Each axis is resolved separately, so negative entries keep the transform's current angle on
