@@ -19,11 +19,11 @@ public class ChangeMainTextureOffset : AbstractMaterialEntity
         if (material)
         {
 			material.mainTextureOffset = Offset;
-            return new Galnenix.TriggerResult((this), 0, true);
+            return new Galnenix.TriggerResult(this, 0, true);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 }

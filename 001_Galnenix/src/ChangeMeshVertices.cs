@@ -20,11 +20,11 @@ public class ChangeMeshVertices : AbstractMeshPerformer
         if (meshToAffect != null)
         {
             meshToAffect.vertices = Vertices;
-            return new Galnenix.TriggerResult((this), 0, true);
+            return new Galnenix.TriggerResult(this, 0, true);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 }

@@ -20,11 +20,11 @@ public class ChangeParticleEmitterLocalVelocity : AbstractParticleEmitterEntity
         if (particleEmitter)
         {
             particleEmitter.localVelocity = Velocity;
-            return new Galnenix.TriggerResult((this));
+            return new Galnenix.TriggerResult(this);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 }

@@ -20,11 +20,11 @@ public class ChangeParticleEmitterMinEmission : AbstractParticleEmitterEntity
         if (particleEmitter)
         {
             particleEmitter.minEmission = MinEmission;
-            return new Galnenix.TriggerResult((this));
+            return new Galnenix.TriggerResult(this);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 }

@@ -20,11 +20,11 @@ public class ChangeParticleEmitterMinSize : AbstractParticleEmitterEntity
         if (particleEmitter)
         {
             particleEmitter.minSize = MinSize;
-            return new Galnenix.TriggerResult((this));
+            return new Galnenix.TriggerResult(this);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 }

@@ -20,11 +20,11 @@ public class ChangeUp : AbstractTransformPerformer
         if (transformToAffect)
         {
             transformToAffect.up = Up;
-            return new Galnenix.TriggerResult((this), 0, true);
+            return new Galnenix.TriggerResult(this, 0, true);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 }

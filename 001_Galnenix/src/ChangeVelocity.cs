@@ -18,6 +18,6 @@ public class ChangeVelocity : AbstractRigidbodyPerformer
     protected override Galnenix.TriggerResult Trigger(Rigidbody target)
     {
         target.velocity = Velocity;
-        return new Galnenix.TriggerResult((this), 0, true);
+        return new Galnenix.TriggerResult(this, 0, true);
     }
 }

@@ -20,11 +20,11 @@ public class LookAtMainCamera : AbstractTransformPerformer
         if (transformToAffect != null && Camera.main != null)
         {
             transformToAffect.LookAt(Camera.main.transform, WorldUp);
-            return new Galnenix.TriggerResult((this), 0, true);
+            return new Galnenix.TriggerResult(this, 0, true);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
         
     }

@@ -26,11 +26,11 @@ public class MoveRigidbodyTowards : AbstractRigidbodyPerformer
             Vector3 newPosition = Vector3.MoveTowards(rigidbodyToAffect.position, MoveToward.position, Time.deltaTime * MaxDelta);
 
             rigidbodyToAffect.MovePosition(newPosition);
-            return new Galnenix.TriggerResult((this), 0, true);
+            return new Galnenix.TriggerResult(this, 0, true);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 }

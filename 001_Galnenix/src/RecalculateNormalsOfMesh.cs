@@ -18,11 +18,11 @@ public class RecalculateNormalsOfMesh : AbstractMeshPerformer
         if (meshToAffect)
         {
             meshToAffect.RecalculateNormals();
-            return new Galnenix.TriggerResult((this), 0, true);
+            return new Galnenix.TriggerResult(this, 0, true);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 }

@@ -18,11 +18,11 @@ public class ResetCameraReplacementShader : AbstractCameraEntity
         if (camera)
         {
             camera.ResetReplacementShader();
-            return new Galnenix.TriggerResult((this), 0, true);
+            return new Galnenix.TriggerResult(this, 0, true);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 }

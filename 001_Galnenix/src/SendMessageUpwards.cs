@@ -19,11 +19,11 @@ public class SendMessageUpwards : AbstractGameObjectEntity
         if (target != null && MessageToSend.MethodName.Length > 0)
         {
             target.SendMessageUpwards(MessageToSend.MethodName);
-            return new Galnenix.TriggerResult((this));
+            return new Galnenix.TriggerResult(this);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 }

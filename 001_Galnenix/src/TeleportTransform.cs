@@ -27,11 +27,11 @@ public class TeleportTransform : AbstractTransformPerformer
             transformToAffect.position = Position;
             transformToAffect.rotation = Quaternion.Euler(Rotation);
             transformToAffect.localScale = LocalScale;
-            return new Galnenix.TriggerResult((this));
+            return new Galnenix.TriggerResult(this);
         }
         else
         {
-            return new Galnenix.TriggerResult((this), 0, false);
+            return new Galnenix.TriggerResult(this, 0, false);
         }
     }
 }

@@ -21,6 +21,6 @@ public class ToggleHingeJointUseMotor : AbstractHingeJointEntityToggle
     protected override Galnenix.TriggerResult SetCurrent(HingeJoint target, bool current)
     {
         target.useMotor = current;
-        return new Galnenix.TriggerResult((this));
+        return new Galnenix.TriggerResult(this);
     }
 }

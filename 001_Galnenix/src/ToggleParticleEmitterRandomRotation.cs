@@ -21,6 +21,6 @@ public class ToggleParticleEmitterRandomRotation : AbstractParticleEmitterEntity
     protected override Galnenix.TriggerResult SetCurrent(ParticleEmitter target, bool current)
     {
         target.rndRotation = current;
-        return new Galnenix.TriggerResult((this));
+        return new Galnenix.TriggerResult(this);
     }
 }

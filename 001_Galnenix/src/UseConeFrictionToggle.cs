@@ -22,6 +22,6 @@ public class UseConeFrictionToggle : AbstractRigidbodyToggle
     protected override Galnenix.TriggerResult SetCurrent(Rigidbody target, bool current)
     {
         target.useConeFriction = current;
-        return new Galnenix.TriggerResult((this));
+        return new Galnenix.TriggerResult(this);
     }
 }
