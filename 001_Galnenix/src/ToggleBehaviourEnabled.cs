@@ -67,11 +67,11 @@ public class ToggleBehaviourEnabled : Performer
             TriggerResult behaviourResult = new TriggerResult(this, 0, false);
             if (targetBehaviour != null)
             {
-                Boolean currentMetallicValue = targetBehaviour.enabled;
+                Boolean currentEnabled = targetBehaviour.enabled;
                 // The new state comes from the Toggle mode and the current state, so each
                 // behaviour is flipped on its own.
-                Boolean newMetallicValue = ToggleUtility.GetToggle(Toggle, currentMetallicValue);
-                targetBehaviour.enabled = newMetallicValue;
+                Boolean newEnabled = ToggleUtility.GetToggle(Toggle, currentEnabled);
+                targetBehaviour.enabled = newEnabled;
                 behaviourResult = new TriggerResult(this, 0, true);
             }
             result.AddResult(behaviourResult);
