@@ -9,17 +9,17 @@ public class LerpRotationXYZ : AbstractTransformPerformer
     private Vector3 rotationToLerpToward = Vector3.zero;
     [SerializeField]
     private float speed = 1f;
-    private Vector3 positionToStartFrom = Vector3.zero;
+    private Vector3 rotationToStartFrom = Vector3.zero;
 
     protected override TriggerResult Trigger(Transform transformToAffect)
     {
         if (transformToAffect != null)
         {
             // Store these vectors locally.
-            positionToStartFrom = transformToAffect.eulerAngles;
+            rotationToStartFrom = transformToAffect.eulerAngles;
 
             // Slowly transition towards the new positon via the speed and time between.
-            transformToAffect.LerpRotation(positionToStartFrom, rotationToLerpToward, Time.deltaTime * speed);
+            transformToAffect.LerpRotation(rotationToStartFrom, rotationToLerpToward, Time.deltaTime * speed);
             return new TriggerResult(this, 0f, true);
         }
         return new TriggerResult(this, 0f, false);
