@@ -13,15 +13,15 @@ public class DontDestroyObjectOnLoad : AbstractObjectEntity
 	/// <summary>
 	/// Marks the object to be kept on load
 	/// </summary>
-	/// <param name="component">Object to keep</param>
-	protected override TriggerResult Trigger(Object component)
+	/// <param name="objectToKeep">Object to keep</param>
+	protected override TriggerResult Trigger(Object objectToKeep)
 	{
 		// Null or destroyed entries fail without stopping the other entries.
-		if (component)
+		if (objectToKeep)
 		{
 			// When given a transform taken from the activation value, this keeps that object
 			// across level loads.
-			Object.DontDestroyOnLoad(component);
+			Object.DontDestroyOnLoad(objectToKeep);
 			return new TriggerResult(this, 0.0F, true);
 		}
 		return new TriggerResult(this, 0.0F, false);

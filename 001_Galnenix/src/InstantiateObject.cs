@@ -105,8 +105,8 @@ public class InstantiateObject : AbstractObjectEntity
     {
         if (!ObjectsToCallBack.IsNullOrEmpty())
         {
-            CallBack component = instantiatedGameObject.AddComponent<CallBack>();
-            component.ObjectsToCallBack = ObjectsToCallBack;
+            CallBack callBack = instantiatedGameObject.AddComponent<CallBack>();
+            callBack.ObjectsToCallBack = ObjectsToCallBack;
             return true;
         }
         return false;
