@@ -28,8 +28,7 @@ public class LoadedLevelName : AbstractCondition
 		// Compares the exact current level name with each configured name, case-sensitive and with
 		// no trimming.
 		string loadedLevelName = Application.loadedLevelName;
-		bool contains = IsNameTheSame(loadedLevelName);
-		return contains;
+		return IsNameTheSame(loadedLevelName);
 	}
 
 	private bool IsNameTheSame(string loadedLevelName)

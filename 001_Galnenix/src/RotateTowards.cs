@@ -23,8 +23,7 @@ public class RotateTowards : AbstractTransformPerformer
             // and MagnitudeDelta degrees per call.
             var angle = Quaternion.Angle(transformToAffect.rotation, RotateToward.rotation);
             var step = Mathf.Min(MaxDelta * Mathf.Rad2Deg, MagnitudeDelta);
-            var result = angle > step ? Quaternion.Slerp(transformToAffect.rotation, RotateToward.rotation, step / angle) : RotateToward.rotation;
-            transformToAffect.rotation = result;
+            transformToAffect.rotation = angle > step ? Quaternion.Slerp(transformToAffect.rotation, RotateToward.rotation, step / angle) : RotateToward.rotation;
 
             return new Galnenix.TriggerResult(this , 0, true);
         }
