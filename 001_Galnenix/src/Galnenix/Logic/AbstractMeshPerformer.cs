@@ -17,9 +17,9 @@ namespace Galnenix.Logic
 		{
 			TriggerResult results = new TriggerResult(this);
 
-			foreach (Mesh rendererToAffect in MeshsToAffect)
+			foreach (Mesh meshToAffect in MeshsToAffect)
 			{
-				TriggerResult result = Trigger(rendererToAffect);
+				TriggerResult result = Trigger(meshToAffect);
 
 				// One failure makes the whole activation fail; execution times add up across
 				// meshes.

@@ -23,11 +23,11 @@ namespace Galnenix.Logic
 			return new TriggerResult(this, 0f, false);
 		}
 
-		protected TriggerResult ToggleEntity(ParticleEmitter generic)
+		protected TriggerResult ToggleEntity(ParticleEmitter target)
 		{
-			bool current = GetCurrent(generic);
+			bool current = GetCurrent(target);
 			bool toggle = ToggleUtility.GetToggle(Toggle, current);
-			return SetCurrent(generic, toggle);
+			return SetCurrent(target, toggle);
 		}
 	}
 }

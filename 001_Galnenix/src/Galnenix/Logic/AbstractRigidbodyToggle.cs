@@ -25,11 +25,11 @@ namespace Galnenix.Logic
 		/// <summary>
 		/// The current value is read before writing so that the Toggle mode can flip it.
 		/// </summary>
-		protected TriggerResult ToggleEntity(Rigidbody generic)
+		protected TriggerResult ToggleEntity(Rigidbody target)
 		{
-			bool current = GetCurrent(generic);
+			bool current = GetCurrent(target);
 			bool toggle = ToggleUtility.GetToggle(Toggle, current);
-			return SetCurrent(generic, toggle);
+			return SetCurrent(target, toggle);
 		}
 	}
 }
