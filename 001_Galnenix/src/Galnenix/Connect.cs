@@ -23,9 +23,9 @@ namespace Galnenix
 		{
 			// Only a synchronous error is caught here; success means the attempt began, not that
 			// the connection was made.
-			NetworkConnectionError connection = Network.Connect(NetworkAddress.IP, NetworkAddress.Port, Password);
+			NetworkConnectionError error = Network.Connect(NetworkAddress.IP, NetworkAddress.Port, Password);
 			
-			if (connection == NetworkConnectionError.NoError)
+			if (error == NetworkConnectionError.NoError)
 			{
 				// Single-argument result, as opposed to the explicit zero time used for failure.
 				return new TriggerResult(this);

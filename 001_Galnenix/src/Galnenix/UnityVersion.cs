@@ -79,13 +79,13 @@ namespace Galnenix
 
 		private bool MajorAndMinorVersion()
 		{
-			string[] versions = Version.Split(new char[] { SplitSeparator });
+			string[] versionParts = Version.Split(new char[] { SplitSeparator });
 
 			// A Version without a dot has no minor part and never matches.
-			if (versions.Length > 1)
+			if (versionParts.Length > 1)
 			{
-				string majorVersion = versions[0];
-				string minorVersion = versions[1];
+				string majorVersion = versionParts[0];
+				string minorVersion = versionParts[1];
 				// Prefix test on text, so "3.3" also matches a running "3.30".
 				return !string.IsNullOrEmpty(Version) && Application.unityVersion.StartsWith(majorVersion + SplitSeparator + minorVersion);
 			}
@@ -96,11 +96,11 @@ namespace Galnenix
 		private bool MajorVersion()
 		{
 			// A null Version throws here, before the empty check below.
-			string[] versions = Version.Split(new char[] { SplitSeparator });
+			string[] versionParts = Version.Split(new char[] { SplitSeparator });
 
-			if (!versions.IsNullOrEmpty())
+			if (!versionParts.IsNullOrEmpty())
 			{
-				string majorVersion = versions[0];
+				string majorVersion = versionParts[0];
 				// Prefix test on text, so "3" also matches "30.1".
 				return !string.IsNullOrEmpty(Version) && Application.unityVersion.StartsWith(majorVersion);
 			}
