@@ -31,7 +31,7 @@ namespace Galnenix
 			previousFogColor = RenderSettings.fogColor;
 			// The transition runs as a coroutine, so the result returns at once with zero time
 			// rather than waiting TransitionTime.
-			YieldInstruction lerp = StartCoroutine(ColorTransition.LerpFogColor(previousFogColor, FogColor, TransitionTime));
+			StartCoroutine(ColorTransition.LerpFogColor(previousFogColor, FogColor, TransitionTime));
 			return new TriggerResult(this, 0.0f, true);
 		}
 	}
