@@ -123,9 +123,9 @@ public class AxisPointInput : MonoBehaviour
 			axisActive = true;
 			
 			// set starting lastFramePosition
-			var v = info.cameraOrigin.ScreenToViewportPoint(info.inputPoint);
-			startViewport = v;
-			lastNotifiedViewport = v;
+			var viewport = info.cameraOrigin.ScreenToViewportPoint(info.inputPoint);
+			startViewport = viewport;
+			lastNotifiedViewport = viewport;
 			
 			// move based on what we want
 			pressOffset = moveWhilePressed;
@@ -142,17 +142,15 @@ public class AxisPointInput : MonoBehaviour
 			}
 			
 			// find movement
-			var useV = info.cameraOrigin.ScreenToViewportPoint(info.inputPoint);
-			var calc = useV -lastNotifiedViewport;
+			var viewport = info.cameraOrigin.ScreenToViewportPoint(info.inputPoint);
+			var movement = viewport -lastNotifiedViewport;
 			
-			var mag = calc.magnitude;
 			// Moves of 0.001 viewport units or less are not sent. The baseline is not updated, so
 			// small steps add up until they pass the threshold.
-			if(mag > 0.001f)
+			if(movement.magnitude > 0.001f)
 			{
-				Vector2 res = new Vector2(calc.x, calc.y);
-				OnMove(res);
-				lastNotifiedViewport = useV;
+				OnMove(new Vector2(movement.x, movement.y));
+				lastNotifiedViewport = viewport;
 			}
 		}
 			
@@ -181,9 +179,8 @@ public class AxisPointInput : MonoBehaviour
 			axisActive = false;
 		
 			// find movement
-			var v0 = info.cameraOrigin.ScreenToViewportPoint(info.inputPoint) -startViewport;
-			Vector2 val = new Vector2(v0.x, v0.y);
-			OnRelease(val);
+			var totalMovement = info.cameraOrigin.ScreenToViewportPoint(info.inputPoint) -startViewport;
+			OnRelease(new Vector2(totalMovement.x, totalMovement.y));
 			transform.Translate(-pressOffset);
 			pressOffset = Vector3.zero;
 		}
