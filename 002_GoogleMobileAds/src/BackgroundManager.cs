@@ -107,13 +107,13 @@ public class BackgroundManager : MonoBehaviour
 		// Fills from the screen bottom up to the right spawn point, each platform a random
 		// min..max spacing above the last.
 		while (height < platformSpawnRight.position.y) {
-			GameObject temp = (GameObject)Instantiate (platformPrefab);
-			temp.transform.parent = platformParent;
-			temp.transform.SetPositionX (Random.Range (platformSpawnLeft.position.x, platformSpawnRight.position.x));
-			temp.transform.SetPositionY (height + Random.Range (platformMinSpace, platformMaxSpace));
-			temp.transform.SetLocalPosZ (0);
-			currentPlatforms.Add (temp.transform);
-			height = temp.transform.position.y;
+			GameObject platform = (GameObject)Instantiate (platformPrefab);
+			platform.transform.parent = platformParent;
+			platform.transform.SetPositionX (Random.Range (platformSpawnLeft.position.x, platformSpawnRight.position.x));
+			platform.transform.SetPositionY (height + Random.Range (platformMinSpace, platformMaxSpace));
+			platform.transform.SetLocalPosZ (0);
+			currentPlatforms.Add (platform.transform);
+			height = platform.transform.position.y;
 		}
 	}
 	
@@ -167,12 +167,12 @@ public class BackgroundManager : MonoBehaviour
 		// platformMaxSpace below the spawn point.
 		if (dist > platformMaxSpace)
 		{
-			GameObject temp = (GameObject)Instantiate (platformPrefab);
-			temp.transform.parent = platformParent;
-			temp.transform.SetPositionY (highestPlatformPos.y + Random.Range (platformMinSpace, platformMaxSpace));
-			temp.transform.SetPositionX (Random.Range (platformSpawnLeft.position.x, platformSpawnRight.position.x));
-			temp.transform.SetLocalPosZ (0);
-			platforms.Add (temp.transform);
+			GameObject platform = (GameObject)Instantiate (platformPrefab);
+			platform.transform.parent = platformParent;
+			platform.transform.SetPositionY (highestPlatformPos.y + Random.Range (platformMinSpace, platformMaxSpace));
+			platform.transform.SetPositionX (Random.Range (platformSpawnLeft.position.x, platformSpawnRight.position.x));
+			platform.transform.SetLocalPosZ (0);
+			platforms.Add (platform.transform);
 		}
 	}
 
@@ -205,42 +205,42 @@ public class BackgroundManager : MonoBehaviour
 	
 	private void UpdateBranchMovement (float moveAmmount)
 	{
-		foreach (Transform tans in currentBranches) {			
-			tans.SetPositionY (tans.position.y + moveAmmount);
+		foreach (Transform branch in currentBranches) {			
+			branch.SetPositionY (branch.position.y + moveAmmount);
 		}
 		
-		List<int> ints = new List<int> (); 
+		List<int> removedIndices = new List<int> (); 
 		
 		for (int i = 0; i < currentBranches.Count; i++) {
 			// Branches are removed one unit below the screen bottom so they are off screen first.
 			if (currentBranches [i].position.y < bottomOfScreen.position.y - 1) {
 				Destroy (currentBranches [i].gameObject);
-				ints.Add (i);
+				removedIndices.Add (i);
 			}
 		}
 		
 		// Indices are removed highest first so earlier removals do not shift later ones.
-		ints.Reverse ();
+		removedIndices.Reverse ();
 		
-		foreach (int i in ints) {
+		foreach (int i in removedIndices) {
 			currentBranches.RemoveAt (i);
 		}
 		
-		if (ints.Count > 0) {		
+		if (removedIndices.Count > 0) {		
 			// One new branch is spawned for each branch removed, above the highest remaining,
 			// alternating sides.
-			foreach (int i in ints) {		
+			foreach (int i in removedIndices) {		
 				Vector3 highestPos = new Vector3 (0, 0, 0);
 				
 				foreach (Transform tran in currentBranches) {
-					foreach (Transform tran2 in currentBranches) {
-						if (tran2 != tran) {
+					foreach (Transform other in currentBranches) {
+						if (other != tran) {
 							// A height of exactly zero is used as the "nothing found yet" marker.
 							if (highestPos.y == 0) {
-								highestPos = tran2.position;
+								highestPos = other.position;
 							} else {
-								if (tran2.position.y > highestPos.y) {
-									highestPos = tran2.position;							
+								if (other.position.y > highestPos.y) {
+									highestPos = other.position;							
 								}
 							}
 						}
@@ -249,23 +249,23 @@ public class BackgroundManager : MonoBehaviour
 				
 				highestPos.y += Random.Range (minBranchSpacing, maxBranchSpacing);
 				
-				GameObject temp = null;
+				GameObject branch = null;
 				Vector3 branchPos = new Vector3 (0, 0, 0);
 				
 				if (branchPlacedRight) {
 					branchPos = rightBranchPos.position;
-					temp = (GameObject)Instantiate (possibleBranchRight [Random.Range (0, possibleBranchRight.Length)]);
+					branch = (GameObject)Instantiate (possibleBranchRight [Random.Range (0, possibleBranchRight.Length)]);
 				} else			{
 					branchPos = leftBranchPos.position;
-					temp = (GameObject)Instantiate (possibleBranchLeft [Random.Range (0, possibleBranchLeft.Length)]);
+					branch = (GameObject)Instantiate (possibleBranchLeft [Random.Range (0, possibleBranchLeft.Length)]);
 				}
 				
 				branchPlacedRight = !branchPlacedRight;
-				if (temp != null) {
-					temp.transform.parent = transform;
-					temp.transform.position = branchPos;
-					temp.transform.SetPositionY (highestPos.y);
-					currentBranches.Add (temp.transform);
+				if (branch != null) {
+					branch.transform.parent = transform;
+					branch.transform.position = branchPos;
+					branch.transform.SetPositionY (highestPos.y);
+					currentBranches.Add (branch.transform);
 				}
 			}
 		}	
@@ -277,31 +277,31 @@ public class BackgroundManager : MonoBehaviour
 			return;
 		}
 		
-		float value = Random.Range (minBranchSpacing, maxBranchSpacing);
+		float heightAboveBottom = Random.Range (minBranchSpacing, maxBranchSpacing);
 		
 		// Places branches from the screen bottom upward at random spacing, alternating sides,
 		// until the right branch point is reached.
-		while (bottomOfScreen.position.y + value < rightBranchPos.position.y) {
+		while (bottomOfScreen.position.y + heightAboveBottom < rightBranchPos.position.y) {
 			
-			GameObject temp = null;
+			GameObject branch = null;
 			Vector3 branchPos = new Vector3 (0, 0, 0);
 
 			if (branchPlacedRight) {
 				branchPos = rightBranchPos.position;
-				temp = (GameObject)Instantiate (possibleBranchRight [Random.Range (0, possibleBranchRight.Length)]);
+				branch = (GameObject)Instantiate (possibleBranchRight [Random.Range (0, possibleBranchRight.Length)]);
 			} else {
 				branchPos = leftBranchPos.position;
-				temp = (GameObject)Instantiate (possibleBranchLeft [Random.Range (0, possibleBranchLeft.Length)]);
+				branch = (GameObject)Instantiate (possibleBranchLeft [Random.Range (0, possibleBranchLeft.Length)]);
 			}
 
-			if (temp != null) {
-				temp.transform.parent = transform;
-				temp.transform.position = branchPos;
-				temp.transform.SetPositionY (bottomOfScreen.position.y + value);
-				currentBranches.Add (temp.transform);
+			if (branch != null) {
+				branch.transform.parent = transform;
+				branch.transform.position = branchPos;
+				branch.transform.SetPositionY (bottomOfScreen.position.y + heightAboveBottom);
+				currentBranches.Add (branch.transform);
 			}
 			
-			value += Random.Range (minBranchSpacing, maxBranchSpacing);
+			heightAboveBottom += Random.Range (minBranchSpacing, maxBranchSpacing);
 			branchPlacedRight = !branchPlacedRight;
 		}
 	}
@@ -316,13 +316,13 @@ public class BackgroundManager : MonoBehaviour
 			if (tran.position.y < bottomOfScreen.position.y) {				
 				Vector3 highestPos = new Vector3 (0, 0, 0);
 				
-				foreach (Transform tran2 in images) {
-					if (tran2 != tran) {
+				foreach (Transform other in images) {
+					if (other != tran) {
 						if (highestPos.y == 0) {
-							highestPos = tran2.position;
+							highestPos = other.position;
 						} else {
-							if (tran2.position.y > highestPos.y) {
-								highestPos = tran2.position;							
+							if (other.position.y > highestPos.y) {
+								highestPos = other.position;							
 							}
 						}
 					}
@@ -358,26 +358,26 @@ public class BackgroundManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Despite the name, this finds the lowest image; if it is more than one quad height from the
+	/// This finds the lowest image; if it is more than one quad height from the
 	/// screen bottom, all images shift down to close the gap.
 	/// </summary>
 	private void LargeGapChecker (Transform[] images, CreateQuad sampleQuad)
 	{
-		Vector3 highestPos = new Vector3 (0, 0, 0);	
+		Vector3 lowestPos = new Vector3 (0, 0, 0);	
 		bool first = true;
 		
 		foreach (Transform tran in images) {
 			if (first) {
-				highestPos = tran.position;
+				lowestPos = tran.position;
 				first = false;
 			} else {
-				if (tran.position.y < highestPos.y) {
-					highestPos = tran.position;
+				if (tran.position.y < lowestPos.y) {
+					lowestPos = tran.position;
 				}
 			}
 		}
 
-		float dist = Vector3.Distance (new Vector3 (0, highestPos.y, 0), new Vector3 (0, bottomOfScreen.position.y, 0));
+		float dist = Vector3.Distance (new Vector3 (0, lowestPos.y, 0), new Vector3 (0, bottomOfScreen.position.y, 0));
 		
 		if (dist > sampleQuad.height)
 		{
