@@ -107,7 +107,7 @@ public class BackgroundManager : MonoBehaviour
 		// Fills from the screen bottom up to the right spawn point, each platform a random
 		// min..max spacing above the last.
 		while (height < platformSpawnRight.position.y) {
-			GameObject platform = (GameObject)Instantiate (platformPrefab);
+			GameObject platform = Instantiate (platformPrefab);
 			platform.transform.parent = platformParent;
 			platform.transform.SetPositionX (Random.Range (platformSpawnLeft.position.x, platformSpawnRight.position.x));
 			platform.transform.SetPositionY (height + Random.Range (platformMinSpace, platformMaxSpace));
@@ -167,7 +167,7 @@ public class BackgroundManager : MonoBehaviour
 		// platformMaxSpace below the spawn point.
 		if (dist > platformMaxSpace)
 		{
-			GameObject platform = (GameObject)Instantiate (platformPrefab);
+			GameObject platform = Instantiate (platformPrefab);
 			platform.transform.parent = platformParent;
 			platform.transform.SetPositionY (highestPlatformPos.y + Random.Range (platformMinSpace, platformMaxSpace));
 			platform.transform.SetPositionX (Random.Range (platformSpawnLeft.position.x, platformSpawnRight.position.x));
@@ -254,10 +254,10 @@ public class BackgroundManager : MonoBehaviour
 				
 				if (branchPlacedRight) {
 					branchPos = rightBranchPos.position;
-					branch = (GameObject)Instantiate (possibleBranchRight [Random.Range (0, possibleBranchRight.Length)]);
+					branch = Instantiate (possibleBranchRight [Random.Range (0, possibleBranchRight.Length)]);
 				} else			{
 					branchPos = leftBranchPos.position;
-					branch = (GameObject)Instantiate (possibleBranchLeft [Random.Range (0, possibleBranchLeft.Length)]);
+					branch = Instantiate (possibleBranchLeft [Random.Range (0, possibleBranchLeft.Length)]);
 				}
 				
 				branchPlacedRight = !branchPlacedRight;
@@ -288,10 +288,10 @@ public class BackgroundManager : MonoBehaviour
 
 			if (branchPlacedRight) {
 				branchPos = rightBranchPos.position;
-				branch = (GameObject)Instantiate (possibleBranchRight [Random.Range (0, possibleBranchRight.Length)]);
+				branch = Instantiate (possibleBranchRight [Random.Range (0, possibleBranchRight.Length)]);
 			} else {
 				branchPos = leftBranchPos.position;
-				branch = (GameObject)Instantiate (possibleBranchLeft [Random.Range (0, possibleBranchLeft.Length)]);
+				branch = Instantiate (possibleBranchLeft [Random.Range (0, possibleBranchLeft.Length)]);
 			}
 
 			if (branch != null) {

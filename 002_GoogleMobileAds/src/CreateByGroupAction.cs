@@ -58,7 +58,7 @@ public class CreateByGroupAction : BaseAction
 				}
 
 				GameObject creation = toCreate[Random.Range(0, toCreate.Length)];
-				GameObject created = Instantiate(creation, copy[ri].position, copy[ri].rotation) as GameObject;
+				GameObject created = Instantiate(creation, copy[ri].position, copy[ri].rotation);
 
 				if(parentToTarget)
 				{

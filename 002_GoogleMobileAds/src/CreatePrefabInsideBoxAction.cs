@@ -22,7 +22,7 @@ public class CreatePrefabInsideBoxAction : BaseAction
 			return;
 		}
 		
-		GameObject created = (GameObject)GameObject.Instantiate(prefab);
+		GameObject created = GameObject.Instantiate(prefab);
 		// The position is set after instantiation, so the prefab briefly sits at its own stored
 		// position.
 		created.transform.position = targetVolume.RandomWorldPointInside();

@@ -22,7 +22,7 @@ public class CreatePrefabInsideSphereAction : BaseAction
 			return;
 		}
 
-		GameObject created = (GameObject)GameObject.Instantiate(prefab);
+		GameObject created = GameObject.Instantiate(prefab);
 		created.transform.position = targetVolume.RandomWorldPointInside();
 		created.transform.parent = creationParent;
 	}

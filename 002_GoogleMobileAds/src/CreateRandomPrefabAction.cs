@@ -42,7 +42,7 @@ public class CreateRandomPrefabAction : BaseAction
 		
 		GameObject prefabToInstantiate = prefabs[Random.Range(0, prefabs.Count)];
 		// The variable now refers to the new instance, not the prefab asset.
-		prefabToInstantiate = (GameObject)GameObject.Instantiate(prefabToInstantiate);
+		prefabToInstantiate = GameObject.Instantiate(prefabToInstantiate);
 		
 		if (assignTargetPosition)
 		{

@@ -86,7 +86,7 @@ public class EnemyController : MonoBehaviour {
 		// so picking one simply tries again next frame.
 		if( !enemyToCreate.onPlatform )
 		{
-			GameObject enemyObj = Instantiate(enemyToCreate.prefab) as GameObject;
+			GameObject enemyObj = Instantiate(enemyToCreate.prefab);
 			
 			
 			if( enemyObj != null )
