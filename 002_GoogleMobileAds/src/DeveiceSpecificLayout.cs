@@ -48,8 +48,8 @@ public class DeveiceSpecificLayout : MonoBehaviour {
 	
     	if (Application.platform == RuntimePlatform.Android)
         {
-	        float xDpi = (float)Screen.width/Screen.dpi;
-			float yDpi = (float)Screen.height/Screen.dpi;
+	        float xDpi = Screen.width/Screen.dpi;
+			float yDpi = Screen.height/Screen.dpi;
 			// This is the squared diagonal in inches, hence the comparison against 6 squared.
 			float diagInches = (xDpi*xDpi + yDpi*yDpi);
 

@@ -36,7 +36,7 @@ public class EmitterSetDistance : MonoBehaviour {
                 }
                 // The first particle lands at between minus the carried distance. With between 2,
                 // 0.5 carried and 3 moved, one particle goes 1.5 along and 1.5 carries over.
-                float positionAlongVector = (extraDistance) * between;
+                float positionAlongVector = extraDistance * between;
                 float particleDistanceAlongVector = particlesEmitted * between;
                 Vector3 location = previousPosition + (difference * positionAlongVector) + (difference * particleDistanceAlongVector);
                 distance -= between;

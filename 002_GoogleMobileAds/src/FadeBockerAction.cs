@@ -40,7 +40,7 @@ public class FadeBockerAction : BaseAction {
 			if (!fadeOut)
 			{
 				// currentFadeTime is normalised progress from 0 to 1, not seconds.
-				currentFadeTime += Time.deltaTime/(fadeTime);
+				currentFadeTime += Time.deltaTime/fadeTime;
 				if (currentFadeTime < 1.0f)
 				{
 					SetBlockerAlpha(currentFadeTime);
@@ -53,7 +53,7 @@ public class FadeBockerAction : BaseAction {
 			}
 			else
 			{
-				currentFadeTime += Time.deltaTime/(fadeTime);
+				currentFadeTime += Time.deltaTime/fadeTime;
 				if (currentFadeTime < 1.0f)
 				{
 					SetBlockerAlpha(1.0f-currentFadeTime);

@@ -169,7 +169,7 @@ namespace DordaRen
 			{
 				// The 0.3 lifts the percentage slightly above the exact count: 4 of 10 reports 43,
 				// so reading it back in Assign truncates to 4, not 3.
-				num = (this.currentAmount + 0.3) / (double)this.amountToAimFor * 100.0;
+				num = (this.currentAmount + 0.3) / this.amountToAimFor * 100.0;
 			}
 			this._percentCompleted = num;
 			Social.ReportProgress(this.id, num, new Action<bool>(this.ReportSuccessful));
@@ -189,7 +189,7 @@ namespace DordaRen
 			{
 				// Rebuilds the count from the reported percentage, truncating: 43 percent of 10
 				// gives 4.
-				this.currentAmount = (int)((float)this.amountToAimFor * ((float)this.percentCompleted / 100f));
+				this.currentAmount = (int)(this.amountToAimFor * ((float)this.percentCompleted / 100f));
 				Debug.Log(string.Concat(new object[]
 				{
 					"current amount is : ",
