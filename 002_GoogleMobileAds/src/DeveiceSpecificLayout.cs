@@ -48,12 +48,12 @@ public class DeveiceSpecificLayout : MonoBehaviour {
 	
     	if (Application.platform == RuntimePlatform.Android)
         {
-	        float xDpi = Screen.width/Screen.dpi;
-			float yDpi = Screen.height/Screen.dpi;
+	        float widthInches = Screen.width/Screen.dpi;
+			float heightInches = Screen.height/Screen.dpi;
 			// This is the squared diagonal in inches, hence the comparison against 6 squared.
-			float diagInches = (xDpi*xDpi + yDpi*yDpi);
+			float diagInchesSquared = (widthInches*widthInches + heightInches*heightInches);
 
-			if (diagInches > (6.0f*6.0f))
+			if (diagInchesSquared > (6.0f*6.0f))
 			{
 				return true;
 			}

@@ -83,15 +83,15 @@ public class DirectedForce : RigidbodiesInTrigger
 		Gizmos.color = Color.yellow;
 		Gizmos.DrawWireSphere(transform.position, gizmoSize);
 		
-		Vector3 point1 = ((directionTarget.position - transform.position).normalized * farDistance) + transform.position;
-		Gizmos.DrawWireSphere(point1, gizmoSize);
+		Vector3 farPoint = ((directionTarget.position - transform.position).normalized * farDistance) + transform.position;
+		Gizmos.DrawWireSphere(farPoint, gizmoSize);
 		
-		Vector3 point2 = ((directionTarget.position - transform.position).normalized * nearDistance) + transform.position;
+		Vector3 nearPoint = ((directionTarget.position - transform.position).normalized * nearDistance) + transform.position;
 		
-		Gizmos.DrawLine(point2, point1);
+		Gizmos.DrawLine(nearPoint, farPoint);
 		
 		Gizmos.color = Color.cyan;
-		Gizmos.DrawLine(transform.position, point2);
-		Gizmos.DrawWireSphere(point2, gizmoSize);
+		Gizmos.DrawLine(transform.position, nearPoint);
+		Gizmos.DrawWireSphere(nearPoint, gizmoSize);
 	}
 }

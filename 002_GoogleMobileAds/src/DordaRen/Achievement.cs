@@ -159,20 +159,20 @@ namespace DordaRen
 			{
 				return;
 			}
-			double num = 0.0;
+			double percent = 0.0;
 			if (this.currentAmount == this.amountToAimFor)
 			{
 				this.completed = true;
-				num = 100.0;
+				percent = 100.0;
 			}
 			else
 			{
 				// The 0.3 lifts the percentage slightly above the exact count: 4 of 10 reports 43,
 				// so reading it back in Assign truncates to 4, not 3.
-				num = (this.currentAmount + 0.3) / this.amountToAimFor * 100.0;
+				percent = (this.currentAmount + 0.3) / this.amountToAimFor * 100.0;
 			}
-			this._percentCompleted = num;
-			Social.ReportProgress(this.id, num, new Action<bool>(this.ReportSuccessful));
+			this._percentCompleted = percent;
+			Social.ReportProgress(this.id, percent, new Action<bool>(this.ReportSuccessful));
 			this.toBePolled = false;
 			Debug.Log("increment polled : " + this.currentAmount.ToString());
 		}

@@ -23,8 +23,8 @@ namespace DordaRen
 					singleton = FindObjectOfType(typeof(UnitySocial)) as UnitySocial;
 					if (singleton == null)
 					{
-						GameObject obj = new GameObject("_UnitySocial_SINGLETONCREATED");
-						singleton = (UnitySocial)obj.AddComponent(typeof(UnitySocial));
+						GameObject singletonObject = new GameObject("_UnitySocial_SINGLETONCREATED");
+						singleton = (UnitySocial)singletonObject.AddComponent(typeof(UnitySocial));
 					}
 				}
 				return singleton;
