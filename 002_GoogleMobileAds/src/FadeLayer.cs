@@ -215,9 +215,9 @@ public class FadeLayer : InputLayer
 		// Resetting timer starts the fade in Update. Each target takes its current alpha as the
 		// start, so reversing mid-fade does not jump.
 		timer = 0;
-		foreach(FadeTarget r in targets)
+		foreach(FadeTarget t in targets)
 		{
-			r.Activate();
+			t.Activate();
 		}
 		
 		// A fade-in ends by raising onLayerInFinish instead of deactivating the object.
@@ -261,23 +261,23 @@ public class FadeLayer : InputLayer
 			//Count.
 			timer += deltaTime;
 			
-			// With overTime 0.3 and timer 0.36, v is clamped to 1. With overTime 0 the fade ends on
+			// With overTime 0.3 and timer 0.36, progress is clamped to 1. With overTime 0 the fade ends on
 			// its first frame.
-			float v = overTime > 0 ? timer/overTime : 1;
-			if(v > 1)
-				v = 1;
+			float progress = overTime > 0 ? timer/overTime : 1;
+			if(progress > 1)
+				progress = 1;
 			
-			v = Mathfx.Interpolate(0, 1, v, method);
+			progress = Mathfx.Interpolate(0, 1, progress, method);
 			
 			//Interpolate.
 			foreach(FadeTarget f in targets)
 			{
-				f.AssignAlpha(v);
+				f.AssignAlpha(progress);
 			}
 			
 			// The timer is put past the end first, so finish delegates fire once per fade and a fade
 			// they start is kept.
-			if(v == 1)
+			if(progress == 1)
 			{
 				timer = Mathf.Infinity;
 				if(!disableWhenDone && onLayerInFinish != null)
@@ -287,7 +287,7 @@ public class FadeLayer : InputLayer
 			}
 			
 			//Disable if done.
-			if(v == 1 && disableWhenDone)
+			if(progress == 1 && disableWhenDone)
 				gameObject.SetActiveRecursively(false);
 		}
 	}
@@ -376,10 +376,10 @@ public class FadeLayer : InputLayer
 		}
 		
 		/// <summary>
-		/// Assigns alpha according to v value.
+		/// Assigns alpha according to progress value.
 		/// </summary>
-		/// <param name="v">V.</param>
-		public void AssignAlpha(float v)
+		/// <param name="progress">Progress.</param>
+		public void AssignAlpha(float progress)
 		{
 			//Null target.
 			if(target == null)
@@ -388,8 +388,7 @@ public class FadeLayer : InputLayer
 			if(hasColor)
 			{
 				// With start 0.2, end 0.8 and v 0.5, alpha is 0.5.
-				float al = Mathf.Lerp(startAlpha, endAlpha, v);
-				target.material.SetAlpha(al);
+				target.material.SetAlpha(Mathf.Lerp(startAlpha, endAlpha, progress));
 			}
 		}
 	}
