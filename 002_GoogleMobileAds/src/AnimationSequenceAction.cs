@@ -28,11 +28,11 @@ public class AnimationSequenceAction : BaseAction
 		{
 			if (Mathf.Approximately(breakBetweenAnimations, 0)) 
 			{
-				bool first = false;
+				bool playedFirst = false;
 
 				foreach (string anim in animsToPlay)
 				{
-					if (!first)
+					if (!playedFirst)
 					{
 						targetAnim.Play(anim);
 					}
@@ -41,7 +41,7 @@ public class AnimationSequenceAction : BaseAction
 						targetAnim.PlayQueued(anim, QueueMode.CompleteOthers);
 					}
 
-					first = true;
+					playedFirst = true;
 				}
 			}
 			else

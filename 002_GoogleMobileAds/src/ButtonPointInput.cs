@@ -102,15 +102,15 @@ public class ButtonPointInput : MonoBehaviour
 	// returns the amount of fingers in the list marked with held state
 	protected int AmountHolding()
 	{
-		int r = 0;
+		int count = 0;
 		foreach(HoldingID h in fingersHolding)
 		{
 			if(h.state == EPointInputEvent.held)
 			{
-				r++;
+				count++;
 			}
 		}
-		return r;
+		return count;
 	}
 	
 	// change a state or add a new state
