@@ -38,8 +38,7 @@ public class BaseCallActions : MonoBehave
 			{
 				// Invoke with delay 0 defers the named method to a later frame on every
 				// MonoBehaviour of that object.
-				MonoBehaviour[] beh = invokeMethodOnMonosOn.GetComponents<MonoBehaviour>();
-				foreach(MonoBehaviour b in beh)
+				foreach(MonoBehaviour b in invokeMethodOnMonosOn.GetComponents<MonoBehaviour>())
 				{
 					b.Invoke(method, 0.0f);
 				}

@@ -44,8 +44,7 @@ public class CallActionsOnPointInput : BaseOnPointInput
 				}
 				if(method != string.Empty && invokeMethodOnMonosOn != null)
 				{
-					MonoBehaviour[] beh = invokeMethodOnMonosOn.GetComponents<MonoBehaviour>();
-					foreach(MonoBehaviour b in beh)
+					foreach(MonoBehaviour b in invokeMethodOnMonosOn.GetComponents<MonoBehaviour>())
 					{
 						b.Invoke(method, 0.0f);
 					}

@@ -38,8 +38,7 @@ public class CallActionsOneShot : OneShotBase
 			}
 			if(method != string.Empty && invokeMethodOnMonosOn != null)
 			{
-				MonoBehaviour[] beh = invokeMethodOnMonosOn.GetComponents<MonoBehaviour>();
-				foreach(MonoBehaviour b in beh)
+				foreach(MonoBehaviour b in invokeMethodOnMonosOn.GetComponents<MonoBehaviour>())
 				{
 					b.Invoke(method, 0.0f);
 				}
