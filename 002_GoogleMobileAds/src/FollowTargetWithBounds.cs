@@ -46,16 +46,16 @@ public class FollowTargetWithBounds : FollowTarget
 
 	public void OnDrawGizmos()
 	{
-		Vector3 zero = Vector3.zero;
+		Vector3 center = Vector3.zero;
 		// Draws the bounds box without the buffer, centred between each min and max.
-		float num = (this.xBounds.y - this.xBounds.x) / 2f;
-		float num2 = (this.yBounds.y - this.yBounds.x) / 2f;
-		float num3 = (this.zBounds.y - this.zBounds.x) / 2f;
-		zero.x = this.xBounds.x + num;
-		zero.y = this.yBounds.x + num2;
-		zero.z = this.zBounds.x + num3;
+		float halfX = (this.xBounds.y - this.xBounds.x) / 2f;
+		float halfY = (this.yBounds.y - this.yBounds.x) / 2f;
+		float halfZ = (this.zBounds.y - this.zBounds.x) / 2f;
+		center.x = this.xBounds.x + halfX;
+		center.y = this.yBounds.x + halfY;
+		center.z = this.zBounds.x + halfZ;
 		Gizmos.color = Color.yellow;
-		Gizmos.DrawWireCube(zero, new Vector3(num * 2f, num2 * 2f, num3 * 2f));
+		Gizmos.DrawWireCube(center, new Vector3(halfX * 2f, halfY * 2f, halfZ * 2f));
 	}
 
 	public Vector2 xBounds = Vector2.zero;

@@ -39,22 +39,22 @@ public class MoveInbetween : MonoBehaviour
 			this.myTransform = this.transform;
 		}
 		// Both targets must be assigned; Move reads them without a null check.
-		Vector3 vector = Vector3.Lerp(this.target1.position, this.target2.position, this.amountBetween);
+		Vector3 newPosition = Vector3.Lerp(this.target1.position, this.target2.position, this.amountBetween);
 		Vector3 position = this.myTransform.position;
 		// A clamped axis keeps the current coordinate instead of the interpolated one.
 		if (this.clampX)
 		{
-			vector.x = position.x;
+			newPosition.x = position.x;
 		}
 		if (this.clampY)
 		{
-			vector.y = position.y;
+			newPosition.y = position.y;
 		}
 		if (this.clampZ)
 		{
-			vector.z = position.z;
+			newPosition.z = position.z;
 		}
-		this.myTransform.position = vector;
+		this.myTransform.position = newPosition;
 	}
 
 	public Transform target1;

@@ -41,8 +41,8 @@ public class MoveRandomInBox : MonoBehave
 			this.moveTimer += this.deltaTime;
 			// A moveTimeTo of zero makes the ratio infinite or NaN; infinity finishes the leg at
 			// once.
-			float num = this.moveTimer / this.moveTimeTo;
-			if (num >= 1f)
+			float progress = this.moveTimer / this.moveTimeTo;
+			if (progress >= 1f)
 			{
 				this.myTransform.position = this.nextPos;
 				this.beginPos = this.nextPos;
@@ -55,15 +55,15 @@ public class MoveRandomInBox : MonoBehave
 				// move the point outside the box.
 				if ((this.nextPos - this.beginPos).magnitude < this.minimumDistance)
 				{
-					Vector3 vector = this.nextPos - this.beginPos;
-					vector.Normalize();
-					vector *= this.minimumDistance;
-					this.nextPos = this.beginPos + vector;
+					Vector3 leg = this.nextPos - this.beginPos;
+					leg.Normalize();
+					leg *= this.minimumDistance;
+					this.nextPos = this.beginPos + leg;
 				}
 			}
 			else
 			{
-				this.myTransform.position = Vector3.Lerp(this.beginPos, this.nextPos, num);
+				this.myTransform.position = Vector3.Lerp(this.beginPos, this.nextPos, progress);
 			}
 		}
 	}
