@@ -84,9 +84,9 @@ public class OnButtonMaterial : OnButtonBase
 			{
 				// The color is read before the swap so the current tint carries over onto the
 				// pressed material.
-				Color cs = targetRenderer.material.color;
+				Color previousColor = targetRenderer.material.color;
 				targetRenderer.material = pressedMat;
-				targetRenderer.material.color = cs;
+				targetRenderer.material.color = previousColor;
 			}
 			else
 			{
@@ -111,9 +111,9 @@ public class OnButtonMaterial : OnButtonBase
 			//If we're copying the previous color, just copy it.
 			if(copyColorFromPrevious)
 			{
-				Color cs = targetRenderer.material.color;
+				Color previousColor = targetRenderer.material.color;
 				targetRenderer.material = defaultMat;
-				targetRenderer.material.color = cs;
+				targetRenderer.material.color = previousColor;
 			}
 			else
 			{
@@ -140,9 +140,9 @@ public class OnButtonMaterial : OnButtonBase
 			//If we're copying the previous color, just copy it.
 			if(copyColorFromPrevious)
 			{
-				Color cs = targetRenderer.material.color;
+				Color previousColor = targetRenderer.material.color;
 				targetRenderer.material = hoverMat;
-				targetRenderer.material.color = cs;
+				targetRenderer.material.color = previousColor;
 			}
 			else
 			{
