@@ -49,10 +49,10 @@ public class OnButtonPosition : OnButtonBase
 		
 		AssignDefaultPosition(transformToChange.localPosition);
 	}
-	public void AssignDefaultPosition(Vector3 s)
+	public void AssignDefaultPosition(Vector3 position)
 	{
 		//Set the default position.
-		defaultPosition = s;
+		defaultPosition = position;
 	}
 	
 	//Find self if transform is null.
@@ -167,11 +167,11 @@ public class OnButtonPosition : OnButtonBase
 	{
 		transitionTimer += deltaTime;
 		
-		// With transitionTime 0.1 and deltaTime 0.025, v runs 0.25, 0.5, 0.75, 1.0, 1.25. The
-		// transition stops only once v exceeds 1, so the last frame passes v above 1.
-		float v = transitionTimer/transitionTime;
-		transformToChange.localPosition = Mathfx.InterpolateVector3(fromV, toV, v, method);
-		if(v > 1)
+		// With transitionTime 0.1 and deltaTime 0.025, progress runs 0.25, 0.5, 0.75, 1.0, 1.25. The
+		// transition stops only once progress exceeds 1, so the last frame passes progress above 1.
+		float progress = transitionTimer/transitionTime;
+		transformToChange.localPosition = Mathfx.InterpolateVector3(fromV, toV, progress, method);
+		if(progress > 1)
 			isTransitioning = false;
 	}
 }

@@ -64,24 +64,24 @@ public class OnButtonRotation : OnButtonBase
 	
 	
 	//We can assign two kinds of rotations.
-	public void AssignDefaultRotation(Quaternion s)
+	public void AssignDefaultRotation(Quaternion rotation)
 	{
 		//Set the default rotation to the local rotation.
-		defaultRotation = s;
+		defaultRotation = rotation;
 		// eulerAngles returns each angle in 0 to 360, so -10 is stored as 350. Quaternion.Euler
 		// still builds the same rotation from the sum.
-		defaultEuler = s.eulerAngles;
+		defaultEuler = rotation.eulerAngles;
 	}
 	
 	/// <summary>
 	/// This overload keeps the Euler values exactly as given, so (0, -30, 0) stays negative rather
 	/// than becoming 330.
 	/// </summary>
-	public void AssignDefaultRotation(Vector3 s)
+	public void AssignDefaultRotation(Vector3 euler)
 	{
 		//Set the default roatation to the local rotation.
-		defaultRotation = Quaternion.Euler(s);
-		defaultEuler = s;
+		defaultRotation = Quaternion.Euler(euler);
+		defaultEuler = euler;
 	}
 
 	
@@ -192,22 +192,22 @@ public class OnButtonRotation : OnButtonBase
 	{
 		transitionTimer += deltaTime;
 		
-		// With transitionTime 0.1 and deltaTime 0.04, v runs 0.4, 0.8, 1.2, and the transition
+		// With transitionTime 0.1 and deltaTime 0.04, progress runs 0.4, 0.8, 1.2, and the transition
 		// stops after the 1.2 frame.
-		float v = transitionTimer/transitionTime;
+		float progress = transitionTimer/transitionTime;
 		// Only lerp and slerp are handled. For any other method value the rotation is left
 		// unchanged while the timer runs.
 		if(method == StandardSerializables.EQuaternionInterpolateMethod.lerp)
 		{
-			// Quaternion.Lerp and Slerp clamp t to 0..1, so the frame with v above 1 lands exactly
+			// Quaternion.Lerp and Slerp clamp t to 0..1, so the frame with progress above 1 lands exactly
 			// on toQuat.
-			transformToChange.localRotation = Quaternion.Lerp(fromQuat, toQuat, v);
+			transformToChange.localRotation = Quaternion.Lerp(fromQuat, toQuat, progress);
 		}
 		else if(method == StandardSerializables.EQuaternionInterpolateMethod.slerp)
 		{
-			transformToChange.localRotation = Quaternion.Slerp(fromQuat, toQuat, v);
+			transformToChange.localRotation = Quaternion.Slerp(fromQuat, toQuat, progress);
 		}
-		if(v > 1)
+		if(progress > 1)
 			isTransitioning = false;
 	}
 }

@@ -52,10 +52,10 @@ public class OnButtonScale : OnButtonBase
 		AssignDefaultScale(transformToChange.localScale);
 	}
 	
-	public void AssignDefaultScale(Vector3 s)
+	public void AssignDefaultScale(Vector3 scale)
 	{
 		//Set the default scale to the local scale.
-		defaultScale = s;
+		defaultScale = scale;
 	}
 	
 	//Find self if transform is null.
@@ -167,11 +167,11 @@ public class OnButtonScale : OnButtonBase
 	{
 		transitionTimer += deltaTime;
 		
-		// With transitionTime 0.1 and deltaTime 0.05, v runs 0.5, 1.0, 1.5, and the transition
+		// With transitionTime 0.1 and deltaTime 0.05, progress runs 0.5, 1.0, 1.5, and the transition
 		// stops after the 1.5 frame.
-		float v = transitionTimer/transitionTime;
-		transformToChange.localScale = Mathfx.InterpolateVector3(fromV, toV, v, method);
-		if(v > 1)
+		float progress = transitionTimer/transitionTime;
+		transformToChange.localScale = Mathfx.InterpolateVector3(fromV, toV, progress, method);
+		if(progress > 1)
 			isTransitioning = false;
 	}
 }
