@@ -230,7 +230,7 @@ public class GameController : MonoBehaviour {
 		}
 		
 		// Create a new start game button
-		GameObject startGameClone = Instantiate(startGameButton) as GameObject;		
+		GameObject startGameClone = Instantiate(startGameButton);		
 		startGameClone.transform.position = new Vector3(0, 0, 10);
 		
 		MoveToScreen moveToScreen = startGameClone.GetComponentInChildren<MoveToScreen>();
@@ -240,7 +240,7 @@ public class GameController : MonoBehaviour {
 		}
 		
 		// Create a new player
-		GameObject obj = Instantiate(playerObject) as GameObject;
+		GameObject obj = Instantiate(playerObject);
 		
 		if( moveToScreen == null )
 		{

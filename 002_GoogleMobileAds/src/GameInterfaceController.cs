@@ -85,7 +85,7 @@ public class GameInterfaceController : MonoBehaviour {
 		{			
 			for (int i = count-hearts.Count; i > 0; i--)
 			{
-				GameObject instance = (GameObject)Object.Instantiate(heartPrefab);
+				GameObject instance = Object.Instantiate(heartPrefab);
 				// Scale is reset after parenting because reparenting would otherwise keep world
 				// scale.
 				instance.transform.parent = arranger.transform;

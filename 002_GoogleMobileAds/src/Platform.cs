@@ -79,7 +79,7 @@ public class Platform : MonoBehaviour
             Vector3 spawnpoint = Vector3.Lerp(surfaceTopLeft.position, surfaceTopRight.position, randomPoint);
             
             // create and place the trap 
-            GameObject newTrap = (GameObject)UnityEngine.Object.Instantiate(objectPrefab);
+            GameObject newTrap = UnityEngine.Object.Instantiate(objectPrefab);
             newTrap.transform.parent = this.transform;
             newTrap.transform.localRotation = Quaternion.identity;
             newTrap.transform.position = spawnpoint;
@@ -117,7 +117,7 @@ public class Platform : MonoBehaviour
                     Vector3 spawnpoint = Vector3.Lerp(surfaceTopLeft.position, surfaceTopRight.position, randomPoint);
 
                     // create and place the trap 
-                    GameObject newTrap = (GameObject)UnityEngine.Object.Instantiate(objectPrefab);
+                    GameObject newTrap = UnityEngine.Object.Instantiate(objectPrefab);
                     newTrap.transform.parent = this.transform;
                     newTrap.transform.localRotation = Quaternion.identity;
                     newTrap.transform.position = spawnpoint;

@@ -348,7 +348,7 @@ public class PlatformPositionGenerator : MonoBehaviour
         vertSpacing.x = UnityEngine.Random.Range(-horDiff * 0.5f, horDiff * 0.5f);
 
         // actually create the platform in the sceene
-        Platform newPlatform = (Platform)UnityEngine.Object.Instantiate(platform);
+        Platform newPlatform = UnityEngine.Object.Instantiate(platform);
         newPlatform.transform.parent = this.transform;
         newPlatform.transform.position = vertSpacing;
 
