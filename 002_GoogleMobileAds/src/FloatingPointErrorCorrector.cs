@@ -72,12 +72,12 @@ public class FloatingPointErrorCorrector : MonoBehaviour
 	private bool GetPlayerTransform ()
 	{
 		if (playerTrans == null) {
-			PlayerControls temp = (PlayerControls)FindObjectOfType (typeof(PlayerControls));
+			PlayerControls playerControls = (PlayerControls)FindObjectOfType (typeof(PlayerControls));
 			
-			if (temp == null) {
+			if (playerControls == null) {
 				return false;
 			} else {
-				playerTrans = temp.transform;
+				playerTrans = playerControls.transform;
 				return true;
 			}
 		} else {

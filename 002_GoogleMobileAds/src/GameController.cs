@@ -240,29 +240,29 @@ public class GameController : MonoBehaviour {
 		}
 		
 		// Create a new player
-		GameObject obj = Instantiate(playerObject);
+		GameObject newPlayerObj = Instantiate(playerObject);
 		
 		if( moveToScreen == null )
 		{
-			obj.transform.position = new Vector3 (0,0,100);
-			playerPosition = obj.transform;
+			newPlayerObj.transform.position = new Vector3 (0,0,100);
+			playerPosition = newPlayerObj.transform;
 		}
 		else
 		{
 			// The player is placed playerStartOffset above the start button so the first jump
 			// starts from it.
-			obj.transform.position = new Vector3 (0, moveToScreen.transform.position.y + playerStartOffset, 100);
-			playerPosition = obj.transform;
+			newPlayerObj.transform.position = new Vector3 (0, moveToScreen.transform.position.y + playerStartOffset, 100);
+			playerPosition = newPlayerObj.transform;
 		}
 		
 		FirstJumpAction firstJumpAction = startGameClone.GetComponentInChildren<FirstJumpAction>();
 		
 		if( firstJumpAction != null )
 		{
-			firstJumpAction.playerRidg = obj.GetComponent<Rigidbody>();
+			firstJumpAction.playerRidg = newPlayerObj.GetComponent<Rigidbody>();
 		}
 		
-		ClimbingScoreCounter score = obj.GetComponent<ClimbingScoreCounter>();
+		ClimbingScoreCounter score = newPlayerObj.GetComponent<ClimbingScoreCounter>();
 		if( score != null )
 		{
 			score.Reset();

@@ -85,12 +85,12 @@ public class GameInterfaceController : MonoBehaviour {
 		{			
 			for (int i = count-hearts.Count; i > 0; i--)
 			{
-				GameObject instance = Object.Instantiate(heartPrefab);
+				GameObject newHeart = Object.Instantiate(heartPrefab);
 				// Scale is reset after parenting because reparenting would otherwise keep world
 				// scale.
-				instance.transform.parent = arranger.transform;
-				instance.transform.localScale = Vector3.one;
-				hearts.Add(instance);
+				newHeart.transform.parent = arranger.transform;
+				newHeart.transform.localScale = Vector3.one;
+				hearts.Add(newHeart);
 			}
 		}
 		
@@ -109,12 +109,12 @@ public class GameInterfaceController : MonoBehaviour {
 		arranger.Arrange();
 	}
 	
-	public void DisplayScore(int s)
+	public void DisplayScore(int score)
 	{
-		lastSetScore = s;
+		lastSetScore = score;
 		if (scoreText != null)
 		{
-			scoreText.text = s.ToString();
+			scoreText.text = score.ToString();
 		}
 	}
 	
