@@ -60,10 +60,10 @@ public class Platform : MonoBehaviour
             return false;            
         }
 
-        float tmpWidth = width / 2;
+        float halfWidth = width / 2;
         // This gives the half-width as a fraction of the surface; for example, a width of 2 on a
         // surface of 10 gives 0.1.
-        float percentageOfWidth = tmpWidth / surfaceWidth;
+        float percentageOfWidth = halfWidth / surfaceWidth;
 
         // if its the first object we add we need to set teh entire surface as a playble area
         if (avaliableArea.Count == 0)
@@ -147,34 +147,34 @@ public class Platform : MonoBehaviour
         }
 
         // get one side length
-        float tmpwidth = width / 2;
+        float halfWidth = width / 2;
 
         // set the bound values
         Vector3 left = thisTrans.position;
         Vector3 right = left;
 
-        left.x -= tmpwidth;
-        right.x += tmpwidth;
+        left.x -= halfWidth;
+        right.x += halfWidth;
 
         Gizmos.color = Color.white;
         Gizmos.DrawLine(left, right);
 
         // now use it to create the veritical lines of the box as a indicator of size
 
-        Vector3 up = left;
+        Vector3 leftBottom = left;
 
         // The end ticks are one fifth of the half-width tall, so the marker scales with the
         // platform.
-        left.y += tmpwidth/5;
-        up.y -= tmpwidth/5;
+        left.y += halfWidth/5;
+        leftBottom.y -= halfWidth/5;
 
-        Gizmos.DrawLine(left, up);
+        Gizmos.DrawLine(left, leftBottom);
 
-        Vector3 ri = right;
+        Vector3 rightBottom = right;
 
-        right.y += tmpwidth / 5;
-        ri.y -= tmpwidth / 5;
+        right.y += halfWidth / 5;
+        rightBottom.y -= halfWidth / 5;
 
-        Gizmos.DrawLine(right, ri);      
+        Gizmos.DrawLine(right, rightBottom);      
     }
 }
