@@ -190,8 +190,8 @@ public class PlatformPositionGenerator : MonoBehaviour
                     if (spawendPlatform.allowTraps)
                     {
                         // should we spawn a trap
-                        int chanceOfTrap = UnityEngine.Random.Range(0, this.chanceOfTrap);
-                        if (chanceOfTrap == 0)
+                        int trapRoll = UnityEngine.Random.Range(0, this.chanceOfTrap);
+                        if (trapRoll == 0)
                         {
                             // we should        
                             // spawn a trap instead
@@ -201,14 +201,14 @@ public class PlatformPositionGenerator : MonoBehaviour
                             bool showSpawnEnemies = spawendPlatform.allowEnimies;
 
                             // check if the player already has full health
-                            bool showPowerUp = false;
+                            bool atFullLives = false;
                             if (GameController.instance != null)
                             {
                                 // At full lives, heart entries are left out of the pool, so health
                                 // only appears when the player is missing some.
                                 if (GameController.instance.GetLives == GameController.instance.totalLives)
                                 {
-                                    showPowerUp = true;
+                                    atFullLives = true;
                                 }
                             }
 
@@ -233,7 +233,7 @@ public class PlatformPositionGenerator : MonoBehaviour
                                 else
                                 {
                                     // only offer health when the player is missing some
-                                    if (!showPowerUp)
+                                    if (!atFullLives)
                                     {
                                         for (int j = 0; j < traps[i].proberbility; j++)
                                         {
@@ -322,7 +322,7 @@ public class PlatformPositionGenerator : MonoBehaviour
             return null;
         }
 
-        Vector3 vertSpacing = new Vector3(0.0f, 0.0f, 0.0f);
+        Vector3 spawnPosition = new Vector3(0.0f, 0.0f, 0.0f);
         // generate veritally
         // check that we have another platform to spawn on top of
         if (platformHandler.loadedPlatformList.Count == 0)
@@ -331,26 +331,26 @@ public class PlatformPositionGenerator : MonoBehaviour
             float sizeOfGap = UnityEngine.Random.Range(currentMinSpacing, currentMaxSpacing);
             // The first platform is placed relative to lowestCenterPos; after that, each one goes
             // above the current top.
-            vertSpacing.y = lowestCenterPos.transform.position.y + sizeOfGap + ajustHeight;
+            spawnPosition.y = lowestCenterPos.transform.position.y + sizeOfGap + ajustHeight;
         }
         else
         {
             // ajust based of last position instead of the lowest
             float sizeOfGap = UnityEngine.Random.Range(currentMinSpacing, currentMaxSpacing);
             float topPos = platformHandler.loadedPlatformList[platformHandler.loadedPlatformList.Count - 1].thisTrans.position.y;
-            vertSpacing.y = topPos + sizeOfGap + ajustHeight;
+            spawnPosition.y = topPos + sizeOfGap + ajustHeight;
         }
 
         // generate horizontally based on width of platform        
         float horDiff = gameAreaWidth - platform.width;
 
         // ensure the platform doesn't fall outside of the game area
-        vertSpacing.x = UnityEngine.Random.Range(-horDiff * 0.5f, horDiff * 0.5f);
+        spawnPosition.x = UnityEngine.Random.Range(-horDiff * 0.5f, horDiff * 0.5f);
 
         // actually create the platform in the sceene
         Platform newPlatform = UnityEngine.Object.Instantiate(platform);
         newPlatform.transform.parent = this.transform;
-        newPlatform.transform.position = vertSpacing;
+        newPlatform.transform.position = spawnPosition;
 
         // correct for wierd positioning problem
         newPlatform.thisTrans.SetLocalPosZ(0.0f);
