@@ -68,16 +68,16 @@ public class PlayerControls : MonoBehaviour
 		
 		// Pressing both opposite keys cancels out to zero sideways speed rather than favouring one
 		// side.
-		if ((Input.GetKey ((KeyCode.RightArrow)) &&
-		    Input.GetKey ((KeyCode.LeftArrow))) ||
-		    (Input.GetKey ((KeyCode.A)) &&
-		    Input.GetKey ((KeyCode.D)))) {
+		if ((Input.GetKey (KeyCode.RightArrow) &&
+		    Input.GetKey (KeyCode.LeftArrow)) ||
+		    (Input.GetKey (KeyCode.A) &&
+		    Input.GetKey (KeyCode.D))) {
 			thisRidge.velocity = new Vector3 (0, thisRidge.velocity.y, thisRidge.velocity.z);
-		} else if (Input.GetKey ((KeyCode.RightArrow)) ||
-		          Input.GetKey ((KeyCode.D))) {
+		} else if (Input.GetKey (KeyCode.RightArrow) ||
+		          Input.GetKey (KeyCode.D)) {
 			thisRidge.velocity = new Vector3 (maxSpeedPC, thisRidge.velocity.y, thisRidge.velocity.z);	
-		} else if (Input.GetKey ((KeyCode.LeftArrow)) ||
-		          Input.GetKey ((KeyCode.A))) {
+		} else if (Input.GetKey (KeyCode.LeftArrow) ||
+		          Input.GetKey (KeyCode.A)) {
 			thisRidge.velocity = new Vector3 (-maxSpeedPC, thisRidge.velocity.y, thisRidge.velocity.z);			
 		} else {
 			thisRidge.velocity = new Vector3 (0, thisRidge.velocity.y, thisRidge.velocity.z);
