@@ -15,11 +15,11 @@ public class MovingPlatformCollider : MonoBehaviour
                 // passes through.
                 if (other.GetComponent<Rigidbody>().velocity.y < 0 && GameController.instance.dead == false)
                 {
-                    PlayerController c = other.gameObject.GetComponent<PlayerController>();
-                    if (c != null)
+                    PlayerController player = other.gameObject.GetComponent<PlayerController>();
+                    if (player != null)
                     {
                         // This bounces at the base force of 7, the same as StandardPlatform.
-                        c.Bounce(springForce);
+                        player.Bounce(springForce);
                     }
                 }
             }

@@ -9,11 +9,11 @@ public class ObjectFoundRestriction : BaseRestriction
 	public override bool IsRestricted ()
 	{
 		// The type comes from the assigned object's runtime type; a null type throws.
-		System.Type tt = type.GetType();
-		Object o = FindObjectOfType(tt);
-		if(o != null && restrictOnExist)
+		System.Type searchedType = type.GetType();
+		Object found = FindObjectOfType(searchedType);
+		if(found != null && restrictOnExist)
 			return(true);
-		if(o == null && !restrictOnExist)
+		if(found == null && !restrictOnExist)
 			return(true);
 		return(false);
 	}

@@ -81,11 +81,11 @@ public class OnceTrap : Trap {
 	
 	public void BounceColliderWithForce( Collider other, float force )
 	{
-		Vector3 oldPoint = other.GetComponent<Rigidbody>().velocity;
+		Vector3 velocity = other.GetComponent<Rigidbody>().velocity;
 		// The player's vertical speed is replaced, not added to, so every bounce has the same
 		// height.
-		oldPoint.y = force;
-		other.GetComponent<Rigidbody>().velocity = oldPoint;
+		velocity.y = force;
+		other.GetComponent<Rigidbody>().velocity = velocity;
 	}
 	
 	void Rotate()

@@ -14,11 +14,11 @@ public class PlaySoundAction : BaseAction
 		DoPlaySoundAction(sound);
 	}
 
-	public void DoPlaySoundAction(string s)
+	public void DoPlaySoundAction(string soundName)
 	{
-		if (s != string.Empty)
+		if (soundName != string.Empty)
 		{
-			SoundSystem.Play(s, volume, "UBSSsfx");
+			SoundSystem.Play(soundName, volume, "UBSSsfx");
 		}
 	}
 }

@@ -118,11 +118,11 @@ public class PlayerController : MonoBehaviour
     }
 
     // respond to any future input we might need to respond to
-    public void AnimationCallBack(string name)
+    public void AnimationCallBack(string animationName)
     {
         // When any of these animations finishes, it chains into a jump pose; sideways speed over 1
         // picks the side jump.
-        if (name == "CrouchStart" || name == "Attack" || name == "Landing")
+        if (animationName == "CrouchStart" || animationName == "Attack" || animationName == "Landing")
         {
             // find which jump is the most appropriate
             if (Mathf.Abs(thisRidge.velocity.x) > 1.0f)
