@@ -14,55 +14,55 @@ public class TextMeshTimer : MonoBehaviour
 		{
 			time = 0f;
 		}
-		float num = time / 60f;
-		float num2 = num / 60f;
-		int num3 = (int)num;
-		int num4 = (int)num2;
+		float totalMinutes = time / 60f;
+		float totalHours = totalMinutes / 60f;
+		int minutes = (int)totalMinutes;
+		int hours = (int)totalHours;
 		// Strip whole minutes, then whole hours from the minute count, leaving seconds and minutes
 		// under 60.
-		time -= (float)num3 * 60f;
-		num3 -= num4 * 60;
-		int num5 = (int)time;
-		string text = string.Empty;
+		time -= minutes * 60f;
+		minutes -= hours * 60;
+		int seconds = (int)time;
+		string hourText = string.Empty;
 		// The hour field is shown only once at least one hour has passed.
-		if (num4 > 0)
+		if (hours > 0)
 		{
-			text = num4 + ":";
+			hourText = hours + ":";
 		}
-		string text2 = num3 + ":";
-		string text3 = num5.ToString();
-		if (num3 < 10)
+		string minuteText = minutes + ":";
+		string secondText = seconds.ToString();
+		if (minutes < 10)
 		{
-			text2 = "0" + text2;
+			minuteText = "0" + minuteText;
 		}
-		if (num5 < 10)
+		if (seconds < 10)
 		{
-			text3 = "0" + text3;
+			secondText = "0" + secondText;
 		}
-		string text4 = text + text2 + text3;
+		string display = hourText + minuteText + secondText;
 		if (this.displayMilliseconds)
 		{
-			time -= (float)num5;
-			string text5 = string.Empty;
+			time -= seconds;
+			string fraction = string.Empty;
 			// Each pass moves one decimal digit into the integer part; float rounding can make
 			// trailing digits one off.
 			for (int i = 0; i < this.millisecondAmount; i++)
 			{
 				time *= 10f;
-				int num7 = (int)time;
-				if (num7 == 0)
+				int digit = (int)time;
+				if (digit == 0)
 				{
-					text5 += "0";
+					fraction += "0";
 				}
 				else
 				{
-					text5 += num7;
+					fraction += digit;
 				}
-				time -= (float)num7;
+				time -= digit;
 			}
-			text4 = text4 + ":" + text5;
+			display = display + ":" + fraction;
 		}
-		this.target.text = text4;
+		this.target.text = display;
 	}
 
 	public TextMesh target;
