@@ -35,19 +35,19 @@ namespace Targets
 			{
 				speed = amountPerSecond;
 			}
-			Vector3 vector = this.targetVector - this.activeVector;
-			float num = speed * time;
+			Vector3 toTarget = this.targetVector - this.activeVector;
+			float step = speed * time;
 			// Snap when the remaining distance is shorter than this step, so the value lands
 			// exactly on target instead of overshooting.
-			if (vector.magnitude < num)
+			if (toTarget.magnitude < step)
 			{
 				this.activeVector = this.targetVector;
 			}
 			else
 			{
-				// Normalising keeps the step length equal to num whatever the distance left.
-				vector.Normalize();
-				this.activeVector += vector * num;
+				// Normalising keeps the step length equal to step whatever the distance left.
+				toTarget.Normalize();
+				this.activeVector += toTarget * step;
 			}
 		}
 
@@ -91,21 +91,21 @@ namespace Targets
 			{
 				this.speed = this.amountPerSecond;
 			}
-			float num = this.targetFloat - this.activeFloat;
-			float num2 = this.speed * time;
+			float difference = this.targetFloat - this.activeFloat;
+			float step = this.speed * time;
 			// Same snap rule as the vector version: a step bigger than the gap lands exactly on
 			// targetFloat.
-			if (Mathf.Abs(num) < num2)
+			if (Mathf.Abs(difference) < step)
 			{
 				this.activeFloat = this.targetFloat;
 			}
-			else if (num < 0f)
+			else if (difference < 0f)
 			{
-				this.activeFloat -= num2;
+				this.activeFloat -= step;
 			}
 			else
 			{
-				this.activeFloat += num2;
+				this.activeFloat += step;
 			}
 			return this.activeFloat;
 		}
@@ -154,35 +154,35 @@ namespace Targets
 			// range.
 			this.targetFloat = this.targetFloat.GetWrap360();
 			this.activeFloat = this.activeFloat.GetWrap360();
-			float num = this.targetFloat;
-			float num2 = this.activeFloat;
+			float targetAngle = this.targetFloat;
+			float activeAngle = this.activeFloat;
 			// Lifting one side by 360 makes the plain difference the short way: active 350 and
 			// target 10 compare as 350 and 370, so the value moves +20 instead of -340.
 			if (this.activeFloat - 180f > this.targetFloat)
 			{
-				num += 360f;
+				targetAngle += 360f;
 			}
 			else if (this.targetFloat - 180f > this.activeFloat)
 			{
-				num2 += 360f;
+				activeAngle += 360f;
 			}
-			float num3 = num - num2;
-			float num4 = this.speed * time;
-			if (Mathf.Abs(num3) < num4)
+			float difference = targetAngle - activeAngle;
+			float step = this.speed * time;
+			if (Mathf.Abs(difference) < step)
 			{
-				num2 = num;
+				activeAngle = targetAngle;
 			}
-			else if (num3 < 0f)
+			else if (difference < 0f)
 			{
-				num2 -= num4;
+				activeAngle -= step;
 			}
 			else
 			{
-				num2 += num4;
+				activeAngle += step;
 			}
 			// Rewrap, since the lifted value can land above 360.
-			num2 = num2.GetWrap360();
-			this.activeFloat = num2;
+			activeAngle = activeAngle.GetWrap360();
+			this.activeFloat = activeAngle;
 			return this.activeFloat;
 		}
 
