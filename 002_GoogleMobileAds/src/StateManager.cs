@@ -111,12 +111,12 @@ public class StateManager : MonoBehaviour
 
     public void DisplayTransitionEnter(bool exitAndInform)
     {
-        StateTransition using1 = GetUsingTransition();
-        if (using1 == null)
+        StateTransition transition = GetUsingTransition();
+        if (transition == null)
         {
             return;
         }
-        using1.DisplayTransitionEnter(exitAndInform);
+        transition.DisplayTransitionEnter(exitAndInform);
     }
 
     public void LoadNewState(string sceneName, bool skipTransition)
@@ -128,8 +128,8 @@ public class StateManager : MonoBehaviour
         }
 
         // Can only load when no transitioning is occuring.
-        StateTransition using1 = GetUsingTransition();
-        if (using1 != null && using1.isTransitioning)
+        StateTransition transition = GetUsingTransition();
+        if (transition != null && transition.isTransitioning)
         {
             return;
         }
@@ -138,7 +138,7 @@ public class StateManager : MonoBehaviour
         loadingOccuring = true;
 
         // Handle no transition conditions.
-        if ((!useTransition) || (using1 == null) || skipTransition)
+        if ((!useTransition) || (transition == null) || skipTransition)
         {
             // Old StateParents are captured before loading so objects of the new scene are not
             // destroyed.
@@ -166,15 +166,15 @@ public class StateManager : MonoBehaviour
     {
         if (useAsync)
         {
-            foreach (StateParent stateMachine in old)
+            foreach (StateParent stateParent in old)
             {
-                Destroy(stateMachine.gameObject);
+                Destroy(stateParent.gameObject);
             }
 
-            StateTransition using1 = GetUsingTransition();
-            if (using1 != null)
+            StateTransition asyncTransition = GetUsingTransition();
+            if (asyncTransition != null)
             {
-                using1.allowExit = false;
+                asyncTransition.allowExit = false;
             }
 
             asyncScene = scene;
@@ -183,19 +183,19 @@ public class StateManager : MonoBehaviour
             return;
         }
 
-        StateTransition using2 = GetUsingTransition();
-        if (using2 != null)
+        StateTransition transition = GetUsingTransition();
+        if (transition != null)
         {
-            using2.allowExit = true;
+            transition.allowExit = true;
         }
 
         Application.LoadLevelAdditive(scene);
         // Update increments the counter first and clears loadingOccuring only once it exceeds 2,
         // so that happens on the third Update after this reset.
         loadCounter = 0;
-        foreach (StateParent stateMachine2 in old)
+        foreach (StateParent stateParent in old)
         {
-            Destroy(stateMachine2.gameObject);
+            Destroy(stateParent.gameObject);
         }
     }
 
@@ -210,10 +210,10 @@ public class StateManager : MonoBehaviour
             yield return async;
         }
 
-        StateTransition using1 = GetUsingTransition();
-        if (using1 != null)
+        StateTransition transition = GetUsingTransition();
+        if (transition != null)
         {
-            using1.allowExit = true;
+            transition.allowExit = true;
         }
 
         loadingOccuring = false;
