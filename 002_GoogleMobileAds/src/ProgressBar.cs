@@ -107,8 +107,7 @@ public class ProgressBar : MonoBehaviour
                 offset = new Vector3(0f, -graphicalTransform.localScale.y * 0.5f, 0f);
             }
 
-            GameObject obj = new GameObject("Low Point");
-            lowPoint = obj.transform;
+            lowPoint = new GameObject("Low Point").transform;
             lowPoint.parent = base.transform;
             lowPoint.position = graphicalTransform.position + offset;
         }
@@ -116,29 +115,28 @@ public class ProgressBar : MonoBehaviour
         // High Point
         if (highPoint == null)
         {
-            Vector3 offset2 = Vector3.zero;
+            Vector3 offset = Vector3.zero;
 
             if (direction == EProgressDirection.x)
             {
-                offset2 = new Vector3(graphicalTransform.localScale.x * 0.5f, 0f, 0f);
+                offset = new Vector3(graphicalTransform.localScale.x * 0.5f, 0f, 0f);
             }
             else
             {
-                offset2 = new Vector3(0f, graphicalTransform.localScale.y * 0.5f, 0f);
+                offset = new Vector3(0f, graphicalTransform.localScale.y * 0.5f, 0f);
             }
 
-            GameObject obj2 = new GameObject("High Point");
-            highPoint = obj2.transform;
+            highPoint = new GameObject("High Point").transform;
             highPoint.parent = base.transform;
-            highPoint.position = graphicalTransform.position + offset2;
+            highPoint.position = graphicalTransform.position + offset;
         }
 
         // Progress Controller
         if (progress == null)
         {
-            GameObject obj3 = new GameObject("progress");
-            progress = obj3.AddComponent<MoveInbetween>();
-            obj3.transform.parent = base.transform;
+            GameObject progressObject = new GameObject("progress");
+            progress = progressObject.AddComponent<MoveInbetween>();
+            progressObject.transform.parent = base.transform;
         }
         // The marker starts on the low point and is not moved on update, only through
         // AssignProgress.
