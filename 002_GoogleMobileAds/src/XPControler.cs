@@ -49,8 +49,8 @@ public class XPControler : MonoBehaviour {
 				{
 					// Progress is currentXP / nextLevelXP, for example 55 of 110 gives 0.5 of the
 					// bar.
-					float xpProgress = 1.0f/(float)nextLevelXP;
-					xpProgress *= (float)currentXP;
+					float xpProgress = 1.0f/nextLevelXP;
+					xpProgress *= currentXP;
 					GameInterfaceController.instance.DisplayExperience(level, xpProgress);
 				}
 	}
@@ -70,8 +70,8 @@ public class XPControler : MonoBehaviour {
 		
 		if (GameInterfaceController.instance != null)
 		{
-			float xpProgress = 1.0f/(float)nextLevelXP;
-			xpProgress *= (float)currentXP;
+			float xpProgress = 1.0f/nextLevelXP;
+			xpProgress *= currentXP;
 			GameInterfaceController.instance.DisplayExperience(level, xpProgress);
 		}
 		
@@ -88,7 +88,7 @@ public class XPControler : MonoBehaviour {
 			
 			// Threshold grows 10 percent of levelOneXP per level: with 100 base, level 3 needs
 			// 130.
-			nextLevelXP = (int)((float)levelOneXP*(1.0f + (float)level*0.1f)); 
+			nextLevelXP = (int)(levelOneXP*(1.0f + level*0.1f)); 
 
 		}
 	}
@@ -96,6 +96,6 @@ public class XPControler : MonoBehaviour {
 	private void SaveLevel()
 	{
 		PlayerPrefs.SetInt ("CurrentLevel", level);
-		nextLevelXP = (int)((float)levelOneXP*(1.0f + (float)level*0.1f));
+		nextLevelXP = (int)(levelOneXP*(1.0f + level*0.1f));
 	}
 }
