@@ -161,12 +161,12 @@ public class SoundSystem : MonoBehaviour
 		if (startingMusic != "MusicClip" && startingMusic != string.Empty)
 		{
 			musicSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
-			AudioClip source = GetAudioClip(startingMusic);
-			if (source == null)
+			AudioClip clip = GetAudioClip(startingMusic);
+			if (clip == null)
 			{
 				Debug.LogError("Audioclip is null : " + startingMusic);
 			}
-			musicSource.clip = source;
+			musicSource.clip = clip;
 			musicSource.volume = MusicVolume*MasterVolume;
 			musicSource.loop = loopMusic;
 			musicSource.Play();
@@ -239,8 +239,8 @@ public class SoundSystem : MonoBehaviour
 						musicSource.volume = 0.0f;
 					}else
 					{
-						AudioClip source = GetAudioClip(fadingMusicToo);
-						if (source == null)
+						AudioClip clip = GetAudioClip(fadingMusicToo);
+						if (clip == null)
 						{
 							Debug.LogError("Audioclip is null : " + fadingMusicToo);
 							// Returns while fadingMusic is still true, so the fade-in branch runs
@@ -248,7 +248,7 @@ public class SoundSystem : MonoBehaviour
 							return;
 						}
 						
-						musicSource.clip = source;
+						musicSource.clip = clip;
 						musicSource.volume = 0.0f;
 						musicSource.Play();
 					}
@@ -434,7 +434,7 @@ public class SoundSystem : MonoBehaviour
 		return musicSource;
 	}
 	
-	public void PlayMusic(string source, bool loop, bool fade)
+	public void PlayMusic(string clipName, bool loop, bool fade)
 	{
 		if (musicSource == null)
 		{
@@ -443,16 +443,16 @@ public class SoundSystem : MonoBehaviour
 		
 		if (!fade)
 		{
-			AudioClip audioS = GetAudioClip(source);
+			AudioClip clip = GetAudioClip(clipName);
 			
-			if (audioS == null)
+			if (clip == null)
 			{
-				Debug.LogError("Audioclip is null : " + source);
+				Debug.LogError("Audioclip is null : " + clipName);
 			}
 			
 			fadingMusic = false;
 			musicSource.Stop();
-			musicSource.clip = audioS;
+			musicSource.clip = clip;
 			musicSource.volume = MusicVolume*MasterVolume;
 			musicSource.loop = loop;
 			musicSource.Play();
@@ -463,7 +463,7 @@ public class SoundSystem : MonoBehaviour
 			initialFadeVolume = musicSource.volume;
 			fadingMusic = true;
 			fadeMusicOut = true;
-			fadingMusicToo = source;
+			fadingMusicToo = clipName;
 			fadeTimer = 0.0f;
 		}
 	}
@@ -592,30 +592,30 @@ public class SoundSystem : MonoBehaviour
 			return -1;
 		}
 		
-		AudioClip Source = GetAudioClip(sound);
-		if (Source == null)
+		AudioClip clip = GetAudioClip(sound);
+		if (clip == null)
 		{
 			return -1;
 		}
-		AudioSource S = GetSource(false,null,priority);
-		if (S == null)
+		AudioSource source = GetSource(false,null,priority);
+		if (source == null)
 		{
 			return -1;
 		}
 		
-		S.clip = Source;
+		source.clip = clip;
 		// Final level is call volume times named volume times master; e.g. 0.5 × 0.8 × 1 gives
 		// 0.4.
-		S.volume = volume*(volOption*MasterVolume);
-		S.loop = false;
-		S.panStereo = pan;
-		S.pitch = pitch;
-		S.priority = priority;
-		S.mute = muted;
-		S.Play();
+		source.volume = volume*(volOption*MasterVolume);
+		source.loop = false;
+		source.panStereo = pan;
+		source.pitch = pitch;
+		source.priority = priority;
+		source.mute = muted;
+		source.Play();
 		// Pooled sources are kept after they finish; only non-recycled ones are destroyed when the
 		// sound ends.
-		PlayingID ID = new PlayingID(nextID, S, !recycleAudioSources);
+		PlayingID ID = new PlayingID(nextID, source, !recycleAudioSources);
 		ID.volumeName = volumeNameOption;
 		ID.playVolume = volume;
 		activeSources.Add(ID);
@@ -673,40 +673,40 @@ public class SoundSystem : MonoBehaviour
 		}
 		
 		//Get the clip from name
-		AudioClip Source = GetAudioClip(sound);
-		if (Source == null)
+		AudioClip clip = GetAudioClip(sound);
+		if (clip == null)
 		{
 			return -1;
 		}
 		//Get the audiosource
-		AudioSource S = GetSource(true,null,128);
-		if (S == null)
+		AudioSource source = GetSource(true,null,128);
+		if (source == null)
 		{
 			return -1;
 		}
 		
 		//Assign the clip to the source
-		S.clip = Source;
-		S.volume = settings.volume*(volOption*MasterVolume);
-		S.loop = settings.loop;
-		S.spatialBlend = settings.panLevel;
-		S.pitch = settings.pitch;
-		S.mute = muted;
+		source.clip = clip;
+		source.volume = settings.volume*(volOption*MasterVolume);
+		source.loop = settings.loop;
+		source.spatialBlend = settings.panLevel;
+		source.pitch = settings.pitch;
+		source.mute = muted;
 		
-		S.dopplerLevel = settings.dopplerLevel;
-		S.minDistance = settings.distanceMinMax.x;
-		S.maxDistance = settings.distanceMinMax.y;
+		source.dopplerLevel = settings.dopplerLevel;
+		source.minDistance = settings.distanceMinMax.x;
+		source.maxDistance = settings.distanceMinMax.y;
 		
-		S.bypassEffects = settings.bypassEffects;
-		S.rolloffMode = settings.rolloff;
-		S.spread = settings.spread;
+		source.bypassEffects = settings.bypassEffects;
+		source.rolloffMode = settings.rolloff;
+		source.spread = settings.spread;
 		// Moving the source's GameObject places the sound; with recycling this is a pooled child
 		// of this object.
-		S.gameObject.transform.position = settings.worldPosition;
+		source.gameObject.transform.position = settings.worldPosition;
 		
 		//Play
-		S.Play();
-		PlayingID ID = new PlayingID(nextID, S, !recycleAudioSources);
+		source.Play();
+		PlayingID ID = new PlayingID(nextID, source, !recycleAudioSources);
 		ID.volumeName = volumeNameOption;
 		ID.playVolume = settings.volume;
 		activeSources.Add(ID);
@@ -830,24 +830,24 @@ public class SoundSystem : MonoBehaviour
 	
 	public AudioClip GetAudioClip(string nameorpath)
 	{
-		AudioClip Source = null;
+		AudioClip clip = null;
 		// Clips from Resources are cached under the path used to load them, so each path is loaded
 		// only once.
 		if (audioClips.ContainsKey(nameorpath))
 		{
-			Source = audioClips[nameorpath];
+			clip = audioClips[nameorpath];
 		}else if(checkResources)
 		{
-			Source = (AudioClip)Resources.Load(nameorpath);
-			if (Source == null)
+			clip = (AudioClip)Resources.Load(nameorpath);
+			if (clip == null)
 			{
 				Debug.LogError("Audioclip is null : " + nameorpath);
 				return null;
 			}
-			audioClips.Add(nameorpath,Source);
+			audioClips.Add(nameorpath,clip);
 		}
 		
-		return Source;
+		return clip;
 	}
 	
 	#endregion
