@@ -127,14 +127,14 @@ public static class Vector3Ex
 		// TRS scales first, then rotates, then translates. For example, point (1,0,0) with scale
 		// (2,2,2), euler (0,0,90) and translation (0,5,0) becomes (2,0,0), then (0,2,0), then
 		// (0,7,0).
-		Matrix4x4 matId = Matrix4x4.TRS(translation, Quaternion.Euler(euler.x, euler.y, euler.z), scale);
+		Matrix4x4 matrix = Matrix4x4.TRS(translation, Quaternion.Euler(euler.x, euler.y, euler.z), scale);
 		// w must be 1 so the translation column of the matrix is applied; with w as 0 the
 		// translation would drop out.
-		Vector4 newMat = new Vector4(myVector.x, myVector.y, myVector.z, 1f);
-		newMat = matId * newMat; // feed om point to mat to get it transfomred
-		myVector.x = newMat.x;
-		myVector.y = newMat.y;
-		myVector.z = newMat.z;
+		Vector4 point = new Vector4(myVector.x, myVector.y, myVector.z, 1f);
+		point = matrix * point; // feed om point to mat to get it transfomred
+		myVector.x = point.x;
+		myVector.y = point.y;
+		myVector.z = point.z;
 		return myVector;
 	}
 	
@@ -146,13 +146,13 @@ public static class Vector3Ex
 	/// <param name="euler">Euler angles.</param>
 	public static Vector3 Rotate(this Vector3 myVector, Vector3 euler)
 	{
-		Matrix4x4 matId = Matrix4x4.TRS(Vector3.zero, Quaternion.Euler(euler.x, euler.y, euler.z), Vector3.one);
+		Matrix4x4 matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.Euler(euler.x, euler.y, euler.z), Vector3.one);
 		// Translation is zero and scale is one, so only the rotation affects the result.
-		Vector4 newMat = new Vector4(myVector.x, myVector.y, myVector.z, 1f);
-		newMat = matId * newMat; // feed om point to mat to get it transfomred
-		myVector.x = newMat.x;
-		myVector.y = newMat.y;
-		myVector.z = newMat.z;
+		Vector4 point = new Vector4(myVector.x, myVector.y, myVector.z, 1f);
+		point = matrix * point; // feed om point to mat to get it transfomred
+		myVector.x = point.x;
+		myVector.y = point.y;
+		myVector.z = point.z;
 		return myVector;
 	}
 	
