@@ -45,16 +45,16 @@ public class RotateTransformAxisOnAxisMovement : MonoBehaviour
 
     /// <summary>
     /// Unsubscribes from the previous transmitter first so OnMovement is never registered twice.
-    /// The axis passed in must not be null.
+    /// The transmitter passed in must not be null.
     /// </summary>
-    public void AssignTransmitter(AxisPointInput axis)
+    public void AssignTransmitter(AxisPointInput transmitter)
     {
         if (axisTransmitter != null)
         {
             axisTransmitter.eventListenersOnMovement -= OnMovement;
         }
 
-        axisTransmitter = axis;
+        axisTransmitter = transmitter;
 
         axisTransmitter.eventListenersOnMovement += OnMovement;
     }
@@ -72,11 +72,11 @@ public class RotateTransformAxisOnAxisMovement : MonoBehaviour
         {
             if (findAxisOnEnable)
             {
-                AxisPointInput axis = (AxisPointInput)FindObjectOfType(typeof(AxisPointInput));
+                AxisPointInput transmitter = (AxisPointInput)FindObjectOfType(typeof(AxisPointInput));
 
-                if (axis != null)
+                if (transmitter != null)
                 {
-                    AssignTransmitter(axis);
+                    AssignTransmitter(transmitter);
                 }
             }
         }
