@@ -76,9 +76,9 @@ public class OrderedFadeLayer : InputLayer
             {
                 // v runs 0..1 across the fade; with start 0.2, end 1 and v 0.5 the alpha becomes
                 // 0.6.
-                var computedColor = Mathf.Lerp(startAlpha, endAlpha, v);
+                var computedAlpha = Mathf.Lerp(startAlpha, endAlpha, v);
 
-                target.material.SetAlpha(computedColor);
+                target.material.SetAlpha(computedAlpha);
             }
         }
     }
@@ -273,8 +273,8 @@ public enum EFadeType
 
     bool TargetsContains(Renderer r)
     {
-        foreach (var o in fades)
-            foreach (var t in o.targets)
+        foreach (var fade in fades)
+            foreach (var t in fade.targets)
             {
                 if (t.target == null)
                     continue;
@@ -351,10 +351,10 @@ public enum EFadeType
     {
         foreach (var t in toRemove)
         {
-            foreach (var o in fades)
+            foreach (var fade in fades)
             {
-                if (o.ignoreList.Contains(t))
-                    o.ignoreList.Remove(t);
+                if (fade.ignoreList.Contains(t))
+                    fade.ignoreList.Remove(t);
             }
         }
     }
