@@ -60,11 +60,11 @@ public class SingleLayerManager : MonoBehaviour
                 // switch goes through a hide first.
                 targetLayer = startingLayer;
 
-                foreach (var o in layers)
+                foreach (var entry in layers)
                 {
-                    if (o.layerName == targetLayer)
+                    if (entry.layerName == targetLayer)
                     {
-                        activeLayer = o;
+                        activeLayer = entry;
                         break;
                     }
                 }
@@ -78,11 +78,11 @@ public class SingleLayerManager : MonoBehaviour
         {
                 targetLayer = startingLayer;
 
-                foreach (var o in layers)
+                foreach (var entry in layers)
                 {
-                    if (o.layerName == targetLayer)
+                    if (entry.layerName == targetLayer)
                     {
-                        activeLayer = o;
+                        activeLayer = entry;
                         break;
                     }
                 }
@@ -120,7 +120,7 @@ public class SingleLayerManager : MonoBehaviour
 			newLayerIn();
     }
 
-    public void DisplayLayer(string n)
+    public void DisplayLayer(string layerName)
     {
         // Requests made during a transition are dropped, not queued.
         if (transitioning)
@@ -128,39 +128,39 @@ public class SingleLayerManager : MonoBehaviour
 
         if (activeLayer == null)
         {
-            DisplayFromNull(n);
+            DisplayFromNull(layerName);
         }
-        else if (activeLayer.layerName != n)
+        else if (activeLayer.layerName != layerName)
         {
             //Animated things can be disabled while being on list.
             if (activeLayer.layer == null)
             {
-                DisplayFromNull(n);
+                DisplayFromNull(layerName);
             }
             else
             {
-                DisplayFromLayer(n);
+                DisplayFromLayer(layerName);
             }
         }
 
     }
 
-    void DisplayFromNull(string n)
+    void DisplayFromNull(string layerName)
     {
-        targetLayer = n;
+        targetLayer = layerName;
 
 		if(beginTransitionTo != null)
-			beginTransitionTo(n);
+			beginTransitionTo(layerName);
 
         ActivateLayer();
     }
 
-    void DisplayFromLayer(string n)
+    void DisplayFromLayer(string layerName)
     {
-        targetLayer = n;
+        targetLayer = layerName;
 		
 		if(beginTransitionTo != null)
-			beginTransitionTo(n);
+			beginTransitionTo(layerName);
 		
         // Subscribe before deactivating, since a layer may finish its hide and raise the callback
         // within the call.
@@ -170,26 +170,26 @@ public class SingleLayerManager : MonoBehaviour
         transitioning = true;
     }
 
-    public void DisplayLayerInstant(string n)
+    public void DisplayLayerInstant(string layerName)
     {
         if (transitioning)
             return;
 
         if (activeLayer == null)
         {
-            targetLayer = n;
+            targetLayer = layerName;
 			
 			if(beginTransitionTo != null)
-				beginTransitionTo(n);
+				beginTransitionTo(layerName);
 			
             ActivateLayerInstant();
         }
-        else if (activeLayer.layerName != n)
+        else if (activeLayer.layerName != layerName)
         {
-            targetLayer = n;
+            targetLayer = layerName;
 			
 			if(beginTransitionTo != null)
-				beginTransitionTo(n);
+				beginTransitionTo(layerName);
 			
             activeLayer.layer.onLayerOutFinish += OnLayerFinishOut;
             activeLayer.layer.DeactivateLayerInstant();
@@ -217,15 +217,15 @@ public class SingleLayerManager : MonoBehaviour
 
     void ActivateLayer()
     {
-        foreach (var o in layers)
+        foreach (var entry in layers)
         {
             // If no layer has the target name, nothing is shown and transitioning stays false.
-            if (o.layerName == targetLayer)
+            if (entry.layerName == targetLayer)
             {
                 transitioning = true;
-                activeLayer = o;
-                o.layer.onLayerInFinish += OnLayerFinishIn;
-                o.layer.ActivateLayer();
+                activeLayer = entry;
+                entry.layer.onLayerInFinish += OnLayerFinishIn;
+                entry.layer.ActivateLayer();
                 return;
             }
         }
@@ -233,14 +233,14 @@ public class SingleLayerManager : MonoBehaviour
 
     void ActivateLayerInstant()
     {
-        foreach (var o in layers)
+        foreach (var entry in layers)
         {
-            if (o.layerName == targetLayer)
+            if (entry.layerName == targetLayer)
             {
                 transitioning = true;
-                activeLayer = o;
-                o.layer.onLayerInFinish += OnLayerFinishIn;
-                o.layer.ActivateLayerInstant();
+                activeLayer = entry;
+                entry.layer.onLayerInFinish += OnLayerFinishIn;
+                entry.layer.ActivateLayerInstant();
                 return;
             }
         }
