@@ -56,12 +56,12 @@ public class PointInputRayReciever : MonoBehaviour
 		return false;
 	}
 	
-	protected void SetHeldOver(int id, bool h)
+	protected void SetHeldOver(int id, bool heldOver)
 	{
 		InputBegun b = GetBegun(id);
 		if(b != null)
 		{
-			b.heldOver = h;
+			b.heldOver = heldOver;
 		}
 	}
 	
@@ -112,10 +112,10 @@ public class PointInputRayReciever : MonoBehaviour
 		for(var t = transform; t != null; t = t.parent)
 		{
 			// if we find a non null component, get it its contents
-			InputLayer i = t.GetComponent<InputLayer>();
-			if(i != null)
+			InputLayer layer = t.GetComponent<InputLayer>();
+			if(layer != null)
 			{
-				myLayer = i;
+				myLayer = layer;
 				return;
 			}
 		}
@@ -211,9 +211,9 @@ public class PointInputRayReciever : MonoBehaviour
 		if(inputIDRestrictionOption.Length > 0)
 		{
 			bool hasInvalid = true;
-			foreach(int xx in inputIDRestrictionOption)
+			foreach(int allowedID in inputIDRestrictionOption)
 			{
-				if(xx == info.inputID)
+				if(allowedID == info.inputID)
 				{
 					hasInvalid = false;
 					break;
@@ -387,13 +387,13 @@ public class PointInputRayReciever : MonoBehaviour
 	protected void ClearBegun()
 	{
 		// Works on a copy because OnCancel removes entries from activity while it runs.
-		List<InputBegun> l = new List<InputBegun>();
+		List<InputBegun> toCancel = new List<InputBegun>();
 		foreach(InputBegun ib in activity)
 		{
-			l.Add(ib);
+			toCancel.Add(ib);
 		}
 		
-		foreach(InputBegun ib in l)
+		foreach(InputBegun ib in toCancel)
 		{
 			OnCancel(ib.id);
 		}
