@@ -244,7 +244,7 @@ public class PointInputRaySystem : MonoBehaviour
 	/// </summary>
 	void Hover()
 	{
-		InputPointInfo info = new InputPointInfo((Vector2)Input.mousePosition);
+		InputPointInfo info = new InputPointInfo(Input.mousePosition);
 		info.cameraOrigin = rayCamera;
 		SortedList<float, RaycastHit> hits = new SortedList<float, RaycastHit>();
 		SortHits(rayCamera.ScreenPointToRay(info.inputPoint), hits);

@@ -141,7 +141,7 @@ public class PointInputSystem : MonoBehaviour
 			for(int i = 0; i < 3; i++){
 				if(Input.GetMouseButtonDown(i))
 				{
-					InputPointInfo newIPI = new InputPointInfo((Vector2)Input.mousePosition); 
+					InputPointInfo newIPI = new InputPointInfo(Input.mousePosition); 
 					newIPI.inputID = i;
 					inputPointsList.Add(newIPI);
 					lastMousePosition[i] = newIPI.inputPoint;
@@ -153,7 +153,7 @@ public class PointInputSystem : MonoBehaviour
 						if ( ipi.inputID == i )
 						{
 							ipi.phase = EInputPhase.Ended;
-							ipi.inputPoint = (Vector2)Input.mousePosition;
+							ipi.inputPoint = Input.mousePosition;
 							deleteList.Add(ipi);
 						}
 					}
@@ -165,7 +165,7 @@ public class PointInputSystem : MonoBehaviour
 						if ( ipi.inputID == i )
 						{
 
-							ipi.inputPoint = (Vector2)Input.mousePosition;
+							ipi.inputPoint = Input.mousePosition;
 							// http://docs.unity3d.com/ScriptReference/Mathf.Approximately.html
 							if ( !Mathf.Approximately((lastMousePosition[i] - ipi.inputPoint).sqrMagnitude, 0.0f) )
 							{
