@@ -97,12 +97,12 @@ public class TextureSwapAnimation : MonoBehaviour
 	
 	public void Play(string animationName)
 	{
-		bool b = false;
+		bool found = false;
 		for(int i = 0; i < animations.Length; i++)
 		{
 			if(animations[i].name == animationName)
 			{
-				b = true;
+				found = true;
 				// Playing the animation that is already current keeps its frame and timer, and the
 				// frame assignment below advances it by one.
 				if(i != currentAnimation)
@@ -137,9 +137,9 @@ public class TextureSwapAnimation : MonoBehaviour
 			AssignFrame (currentFrame, animations[currentAnimation].frames);
 			currentFrame++;
 		}
-		playing = b;
+		playing = found;
 		// An unknown name stops playback and rewinds to frame 0 but keeps currentAnimation.
-		if(!b)
+		if(!found)
 		{
 			currentFrame = 0;
 			currentFrameTime = 0.0f;
@@ -166,20 +166,20 @@ public class TextureSwapAnimation : MonoBehaviour
 		return(animations[currentAnimation].name);
 	}
 	
-	void AssignFrame(int f, AnimationData.Frame[] texts)
+	void AssignFrame(int frameIndex, AnimationData.Frame[] frames)
 	{
 		if(targetRenderer == null)
 		{
 			Debug.LogWarning("Null Target Renderer");
 			return;
 		}
-		if(texts.Length == 0)
+		if(frames.Length == 0)
 		{
 			Debug.LogWarning("No frames in 2D texture animator");
 			return;
 		}
 		// An index past the end leaves the current texture in place.
-		if(f < texts.Length)
-			targetRenderer.material.SetTexture("_MainTex", texts[f].frame);
+		if(frameIndex < frames.Length)
+			targetRenderer.material.SetTexture("_MainTex", frames[frameIndex].frame);
 	}
 }
