@@ -30,8 +30,8 @@ public class TargetAlpha : MonoBehave
 	{
 		targetAlpha.Update(deltaTime);
 		// The eased value can sit outside 0..1, so it is clamped before it becomes an alpha.
-		float a = Mathf.Clamp01(targetAlpha.activeFloat);
-		targetRenderer.material.SetAlpha(a);
+		float alpha = Mathf.Clamp01(targetAlpha.activeFloat);
+		targetRenderer.material.SetAlpha(alpha);
 	}
 
 	public Renderer targetRenderer;

@@ -8,7 +8,7 @@ public class TargetScale : MonoBehave
 	/// </summary>
 	private void Start()
 	{
-		this.t = this.transform;
+		this.cachedTransform = this.transform;
 	}
 
 	public void OnEnable()
@@ -27,12 +27,12 @@ public class TargetScale : MonoBehave
 	{
 		targetScale.Update(deltaTime);
 		// Scale is overwritten every frame, so other scale changes on this object do not last.
-		this.t.localScale = targetScale.activeVector;
+		this.cachedTransform.localScale = targetScale.activeVector;
 	}
 
 	public bool fadeOnEnable;
 
-	private Transform t;
+	private Transform cachedTransform;
 
 	public Targets.TargetVector3 targetScale = new Targets.TargetVector3();
 }
