@@ -32,10 +32,10 @@ public class SpringPlatform : Platform
               // it does nothing.
               if (other.GetComponent<Rigidbody>().velocity.y < 0 && GameController.instance.dead == false)
               {
-                    PlayerController c = other.gameObject.GetComponent<PlayerController>();
-                    if (c != null)
+                    PlayerController player = other.gameObject.GetComponent<PlayerController>();
+                    if (player != null)
                     {
-                        c.Bounce(springForce);
+                        player.Bounce(springForce);
                     }
 
                     // The non-short-circuit & still checks both sides; the sprites only swap when

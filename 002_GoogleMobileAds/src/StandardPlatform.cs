@@ -18,10 +18,10 @@ public class StandardPlatform : Platform
                 // platform from below.
                 if (other.GetComponent<Rigidbody>().velocity.y < 0 && GameController.instance.dead == false)
                 {
-                    PlayerController c = other.gameObject.GetComponent<PlayerController>();
-                    if (c != null)
+                    PlayerController player = other.gameObject.GetComponent<PlayerController>();
+                    if (player != null)
                     {
-                        c.Bounce(springForce);
+                        player.Bounce(springForce);
                     }
                 }
             }
