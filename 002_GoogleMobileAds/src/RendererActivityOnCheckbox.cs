@@ -53,12 +53,12 @@ public class RendererActivityOnCheckbox : MonoBehaviour
 	/// <summary>
 	/// Respond to the delegate.
 	/// </summary>
-	/// <param name="b">If set to <c>true</c> b.</param>
-	public void Change(bool b)
+	/// <param name="isChecked">If set to <c>true</c> isChecked.</param>
+	public void Change(bool isChecked)
 	{
 		// CheckboxAction raises its starting value in Start. If this is subscribed by then, the
 		// renderer matches startingValue from the first frame.
 		if(myRenderer != null)
-			myRenderer.enabled = b;
+			myRenderer.enabled = isChecked;
 	}
 }

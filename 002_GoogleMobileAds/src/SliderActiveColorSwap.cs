@@ -60,14 +60,14 @@ public class SliderActiveColorSwap : MonoBehaviour
 	/// <summary>
 	/// Changes the material of the renderer depending upon the state of the slider.
 	/// </summary>
-	/// <param name='a'>
+	/// <param name='active'>
 	/// Is the slider active.
 	/// </param>
-    public void OnEvent(bool a)
+    public void OnEvent(bool active)
     {
         if (targetRenderer != null)
         {
-            if (a)
+            if (active)
             {
                 // Reading material gives this renderer its own material instance, so other objects
                 // that share the material keep their colour.

@@ -62,20 +62,20 @@ public class SliderPointInput : MonoBehaviour
 		}
 	}
 
-	void SetActive(bool a)
+	void SetActive(bool active)
 	{
-		if (sliderActive == a)
+		if (sliderActive == active)
 		{
 			return;
 		}
-		sliderActive = a;
-		if (!a)
+		sliderActive = active;
+		if (!active)
 		{
 			touchID = -1;
 		}
 		if (eventOnActivity != null)
 		{
-			eventOnActivity(a);
+			eventOnActivity(active);
 		}
 	}
 }
