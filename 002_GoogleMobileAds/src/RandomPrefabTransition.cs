@@ -43,9 +43,9 @@ public class RandomPrefabTransition : AnimationTransition
         // spawned objects are destroyed.
         if (!transitionAnimation.isPlaying)
         {
-            foreach (GameObject custom in createdList)
+            foreach (GameObject created in createdList)
             {
-                Destroy(custom);
+                Destroy(created);
             }
             return;
         }
@@ -54,14 +54,14 @@ public class RandomPrefabTransition : AnimationTransition
         if (createTimer > timeUntilNext)
         {
             int ranIndex= UnityEngine.Random.Range(0, prefabsToCreate.Length);
-            GameObject create = prefabsToCreate[ranIndex];
+            GameObject prefab = prefabsToCreate[ranIndex];
 			
             Vector3 randPoint = createRegion.RandomWorldPointInside();
-            GameObject obj = (GameObject)Instantiate(create);
-            obj.transform.position = randPoint;
-            createdList.Add(obj);
+            GameObject created = (GameObject)Instantiate(prefab);
+            created.transform.position = randPoint;
+            createdList.Add(created);
             // Parented to this transition so they move with it.
-            obj.transform.parent = base.transform;
+            created.transform.parent = base.transform;
 
             // The next one comes after a random time in createBetweenTime.
             createTimer = 0f;
