@@ -75,9 +75,9 @@ public class FadeLayer : InputLayer
 	/// </summary>
 	public void OnEnable()
 	{
-		// set makes Initialise run once, whether it is first reached from here or from
+		// initialised makes Initialise run once, whether it is first reached from here or from
 		// ActivateLayer or DeactivateLayer.
-		if(!set)
+		if(!initialised)
 			Initialise();
 	}
 
@@ -86,9 +86,9 @@ public class FadeLayer : InputLayer
 	/// </summary>
 	public override void Initialise ()
 	{
-		// set is raised first because SetActiveRecursively(true) below fires OnEnable, which would
+		// initialised is raised first because SetActiveRecursively(true) below fires OnEnable, which would
 		// otherwise call Initialise again.
-		set = true;
+		initialised = true;
 		
 		//Activate us, and then behave.
 		gameObject.SetActiveRecursively(true);
@@ -195,7 +195,7 @@ public class FadeLayer : InputLayer
 	public override void ActivateLayer ()
 	{
 		//Just in case.
-		if(!set)
+		if(!initialised)
 			Initialise();
 		
 		//Start over time.
@@ -233,7 +233,7 @@ public class FadeLayer : InputLayer
 	public override void DeactivateLayer ()
 	{
 		//Just in case.
-		if(!set)
+		if(!initialised)
 			Initialise();
 		
 		//Start over time.
@@ -251,7 +251,7 @@ public class FadeLayer : InputLayer
 		overTime = timeOut;
 	}
 	
-	bool disableWhenDone = false, set = false;
+	bool disableWhenDone = false, initialised = false;
 	
 	public void Update()
 	{

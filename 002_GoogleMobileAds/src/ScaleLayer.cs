@@ -6,7 +6,7 @@ public class ScaleLayer : InputLayer
     public StandardSerializables.VectorBoolean toScale = new StandardSerializables.VectorBoolean(true,true,true);
 
     public bool activeOnStart = true;
-    bool set = false;
+    bool initialised = false;
    
     /// <summary>
     /// Captured in Initialise as the shown size that a show animates back to.
@@ -28,7 +28,7 @@ public class ScaleLayer : InputLayer
 
     public void OnEnable()
     {
-        if (!set)
+        if (!initialised)
             Initialise();
     }
 
@@ -68,13 +68,13 @@ public class ScaleLayer : InputLayer
         else
             base.ActivateLayer();
 
-        set = true;
+        initialised = true;
     }
 
     [ContextMenu("Show")]
 	public override void ActivateLayer()	
     {
-        if (!set) Initialise();
+        if (!initialised) Initialise();
 
         base.ActivateLayer();
 
@@ -92,7 +92,7 @@ public class ScaleLayer : InputLayer
     [ContextMenu("Hide")]
      public override void DeactivateLayer()
     {
-        if (!set) Initialise();
+        if (!initialised) Initialise();
 
         base.DeactivateLayer();
 

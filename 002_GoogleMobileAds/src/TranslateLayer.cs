@@ -4,7 +4,7 @@ using UnityEngine;
 public class TranslateLayer : InputLayer
 {
     public bool activeOnStart = true;
-    bool set = false;
+    bool initialised = false;
 
     /// <summary>
     /// Recorded in Initialise as the shown position; outToLocalPosition is the hidden one.
@@ -27,7 +27,7 @@ public class TranslateLayer : InputLayer
 
     public void OnEnable()
     {
-        if (!set)
+        if (!initialised)
             Initialise();
     }
 
@@ -48,13 +48,13 @@ public class TranslateLayer : InputLayer
         else
             base.ActivateLayer();
 
-        set = true;
+        initialised = true;
     }
 
     [ContextMenu("Show")]
 	public override void ActivateLayer()	
     {
-        if (!set) Initialise();
+        if (!initialised) Initialise();
 
         base.ActivateLayer();
 
@@ -74,7 +74,7 @@ public class TranslateLayer : InputLayer
     [ContextMenu("Hide")]
      public override void DeactivateLayer()
     {
-        if (!set) Initialise();
+        if (!initialised) Initialise();
 
         base.DeactivateLayer();
 
@@ -91,7 +91,7 @@ public class TranslateLayer : InputLayer
     [ContextMenu("Show Instant")]
     public override void ActivateLayerInstant()	
     {
-        if (!set) Initialise();
+        if (!initialised) Initialise();
 
         myTransform.localPosition = myInitPosition;
 
@@ -107,7 +107,7 @@ public class TranslateLayer : InputLayer
     [ContextMenu("Hide Instant")]
     public override void DeactivateLayerInstant()	
     {
-        if (!set) Initialise();
+        if (!initialised) Initialise();
 
         myTransform.localPosition = outToLocalPosition;
 

@@ -196,7 +196,7 @@ public class OrderedFadeLayer : InputLayer
     }
 
     public bool activeOnStart = true;
-    bool set = false;
+    bool initialised = false;
 
     public string invokeMethod = string.Empty;
     public GameObject invokeOnPreTargetFind;
@@ -232,7 +232,7 @@ public enum EFadeType
 
     public void OnEnable()
     {
-        if (!set)
+        if (!initialised)
             Initialise();
     }
 
@@ -268,7 +268,7 @@ public enum EFadeType
         else
             base.ActivateLayer();
 
-        set = true;
+        initialised = true;
 	}
 
     bool TargetsContains(Renderer r)
@@ -368,7 +368,7 @@ public enum EFadeType
     [ContextMenu("Show")]
     public override void ActivateLayer()	
     {
-        if (!set) Initialise();
+        if (!initialised) Initialise();
 
         visualOnly = false;
 
@@ -399,7 +399,7 @@ public enum EFadeType
     [ContextMenu("Hide")]
      public override void DeactivateLayer()
      {
-         if (!set) Initialise();
+         if (!initialised) Initialise();
 
          visualOnly = false;
 
@@ -422,7 +422,7 @@ public enum EFadeType
     [ContextMenu("Show Instant")]
     public override void ActivateLayerInstant()
     {
-        if (!set) Initialise();
+        if (!initialised) Initialise();
 
         visualOnly = false;
 
@@ -463,7 +463,7 @@ public enum EFadeType
     [ContextMenu("Hide Instant")]
      public override void DeactivateLayerInstant()
      {
-         if (!set) Initialise();
+         if (!initialised) Initialise();
 
          visualOnly = false;
 
@@ -505,7 +505,7 @@ public enum EFadeType
     [ContextMenu("Show Visuals")]
     public override void ActivateVisuals()
     {
-        if (!set) Initialise();
+        if (!initialised) Initialise();
 
         timer = 0.0f;
 
@@ -529,7 +529,7 @@ public enum EFadeType
     [ContextMenu("Hide Visuals")]
     public override void DeactivateVisuals()
     {
-        if (!set) Initialise();
+        if (!initialised) Initialise();
 
         timer = 0.0f;
 
