@@ -24,8 +24,8 @@ public class ChangeHingeJointJointMotor : AbstractHingeJointEntity
 	{
 		if (hingeJoint)
 		{
-			// JointMotor is a struct, so the copy is edited and then written back. Without line
-			// 225 the joint would keep its old motor.
+			// JointMotor is a struct, so the copy is edited and then written back. Without the
+			// write back the joint would keep its old motor.
 			JointMotor motor = hingeJoint.motor;
 			motor.force = Force;
 			motor.freeSpin = FreeSpin;
