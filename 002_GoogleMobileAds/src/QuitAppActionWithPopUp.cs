@@ -25,7 +25,7 @@ public class QuitAppActionWithPopUp : BaseAction
 		{
 			// Each key press spawns another popup, and the prefab must carry TwoDelegation or the
 			// next line throws.
-			GameObject instantiatedPopup = (GameObject)GameObject.Instantiate(popUp);
+			GameObject instantiatedPopup = GameObject.Instantiate(popUp);
 			TwoDelegation popUpScript = instantiatedPopup.GetComponent<TwoDelegation>();
 
 			popUpScript.Setup("Return to Windows?", string.Empty, "Yes", "No");

@@ -57,7 +57,7 @@ public class RandomPrefabTransition : AnimationTransition
             GameObject prefab = prefabsToCreate[ranIndex];
 			
             Vector3 randPoint = createRegion.RandomWorldPointInside();
-            GameObject created = (GameObject)Instantiate(prefab);
+            GameObject created = Instantiate(prefab);
             created.transform.position = randPoint;
             createdList.Add(created);
             // Parented to this transition so they move with it.
