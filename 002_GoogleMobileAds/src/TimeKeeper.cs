@@ -48,8 +48,8 @@ public class TimeKeeper : MonoBehaviour
 				TimeKeeper.singleton = (UnityEngine.Object.FindObjectOfType(typeof(TimeKeeper)) as TimeKeeper);
 				if (TimeKeeper.singleton == null)
 				{
-					GameObject obj = new GameObject("_TimeKeeper_SINGLETONCREATED");
-					TimeKeeper.singleton = (TimeKeeper)obj.AddComponent(typeof(TimeKeeper));
+					GameObject singletonObject = new GameObject("_TimeKeeper_SINGLETONCREATED");
+					TimeKeeper.singleton = (TimeKeeper)singletonObject.AddComponent(typeof(TimeKeeper));
 				}
 				if (TimeKeeper.singleton == null)
 				{
