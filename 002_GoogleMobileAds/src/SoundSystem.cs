@@ -720,7 +720,7 @@ public class SoundSystem : MonoBehaviour
 	//Util
 	AudioSource GetSource(bool is3D, Transform parent = null, int priority = 128)
 	{
-		AudioSource Source = null;
+		AudioSource source = null;
 		if (parent == null)
 		{
 			parent = transform;
@@ -731,11 +731,11 @@ public class SoundSystem : MonoBehaviour
 			if (is3D)
 			{
 				GameObject g = new GameObject("3dSoundObject");
-				Source = (AudioSource)g.AddComponent(typeof(AudioSource));
+				source = (AudioSource)g.AddComponent(typeof(AudioSource));
 				g.transform.parent = parent;
 			}else
 			{
-				Source = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+				source = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
 			}
 			
 		}else
@@ -753,7 +753,7 @@ public class SoundSystem : MonoBehaviour
 					if (!a.isPlaying)
 					{
 						createNew = false;
-						Source = a;
+						source = a;
 						break;
 					}
 				}
@@ -767,7 +767,7 @@ public class SoundSystem : MonoBehaviour
 							// (less important) than requested is taken over, cutting off its sound.
 							if (a.priority > priority)
 							{
-								Source = a;
+								source = a;
 								createNew = false;
 								break ;
 							}
@@ -779,12 +779,12 @@ public class SoundSystem : MonoBehaviour
 					}else
 					{
 						GameObject g = new GameObject("3dSoundObject");
-						Source = (AudioSource)g.AddComponent(typeof(AudioSource));
-						audioSource3DCycle.Add(Source);
+						source = (AudioSource)g.AddComponent(typeof(AudioSource));
+						audioSource3DCycle.Add(source);
 					}
 				}
 				
-				Source.transform.parent = parent;
+				source.transform.parent = parent;
 				
 			}else
 			{
@@ -794,7 +794,7 @@ public class SoundSystem : MonoBehaviour
 					// No break here, so the last idle 2D source is picked rather than the first.
 					if (!a.isPlaying)
 					{
-						Source = a;
+						source = a;
 						createNew = false;
 					}
 				}
@@ -806,7 +806,7 @@ public class SoundSystem : MonoBehaviour
 						{
 							if (a.priority > priority)
 							{
-								Source = a;
+								source = a;
 								createNew = false;
 								break;
 							}
@@ -818,14 +818,14 @@ public class SoundSystem : MonoBehaviour
 					}else
 					{
 						// 2D sources all sit on this GameObject, so no parent is set.
-						Source = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
-						audioSource2DCycle.Add(Source);
+						source = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+						audioSource2DCycle.Add(source);
 					}
 				}
 			}
 		}
 		
-		return Source;
+		return source;
 	}
 	
 	public AudioClip GetAudioClip(string nameorpath)
